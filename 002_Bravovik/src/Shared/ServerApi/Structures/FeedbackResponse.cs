@@ -1,0 +1,11 @@
+namespace Bravovik.Shared.ServerApi.Structures
+{
+    /// <summary>
+    /// SendFeedback returns feedbackStatus unless errorMessage is set, and "Wrong token" throws.
+    /// </summary>
+    public class FeedbackResponse
+    {
+        public string errorMessage;
+        public string feedbackStatus;
+    }
+}
