@@ -9,20 +9,20 @@ namespace BravovikUpRepairScript {
         }
 
         static void RepairAppDataFolder() {
-            string filePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Bravovik\\config\\versions");
+            string filePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Bravovik", "config", "versions");
             // The existence check lets a missing Bravovik\config folder pass quietly instead of
             // throwing.
             if (File.Exists(filePath)) {
                 File.Delete(filePath);
             }
 
-            filePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Bravovik\\config\\serverversions");
+            filePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Bravovik", "config", "serverversions");
             if (File.Exists(filePath)) {
                 File.Delete(filePath);
             }
 
             // Only the contents are removed; the Temp\Bravovik folder itself stays in place.
-            filePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Temp\\Bravovik");
+            filePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Temp", "Bravovik");
             if (Directory.Exists(filePath)) {
                 var di = new DirectoryInfo(filePath);
                 // A locked or read-only file throws here and ends the run, leaving later entries
