@@ -36,8 +36,9 @@ namespace RallaVan.AlphaCloudApi
 
 		public Uri Start()
 		{
+			Uri uri = api.Start();
 			started = true;
-			return api.Start();
+			return uri;
 		}
 
 		private IGeneralApi Api

@@ -4,7 +4,6 @@ using Amazon;
 using Amazon.Runtime;
 using Amazon.S3;
 using Amazon.S3.Model;
-using RallaVan.AlphaCloudApi.AlphaCloud;
 using RallaVan.AlphaCloudApi.AlphaStructures;
 using System.IO;
 using System.Net;
@@ -12,9 +11,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using RallaVan.AlphaCloudApi.Exceptions;
 using System.Linq;
-using FubarCoder.RestSharp.Portable.Authenticators.OAuth2;
-using FubarCoder.RestSharp.Portable.HttpClient;
-using FubarCoder.RestSharp.Portable;
 using PCLStorage;
 
 namespace RallaVan.AlphaCloudApi.Cloud.Api

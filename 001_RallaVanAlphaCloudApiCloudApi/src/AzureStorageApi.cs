@@ -190,10 +190,9 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
             }
             catch (StorageException e)
             {
-                // A 404 is recognised only by matching this German status text in the message, so
-                // it depends on the language of the message; any other wording falls through to
-                // the checks below.
-                if (e.Message.Contains("(404) Nicht gefunden."))
+                // A 404 (missing blob) is recognised by its HTTP status, whatever the language of
+                // the message; any other error falls through to the checks below.
+                if (e.RequestInformation != null && e.RequestInformation.HttpStatusCode == 404)
                 { throw new NoFileException(e.Message, e); }
                 else if (e.InnerException != null &&
                 (e.InnerException.GetType() == typeof(System.Net.WebException) || e.InnerException.GetType() == typeof(System.TimeoutException))
