@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Net;
 using Bravovik.Shared.ServerApi.Exceptions;
@@ -11,9 +12,9 @@ namespace Bravovik.Shared.ServerApi
     // this is the class the structure of most server communications is usefull 
     public class ServerRequest
     {
-        // base url of the api gateway
-        private static string basePath = "https://backup-api.example/v1_0_2/v1-0-1";
-        private static string testPath = "https://backup-api-test.example/v1_0_1/v1-0-1";
+        // base url of the api gateway; the appSettings ServerBaseUrl / ServerTestUrl replace them when set
+        private static string basePath = ConfigurationManager.AppSettings["ServerBaseUrl"] ?? "https://backup-api.example/v1_0_2/v1-0-1";
+        private static string testPath = ConfigurationManager.AppSettings["ServerTestUrl"] ?? "https://backup-api-test.example/v1_0_1/v1-0-1";
         /// <summary>
         /// Also decides which region's token SessionData.GetSessionToken returns.
         /// </summary>
