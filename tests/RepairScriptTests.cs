@@ -5,6 +5,7 @@ using Xunit;
 
 namespace Bravovik.Tests
 {
+    [Collection("LocalApplicationData")]
     public class RepairScriptTests
     {
         [Fact]

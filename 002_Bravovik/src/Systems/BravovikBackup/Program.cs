@@ -3,10 +3,8 @@ using Bravovik.Shared.Core.Statics;
 using Bravovik.Shared.Core;
 using Bravovik.Shared.Core.ErrorManagement;
 using Bravovik.Shared.Core.TaskManagement;        
-using Bravovik.Shared.Interfaces;
 using Bravovik.Shared.ServerApi;
 using Bravovik.Systems.Core.General;
-using Bravovik.Systems.BravovikBackup.IO;
 using Bravovik.Systems.BravovikBackup.Pages;
 using Bravovik.Systems.SystemFunctions;
 using Bravovik.WindowsInfrastructure.VersionModule;
@@ -24,10 +22,9 @@ using System.IO;
 using Bravovik.Systems.BravovikBackup.Configuration;
 using Bravovik.Systems.BravovikBackup.DataStructures;
 using Bravovik.Systems.BravovikBackup.Enums;
-using Bravovik.Shared.Core.Bashing;
-using Bravovik.Shared.Core.TaskManagement.TaskData;
-using Bravovik.Shared.Core.TaskManagement.ProgressDisplay;
 using Bravovik.Shared.Core.DataStructures.SubStructures;
+
+[assembly: log4net.Config.XmlConfigurator]
 
 namespace Bravovik.Systems.BravovikBackup
 {
@@ -108,9 +105,9 @@ namespace Bravovik.Systems.BravovikBackup
                     updateTask = new Task(() =>
                     {
                         BravovikLogger.log.Info("download update");
-                        UpdateController.StartUpdate(newparts, FileSystem.GetAppDataPath());
+                        UpdateController.StartUpdate(newparts, FileSystem.GetAppDataPath(true, false));
                         BravovikLogger.log.Info("copy update from temp");
-                        UpdateController.StartCopyFromTemp(newparts, FileSystem.GetAppDataPath());
+                        UpdateController.StartCopyFromTemp(newparts, FileSystem.GetAppDataPath(true, false));
                         BravovikLogger.log.Info("finish update");
                     });
                     BravovikLogger.log.Info("start update task");
@@ -143,9 +140,9 @@ namespace Bravovik.Systems.BravovikBackup
                     updateTask = new Task(() =>
                     {
                         BravovikLogger.log.Info("download update");
-                        UpdateController.StartUpdate(newparts, FileSystem.GetAppDataPath());
+                        UpdateController.StartUpdate(newparts, FileSystem.GetAppDataPath(true, false));
                         BravovikLogger.log.Info("copy update from temp");
-                        UpdateController.StartCopyFromTemp(newparts, FileSystem.GetAppDataPath());
+                        UpdateController.StartCopyFromTemp(newparts, FileSystem.GetAppDataPath(true, false));
                         BravovikLogger.log.Info("finish update");
                     });
                     BravovikLogger.log.Info("start update task");

@@ -6,7 +6,6 @@ using Org.BouncyCastle.Crypto.Engines;
 using Org.BouncyCastle.Crypto.Modes;
 using Org.BouncyCastle.Crypto.Paddings;
 using Bravovik.Systems.SystemFunctions;
-using Bravovik.Shared.Core.Files;
 
 namespace Bravovik.Shared.Core.DataProcessing
 {

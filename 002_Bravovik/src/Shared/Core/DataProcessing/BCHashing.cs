@@ -1,6 +1,5 @@
 using Org.BouncyCastle.Crypto.Digests;
 using Org.BouncyCastle.Crypto.Parameters;
-using Bravovik.Systems.Core.Network.Encryption;
 
 namespace Bravovik.Shared.Core.DataProcessing {
     public class BCHashing {

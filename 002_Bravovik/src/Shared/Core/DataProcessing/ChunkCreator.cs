@@ -1,7 +1,6 @@
 using Org.BouncyCastle.Crypto.Modes;
 using Org.BouncyCastle.Crypto.Parameters;
 using Bravovik.Systems.Core.General;
-using Bravovik.Systems.Core.Network.Encryption;
 using Bravovik.Systems.SystemFunctions;
 using System.IO;
 

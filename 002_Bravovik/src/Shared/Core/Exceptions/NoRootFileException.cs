@@ -24,7 +24,7 @@ namespace Bravovik.Shared.Core.Exceptions
             }
         }
 
-        public NoRootFileException(string message, Exception ex) : base(message, ex)
+        public NoRootFileException(string message, Exception ex = null) : base(message, ex)
         {
         }
     }

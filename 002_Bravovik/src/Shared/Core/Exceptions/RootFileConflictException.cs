@@ -24,7 +24,7 @@ namespace Bravovik.Shared.Core.Exceptions
             }
         }
 
-        public RootFileConflictException(string message, Exception ex) : base(message, ex)
+        public RootFileConflictException(string message, Exception ex = null) : base(message, ex)
         {
         
         }

@@ -10,8 +10,7 @@ using Bravovik.Systems.Core.General;
 using Bravovik.Systems.BravovikBackup.Configuration;
 using Bravovik.Systems.BravovikBackup.DataStructures;
 using Bravovik.Systems.BravovikBackup.Enums;
-using Bravovik.Systems.BravovikBackup.Gui;
-using Bravovik.Systems.BravovikBackup.Program;
+using Bravovik.Systems.BravovikBackup;
 using Bravovik.Systems.SystemFunctions;
 using System;
 using System.Collections.Generic;
@@ -167,7 +166,7 @@ namespace Bravovik.Shared.Core.TaskManagement
             {
                 case TaskType.Upload:
                     // Only uploads set taskIsRunning; UploadPreparedFile clears it again.
-                    BravovikMainApplicationController.backupController.taskIsRunning = true;
+                    Program.backupController.taskIsRunning = true;
                     await UploadPreparedFile(data);
                     break;
                 case TaskType.Download:
@@ -222,7 +221,7 @@ namespace Bravovik.Shared.Core.TaskManagement
                 // This runs after success, cancellation and both handlers, including the rethrow
                 // from the web handler. The flag is cleared and temporary data released in every
                 // case.
-                BravovikMainApplicationController.backupController.taskIsRunning = false;
+                Program.backupController.taskIsRunning = false;
                 data.CleanTemporaryData();
             }
         }
@@ -425,7 +424,7 @@ namespace Bravovik.Shared.Core.TaskManagement
         /// </summary>
         public async Task WaitWhileCloudBackupPaused()
         {
-            while (BravovikMainApplicationController.backupController.BackupStatus == BackupStatusEnum.CloudPaused)
+            while (Program.backupController.BackupStatus == BackupStatusEnum.CloudPaused)
             {
                 await Task.Delay(500);
             }
@@ -436,11 +435,11 @@ namespace Bravovik.Shared.Core.TaskManagement
         /// </summary>
         public bool IsCloudBackupCancelled(TaskData data, int position)
         {
-            if (BravovikMainApplicationController.backupController.BackupStatus == BackupStatusEnum.CloudCancelled)
+            if (Program.backupController.BackupStatus == BackupStatusEnum.CloudCancelled)
             {
                 // Without this, taskIsRunning would stay set until the finally block in
                 // UploadPreparedFile.
-                BravovikMainApplicationController.backupController.taskIsRunning = false;
+                Program.backupController.taskIsRunning = false;
                 BravovikLogger.log.Debug($"Upload abgebrochen...{position + 1} / {data.chunkFileNames.Length} File: {data.unescapedPath}");
                 return true;
             }
@@ -449,7 +448,7 @@ namespace Bravovik.Shared.Core.TaskManagement
 
         public bool IsCloudRestoreCancelled(TaskData data, int position)
         {
-            if (BravovikMainApplicationController.backupController.BackupStatus == BackupStatusEnum.CloudCancelled)
+            if (Program.backupController.BackupStatus == BackupStatusEnum.CloudCancelled)
             {
                 BravovikLogger.log.Debug($"Download abgebrochen...{position + 1} / {data.neededChunks} File: {data.unescapedPath}");
                 // Every chunk file of the job is deleted, not only those already downloaded.
@@ -457,7 +456,7 @@ namespace Bravovik.Shared.Core.TaskManagement
                 {
                     FileSystem.DeleteFileFromTemp("", file);
                 }
-                BravovikMainApplicationController.backupController.taskIsRunning = false;
+                Program.backupController.taskIsRunning = false;
                 return true;
             }
             return false;
@@ -477,8 +476,8 @@ namespace Bravovik.Shared.Core.TaskManagement
                     // A chunk is recorded only after its upload returns. The whole list is
                     // rewritten after every chunk, so the file on disk always lists every chunk
                     // uploaded so far.
-                    BravovikMainApplicationController.backupController.finishedChunks.Add(data.fileInfo.Chunks[position]);
-                    FileSystem.WriteTextToLocalAppData(Config.failedChunksFilePath, JsonConvert.SerializeObject(BravovikMainApplicationController.backupController.finishedChunks), false);
+                    Program.backupController.finishedChunks.Add(data.fileInfo.Chunks[position]);
+                    FileSystem.WriteTextToLocalAppData(Config.failedChunksFilePath, JsonConvert.SerializeObject(Program.backupController.finishedChunks), false);
 
                     // A successful upload while offline means the connection is back, so normal
                     // polling resumes.
@@ -525,14 +524,14 @@ namespace Bravovik.Shared.Core.TaskManagement
         {
             foreach (ChunkReference chunk in chunks)
             {
-                BravovikMainApplicationController.backupController.finishedChunks.Remove(chunk);
+                Program.backupController.finishedChunks.Remove(chunk);
             }
 
             // When no finished chunks remain, the file is deleted rather than written as an empty
             // list.
-            if (BravovikMainApplicationController.backupController.finishedChunks.Count > 0)
+            if (Program.backupController.finishedChunks.Count > 0)
             {
-                FileSystem.WriteTextToLocalAppData(Config.failedChunksFilePath, JsonConvert.SerializeObject(BravovikMainApplicationController.backupController.finishedChunks), false);
+                FileSystem.WriteTextToLocalAppData(Config.failedChunksFilePath, JsonConvert.SerializeObject(Program.backupController.finishedChunks), false);
             }
             else
             {
@@ -617,7 +616,7 @@ namespace Bravovik.Shared.Core.TaskManagement
         {
             // Any failure other than a lost connection cancels the whole backup instead of
             // retrying the job.
-            BravovikMainApplicationController.backupController.CancelBackup();
+            Program.backupController.CancelBackup();
             string report = $"Upload crashed! File: {data.unescapedPath}\nException: {ex.Message}\nStackTrace: {ex.StackTrace}";
             BravovikLogger.log.Debug(report);
 
@@ -638,7 +637,7 @@ namespace Bravovik.Shared.Core.TaskManagement
         {
             // As with uploads, a non-network failure cancels the backup. Here the temporary chunk
             // data is also cleared.
-            BravovikMainApplicationController.backupController.CancelBackup();
+            Program.backupController.CancelBackup();
             data.CleanTemporaryData();
             string report = $"Download crashed! File: {data.unescapedPath}\nException: {ex.Message}\nStackTrace: {ex.StackTrace}";
             BravovikLogger.log.Debug(report);
@@ -659,7 +658,7 @@ namespace Bravovik.Shared.Core.TaskManagement
         public void HandleGeneralExceptionForDelete(Exception ex, TaskData data)
         {
             // A non-network failure during deletion cancels the backup; the job is not requeued.
-            BravovikMainApplicationController.backupController.CancelBackup();
+            Program.backupController.CancelBackup();
             string report = $"Deletion crashed! File: {data.path}\nException: {ex.Message}\nStackTrace: {ex.StackTrace}";
             BravovikLogger.log.Debug(report);
 

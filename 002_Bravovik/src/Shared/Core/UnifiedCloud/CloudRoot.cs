@@ -14,7 +14,6 @@ using System.Net;
 using System.Threading.Tasks;
 using RallaVan.AlphaCloudApi.Exceptions;
 using Bravovik.Shared.Core.DataStructures.Enums;
-using Bravovik.Shared.Core.Files;
 using Bravovik.Shared.Core.DataProcessing;
 
 namespace Bravovik.Shared.Core.UnifiedCloud

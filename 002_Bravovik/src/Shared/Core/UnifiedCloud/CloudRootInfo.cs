@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using Bravovik.Shared.Core.DataProcessing;
 using Bravovik.Shared.Core.DataStructures.CloudStructures;
 using Bravovik.Shared.Core.DataStructures.SubStructures;
-using Bravovik.Shared.Core.Files;
 using Bravovik.Shared.Core.Helpers;
 using Bravovik.Shared.Core.Statics;
 using Bravovik.Shared.Core.TaskManagement;

@@ -10,6 +10,6 @@ namespace Bravovik.Shared.ServerApi.Exceptions
         public new int HResult => 10103006;
         public string DisplayMessage => "Es ist ein Problem aufgetreten, bitte logge dich erneut ein.";
 
-        public WrongTokenException(string message, Exception ex) : base(message, ex) { }
+        public WrongTokenException(string message, Exception ex = null) : base(message, ex) { }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 
-using Bravovik.Systems.BravovikBackup.Statics;
 using System.IO;
 using Bravovik.Systems.SystemFunctions;
 using Newtonsoft.Json;

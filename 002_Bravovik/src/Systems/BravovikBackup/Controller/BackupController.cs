@@ -4,6 +4,7 @@ using Newtonsoft.Json;
 using Bravovik.Shared.Core.Cloud;
 using Bravovik.Shared.Core.DataStructures.CloudStructures;
 using Bravovik.Shared.Core.DataStructures.SubStructures;
+using Bravovik.Shared.Core.DataStructures.Enums;
 using Bravovik.Shared.Core.ErrorManagement;
 using Bravovik.Shared.Core.Statics;
 using Bravovik.Shared.Core.TaskManagement;
@@ -222,7 +223,7 @@ namespace Bravovik.Systems.BravovikBackup.Controller
             difftree = oldtree.GetDifferenceTree(newtree);
 
             //dif tree is empty
-            if (difftree == null || difftree.root == null || difftree.root.lastDifference == EFileDifference.NONE)
+            if (difftree == null || difftree.root == null || difftree.root.lastDifference == BravovikTreeNodeChangeType.nochange)
             {
                 emptyDiffTree = true;
                 BravovikLogger.log.Info("no changes found");
@@ -265,7 +266,7 @@ namespace Bravovik.Systems.BravovikBackup.Controller
         {
             // Same test as in StartFolderBackup: nothing is persisted or uploaded when no change
             // was found.
-            if (difftree != null && difftree.root != null && difftree.root.lastDifference != EFileDifference.NONE)
+            if (difftree != null && difftree.root != null && difftree.root.lastDifference != BravovikTreeNodeChangeType.nochange)
             {
                 // On the first backup the old tree has no reference yet, so there is nothing to
                 // re-upload.

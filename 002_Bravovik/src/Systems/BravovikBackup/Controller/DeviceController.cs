@@ -6,9 +6,7 @@ using Bravovik.Shared.Core.DataStructures.CloudStructures;
 using Bravovik.Shared.Core.DataStructures.Enums;
 using Bravovik.Shared.Core.DataStructures.SubStructures;
 using Bravovik.Shared.Core.Statics;
-using Bravovik.Systems.Business.API.Calls;
 using Bravovik.Systems.Core.General;
-using Bravovik.Systems.BravovikBackup.Business.Logic;
 using Bravovik.Systems.BravovikBackup.Configuration;
 using Bravovik.Systems.BravovikBackup.DataStructures;
 using Bravovik.Systems.SystemFunctions;
@@ -774,11 +772,12 @@ namespace Bravovik.Systems.BravovikBackup.Controller
         }
 
         /// <summary>
-        /// For example, "C:\" when Windows runs from C.
+        /// The drive that holds the framework is the system drive: "C:\" when Windows runs from C, "/" under
+        /// Mono (where Environment.SystemDirectory is empty).
         /// </summary>
         private static bool CheckDeviceOperatingSystem(DriveInfo driveInfo)
         {
-            return Path.GetPathRoot(Environment.SystemDirectory) == driveInfo.RootDirectory.ToString();
+            return Path.GetPathRoot(typeof(object).Assembly.Location) == driveInfo.RootDirectory.ToString();
         }
     }
 }

@@ -1,5 +1,5 @@
 using Bravovik.Systems.BravovikBackup.Enums;
-using Bravovik.Systems.BravovikBackup.Statics;
+using Bravovik.Shared.Core.Statics;
 
 namespace Bravovik.Systems.BravovikBackup.DataStructures
 {

@@ -12,13 +12,11 @@ using Bravovik.Shared.ServerApi.Structures;
 using Bravovik.Systems.BravovikBackup.Enums;
 using Bravovik.Systems.BravovikBackup.Pages;
 using Bravovik.Systems.SystemFunctions;
-using Bravovik.WindowsInfrastructure.WindowsFunctions.TouchSafe;
 using Bravovik.Systems.BravovikBackup.Configuration;
 using Bravovik.Systems.BravovikBackup.DataStructures;
 using Bravovik.Systems.BravovikBackup.Controller;
-using Bravovik.Shared.Core.Backup;
 using Bravovik.Systems.Core.General;
-using Bravovik.Shared.Core.CloudStructures;
+using Bravovik.Shared.Core.DataStructures.CloudStructures;
 using Bravovik.Shared.Core.DataStructures.Helpers;
 using Bravovik.Shared.Core.UnifiedCloud;
 
@@ -57,7 +55,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
             }
 
             //Fehlerbild setzen
-            if (actualError.errorImage != ErrorImageEnum.Default)
+            if (actualError.errorImage != ErrorImageEnum.None)
             {
                 // Warning and Message share one picture. An explicit errorImage takes precedence
                 // over the level.

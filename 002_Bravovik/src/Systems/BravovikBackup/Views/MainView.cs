@@ -1,7 +1,7 @@
 using Bravovik.Shared.Core.ErrorManagement;
 using Bravovik.Shared.Core.Statics;
 using Bravovik.Shared.Core.TaskManagement;
-using Bravovik.Shared.Helpers;
+using Bravovik.Shared.Core.Helpers;
 using Bravovik.Shared.ServerApi;
 using Bravovik.Shared.ServerApi.Structures;
 using Bravovik.Systems.BravovikBackup.Configuration;
@@ -183,7 +183,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
 
         private void SwitchBackupTargetTheme(bool cloudTarget)
         {
-            GeneralPage.SetBackgroundImage(cloudTarget ? BackgroundImageEnum.Cloud : BackgroundImageEnum.Hdd);
+            GeneralPage.SetBackgroundImage(cloudTarget ? BackgroundImageEnum.cloud : BackgroundImageEnum.harddrive);
 
             this.backupLocationPic.Image = cloudTarget ? Properties.Resources.Main_Folder_64x44 : Properties.Resources.DiskView62x41_169x75;
         }

@@ -1,6 +1,6 @@
 using Bravovik.Shared.Core.TaskManagement;
 using Bravovik.Systems.BravovikBackup;
-using Bravovik.Systems.BravovikBackup.Configurations;
+using Bravovik.Systems.BravovikBackup.Configuration;
 using Bravovik.Systems.BravovikBackup.DataStructures;
 using Bravovik.Systems.BravovikBackup.Enums;
 using Bravovik.Systems.BravovikBackup.Helpers;

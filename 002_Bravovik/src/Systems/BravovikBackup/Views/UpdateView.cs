@@ -46,7 +46,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
             // Only BravovikUp and BravovikUpdater are read; any other enum value is skipped.
             foreach (VersionParts part in Enum.GetValues(typeof(VersionParts)))
             {
-                if (part == VersionParts.BravovikUp)
+                if (part == VersionParts.SolteRel)
                 {
                     // True only when the server version counts as newer than the installed one. An
                     // equal version leaves the update button inactive.

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Bravovik.Shared.Core.Statics;
-using Bravovik.Systems.Encryption;
 using Bravovik.Systems.SystemFunctions;
 
 namespace Bravovik.Shared.Core.DataStructures.SubStructures

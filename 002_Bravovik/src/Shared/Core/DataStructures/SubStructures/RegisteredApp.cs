@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using Bravovik.Shared.Core.DataStructures.CloudStructures;
 using Bravovik.Shared.Core.Helpers;
-using Bravovik.Systems.Encryption;
 using Bravovik.Systems.SystemFunctions;
 
 namespace Bravovik.Shared.Core.DataStructures.SubStructures

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Bravovik.Shared.Core.DataProcessing;
 using Bravovik.Shared.Core.Helpers;
 using Bravovik.Shared.Core.Statics;
-using Bravovik.Systems.Encryption;
 
 namespace Bravovik.Shared.Core.DataStructures.SubStructures
 {

@@ -1,0 +1,62 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Bravovik.WindowsInfrastructure.VersionModule;
+using Ionic.Zip;
+using Xunit;
+using Version = Bravovik.WindowsInfrastructure.VersionModule.Version;
+
+namespace Bravovik.Tests
+{
+    [Collection("LocalApplicationData")]
+    public class UpdateControllerTests
+    {
+        [Fact]
+        public void VersionsCompareNumberByNumber()
+        {
+            Assert.True(Version.GetVersion("1.10.0.0").IsNewerThan(Version.GetVersion("1.9.9.9")));
+            Assert.True(Version.GetVersion("2").IsNewerThan(Version.GetVersion("1.9")));
+            Assert.False(Version.GetVersion("1.2.3.4").IsNewerThan(Version.GetVersion("1.2.3.4")));
+            Assert.False(Version.GetVersion("1.2.3.4").IsNewerThan(Version.GetVersion("1.2.3.5")));
+        }
+
+        [Fact]
+        public void LocalSourceUpdatesOnlyNewerParts()
+        {
+            string home = Path.Combine(Path.GetTempPath(), "update-" + Guid.NewGuid().ToString("N"));
+            string old = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(home, "data"));
+            try
+            {
+                string source = Path.Combine(home, "source");
+                string temp = Path.Combine(home, "temp");
+                Directory.CreateDirectory(source);
+                Directory.CreateDirectory(temp);
+                Assert.Empty(UpdateController.GetNewVersionParts(Path.Combine(home, "nothing")));
+
+                File.WriteAllText(Path.Combine(source, "versions"), "{\"state\":\"alpha\",\"listVersions\":{\"SolteRel\":\"1.0.0.2\"}}");
+                using (ZipFile zip = new ZipFile())
+                {
+                    zip.AddEntry("SolteRel.exe", "new client");
+                    zip.Save(Path.Combine(source, "SolteRel.zip"));
+                }
+                List<VersionParts> parts = UpdateController.GetNewVersionParts(source);
+                Assert.Equal(VersionParts.SolteRel, Assert.Single(parts));
+                Assert.Equal("alpha", UpdateController.serverversions.state);
+                Assert.Equal("0.0.0.0", UpdateController.serverversions.listVersions[VersionParts.BravovikUpdater]);
+
+                UpdateController.installFolder = home;
+                UpdateController.StartUpdate(parts, temp);
+                UpdateController.StartCopyFromTemp(parts, temp);
+                Assert.Equal("new client", File.ReadAllText(Path.Combine(home, "SolteRel.exe")));
+                Assert.Empty(UpdateController.GetNewVersionParts(source));
+            }
+            finally
+            {
+                UpdateController.installFolder = AppDomain.CurrentDomain.BaseDirectory;
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", old);
+                Directory.Delete(home, true);
+            }
+        }
+    }
+}
