@@ -774,11 +774,11 @@ namespace Bravovik.Systems.BravovikBackup.Controller
         }
 
         /// <summary>
-        /// For example, "C:\" when Windows runs from C.
+        /// For example, "C:\" when Windows runs from C. Mono has no system directory ("").
         /// </summary>
         private static bool CheckDeviceOperatingSystem(DriveInfo driveInfo)
         {
-            return Path.GetPathRoot(Environment.SystemDirectory) == driveInfo.RootDirectory.ToString();
+            return Environment.SystemDirectory != "" && Path.GetPathRoot(Environment.SystemDirectory) == driveInfo.RootDirectory.ToString();
         }
     }
 }

@@ -243,7 +243,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
                     //Mit vorhandenen Daten einloggen
                     case CallbackFunctionsEnum.DifferentDataLogin:
                         CompanyData.Clear();
-                        DoLogin();
+                        DoLogin(errorLabel);
                         break;
 
                     //Neu eingeben
@@ -292,7 +292,10 @@ namespace Bravovik.Systems.BravovikBackup.Views
         {
         }
 
-        private void DoLogin()
+        /// <summary>
+        /// Also the login of LoginView; messageLabel shows the unverified-email note.
+        /// </summary>
+        internal static void DoLogin(Label messageLabel)
         {
             GeneralPage.ShowLoadingIndicator();
 
@@ -326,7 +329,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
                 //Email noch nicht bestätigt
                 else if (responseData.LoginStatus == "User is not verified")
                 {
-                    errorLabel.Text = "DEINE EMAIL WURDE NOCH NICHT BESTÄTIGT. BITTE PRÜFE DEIN EMAIL-POSTFACH.";
+                    messageLabel.Text = "DEINE EMAIL WURDE NOCH NICHT BESTÄTIGT. BITTE PRÜFE DEIN EMAIL-POSTFACH.";
                 }
                 //Fehlerhafte Daten, zurück zum login
                 else
