@@ -277,7 +277,8 @@ namespace Bravovik.Systems.BravovikBackup.Pages
 
         private void UiTimer_Tick(object sender, EventArgs e)
         {
-            if (isJustLoggedIn)
+            // The cloud manager needs the token list of the token timer's first refresh.
+            if (isJustLoggedIn && SessionData.tokenList != null)
             {
                 isJustLoggedIn = false;
                 Config.LoadCompanyDataFile();

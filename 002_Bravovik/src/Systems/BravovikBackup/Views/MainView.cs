@@ -334,10 +334,11 @@ namespace Bravovik.Systems.BravovikBackup.Views
                 // Occupied space plus the share of the running upload, over the storage size. For
                 // example (40 / 1 + 5) / 50 = 0.9, which gives 207 px and the warning colour,
                 // since it is above 0.80. The value is capped at 1 so the bar never grows past
-                // occSpaceBarLength.
+                // occSpaceBarLength. A company without storage yet (0 of 0 GB) gives NaN, which
+                // counts as full.
                 double occPercent = (CompanyData.occupiedSpace / Program.backupController.StorageRedundancyDivisor + extra) / CompanyData.compData.StorageSize;
 
-                if (occPercent > 1)
+                if (!(occPercent <= 1))
                 {
                     occPercent = 1;
                 }
