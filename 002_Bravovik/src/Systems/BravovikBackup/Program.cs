@@ -33,7 +33,7 @@ namespace Bravovik.Systems.BravovikBackup
         public static DeviceController deviceController;
         public static BackupController backupController;
 
-        public static PaymillPrototype.PaymillController paymillController;
+        public static PaymillPrototype.PaymillController paymillController = new PaymillPrototype.PaymillController();
 
         private static Task updateTask;
         private static Mutex mutex;

@@ -144,7 +144,7 @@ namespace Bravovik.Shared.Core.ErrorManagement {
         /// Sends only the newest error_BackupClient_*.log by creation time, or an empty string if
         /// there is none.
         /// </summary>
-        private void SendErrorLogs() {
+        public void SendErrorLogs() {
             string errorlog = "";
 
             DirectoryInfo logs = new DirectoryInfo(Path.Combine(FileSystem.GetAppDataPath(false, true), "logs"));

@@ -71,6 +71,7 @@ namespace Bravovik.Systems.BravovikBackup.Pages
             { ViewEnum.recoveryProcess, () => new RecoveryProcessView() },
             { ViewEnum.reduceStorage, () => new ReduceStoragePackageView() },
             { ViewEnum.register, () => new RegisterView() },
+            { ViewEnum.requestOffer, () => new RequestOfferView() },
             { ViewEnum.saveRootKey, () => new SaveRootKeyView() },
             { ViewEnum.storagePackage, () => new StoragePackageView() },
             { ViewEnum.storagePackageAdvanced, () => new AdvancedStoragePackageView() },

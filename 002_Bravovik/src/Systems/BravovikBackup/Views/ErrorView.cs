@@ -95,6 +95,8 @@ namespace Bravovik.Systems.BravovikBackup.Views
             }
 
             errorLabel.Text = actualError.displayMessage.ToUpper();
+            // The designer hides the send button; an error can be reported (the offline case hides it again below).
+            labelSend.Visible = true;
 
             // The configuration icon is shown only when a session token exists.
             pictureBoxConfiguration.Visible = SessionData.GetSessionToken() == null ? false : true;
@@ -284,6 +286,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
 
         private void LabelSend_Click(object sender, EventArgs e)
         {
+            BravovikClassStatics.errorController.SendErrorLogs();
         }
 
         private void PictureBoxConfiguration_Click(object sender, EventArgs e)
