@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using Newtonsoft.Json;
 
 namespace Bravovik.Shared.ServerApi.Structures
@@ -33,14 +34,14 @@ namespace Bravovik.Shared.ServerApi.Structures
         /// No longer necessary because BravovikBackup Client no longer has to talk with the BravovikBackup Server
         /// </summary>
         [JsonProperty]
-        public static string remoteAddress = "192.168.4.108";
+        public static string remoteAddress = ConfigurationManager.AppSettings["RemoteControlAddress"] ?? "192.168.4.108";
 
         /// <summary> 
         /// Port of BravovikBackup client 
         /// No longer necessary because BravovikBackup Client no longer has to talk with the BravovikBackup Server
         /// </summary>
         [JsonProperty]
-        public static int port = 1234;
+        public static int port = int.Parse(ConfigurationManager.AppSettings["RemoteControlPort"] ?? "1234");
 
         /// <summary>
         /// Clear does not reset this. It keeps its value until RefreshToken or a reload overwrites

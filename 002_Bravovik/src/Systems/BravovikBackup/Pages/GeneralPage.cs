@@ -308,6 +308,7 @@ namespace Bravovik.Systems.BravovikBackup.Pages
                 CompanyData.userData = response.userData;
                 CompanyData.occupiedSpace = Authentication.GetOccupiedSpace() / 1000000000.0f;
                 Config.SaveCompanyDataFile();
+                RemoteControlApi.RemoteControlListener.StartListener();
             }
             catch (NoInternetConnectionException exc)
             {

@@ -36,8 +36,12 @@ namespace Bravovik.Systems.BravovikBackup.RemoteControlApi
         public static void StartListener()
         {
 
+            // A new login restarts it: the old listener must free the port before the new one binds.
             if (listener != null)
+            {
                 stopListener = true;
+                listener.Stop();
+            }
 
             Task t = new Task(() => InitListener());
 
@@ -49,6 +53,7 @@ namespace Bravovik.Systems.BravovikBackup.RemoteControlApi
         {
             listener = new TcpListener(IPAddress.Parse(SessionData.remoteAddress), SessionData.port);
             listener.Start();
+            stopListener = false;
 
             while (!stopListener)
             {
