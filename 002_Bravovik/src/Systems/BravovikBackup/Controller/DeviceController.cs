@@ -71,9 +71,9 @@ namespace Bravovik.Systems.BravovikBackup.Controller
 
         public static bool CheckForKnownDrive(DriveInfo driveinfo)
         {
-            const string filePath = ".BravovikUpConfig\\BravovikUp.conf";
+            const string filePath = ".BravovikUpConfig/BravovikUp.conf";
             string filename = FileSystem.userFolder;
-            string foundFile = driveinfo.Name + "BravovikUp\\" + filename + "\\" + filePath;
+            string foundFile = driveinfo.Name + "BravovikUp/" + filename + "/" + filePath;
 
             if (File.Exists(foundFile))
             {
@@ -235,8 +235,8 @@ namespace Bravovik.Systems.BravovikBackup.Controller
                 if (contents.Length > 0)
                 {
                     File.WriteAllBytes(Path.Combine(driveInfo.RootDirectory.ToString(),
-                        "BravovikUp\\" + FileSystem.userFolder + "\\.BravovikUpConfig\\"
-                        + Config.GetActiveBackupFolderName() + "\\backuptree"), contents);
+                        "BravovikUp/" + FileSystem.userFolder + "/.BravovikUpConfig/"
+                        + Config.GetActiveBackupFolderName() + "/backuptree"), contents);
                 }
             }
         }
@@ -244,8 +244,8 @@ namespace Bravovik.Systems.BravovikBackup.Controller
         public void BackupTreeOnExternalDevice(DriveInfo driveInfo, CloudFileTree newTree)
         {
             File.WriteAllText(Path.Combine(driveInfo.RootDirectory.ToString(),
-                "BravovikUp\\" + FileSystem.userFolder + "\\.BravovikUpConfig\\"
-                + Config.GetActiveBackupFolderName() + "\\backuptree"), newTree.GetTreeAsJSON());
+                "BravovikUp/" + FileSystem.userFolder + "/.BravovikUpConfig/"
+                + Config.GetActiveBackupFolderName() + "/backuptree"), newTree.GetTreeAsJSON());
         }
 
         public void UpdateTreeInAppData(CloudFileTree newTree)
@@ -260,8 +260,8 @@ namespace Bravovik.Systems.BravovikBackup.Controller
         public static CloudFileTree ReadTreeFromExternalDevice(DriveInfo driveInfo)
         {
             string path = Path.Combine(driveInfo.RootDirectory.ToString(),
-                "BravovikUp\\" + FileSystem.userFolder + "\\.BravovikUpConfig\\"
-                + Config.GetActiveBackupFolderName() + "\\backuptree");
+                "BravovikUp/" + FileSystem.userFolder + "/.BravovikUpConfig/"
+                + Config.GetActiveBackupFolderName() + "/backuptree");
 
             CloudFileTree newtree;
             try
@@ -293,14 +293,14 @@ namespace Bravovik.Systems.BravovikBackup.Controller
         public void WriteTreeToExternalDevice(DriveInfo driveInfo, CloudFileTree tree)
         {
             File.WriteAllText(Path.Combine(driveInfo.RootDirectory.ToString(),
-                "BravovikUp\\" + FileSystem.userFolder + "\\.BravovikUpConfig\\"
-                + Config.GetActiveBackupFolderName() + "\\backuptree"), tree.GetTreeAsJSON());
+                "BravovikUp/" + FileSystem.userFolder + "/.BravovikUpConfig/"
+                + Config.GetActiveBackupFolderName() + "/backuptree"), tree.GetTreeAsJSON());
         }
 
         public void WriteConfigFileOnDevice(DriveInfo driveInfo, DateTime aTimeStamp, DateTime aStartStamp)
         {
             File.WriteAllText(driveInfo.RootDirectory.ToString()
-            + "BravovikUp\\" + FileSystem.userFolder + "\\.BravovikUpConfig\\BravovikUp.conf",
+            + "BravovikUp/" + FileSystem.userFolder + "/.BravovikUpConfig/BravovikUp.conf",
                 JsonConvert.SerializeObject(new DriveConfiguration
                 {
                     timestamp = aTimeStamp,
@@ -318,7 +318,7 @@ namespace Bravovik.Systems.BravovikBackup.Controller
             CreateDeviceDirectories(driveInfo);
 
             File.WriteAllText(driveInfo.RootDirectory.ToString()
-            + "BravovikUp\\" + FileSystem.userFolder + "\\.BravovikUpConfig\\BravovikUp.conf",
+            + "BravovikUp/" + FileSystem.userFolder + "/.BravovikUpConfig/BravovikUp.conf",
                 JsonConvert.SerializeObject(new DriveConfiguration
                 {
                     timestamp = new DateTime(2000, 1, 1),
@@ -329,8 +329,8 @@ namespace Bravovik.Systems.BravovikBackup.Controller
         public void WriteTreeHashMap(DriveInfo driveInfo)
         {
             File.WriteAllText(driveInfo.RootDirectory.ToString()
-                + "BravovikUp\\" + FileSystem.userFolder + "\\.BravovikUpConfig\\"
-                + Config.GetActiveBackupFolderName() + "\\treeMap.conf",
+                + "BravovikUp/" + FileSystem.userFolder + "/.BravovikUpConfig/"
+                + Config.GetActiveBackupFolderName() + "/treeMap.conf",
                 JsonConvert.SerializeObject(deviceBackupVersions));
         }
 
@@ -344,26 +344,26 @@ namespace Bravovik.Systems.BravovikBackup.Controller
             FileSystem.CreateDirectory(driveInfo.RootDirectory + "BravovikUp", false);
 
             // create user folder
-            FileSystem.CreateDirectory(driveInfo.RootDirectory + "BravovikUp\\" + FileSystem.userFolder, false);
+            FileSystem.CreateDirectory(driveInfo.RootDirectory + "BravovikUp/" + FileSystem.userFolder, false);
 
             //create config folder
-            FileSystem.CreateDirectory(driveInfo.RootDirectory + "BravovikUp\\" +
-            FileSystem.userFolder + "\\.BravovikUpConfig", true);
+            FileSystem.CreateDirectory(driveInfo.RootDirectory + "BravovikUp/" +
+            FileSystem.userFolder + "/.BravovikUpConfig", true);
 
             //create current backup config folder
-            FileSystem.CreateDirectory(driveInfo.RootDirectory + "BravovikUp\\" +
-            FileSystem.userFolder + "\\.BravovikUpConfig\\" +
-            Config.GetActiveBackupFolderName() + "\\", true);
+            FileSystem.CreateDirectory(driveInfo.RootDirectory + "BravovikUp/" +
+            FileSystem.userFolder + "/.BravovikUpConfig/" +
+            Config.GetActiveBackupFolderName() + "/", true);
 
 
             // create versions directory
-            FileSystem.CreateDirectory(driveInfo.RootDirectory + "BravovikUp\\" +
-            FileSystem.userFolder + "\\.BravovikUpVersions", true);
+            FileSystem.CreateDirectory(driveInfo.RootDirectory + "BravovikUp/" +
+            FileSystem.userFolder + "/.BravovikUpVersions", true);
 
             // create current backup version directory
-            FileSystem.CreateDirectory(driveInfo.RootDirectory + "BravovikUp\\" +
-            FileSystem.userFolder + "\\.BravovikUpVersions\\" +
-            Config.GetActiveBackupFolderName() + "\\", true);
+            FileSystem.CreateDirectory(driveInfo.RootDirectory + "BravovikUp/" +
+            FileSystem.userFolder + "/.BravovikUpVersions/" +
+            Config.GetActiveBackupFolderName() + "/", true);
         }
 
         /// <summary>
@@ -372,8 +372,8 @@ namespace Bravovik.Systems.BravovikBackup.Controller
         public void DeleteConfigFileOnDevice(DriveInfo driveInfo)
         {
             FileSystem.DeleteFile(driveInfo.RootDirectory.ToString() +
-            "BravovikUp\\" + FileSystem.userFolder + "\\" +
-            ".BravovikUpConfig\\BravovikUp.conf");
+            "BravovikUp/" + FileSystem.userFolder + "/" +
+            ".BravovikUpConfig/BravovikUp.conf");
         }
 
         /// <summary>
@@ -382,8 +382,8 @@ namespace Bravovik.Systems.BravovikBackup.Controller
         public static DriveConfiguration GetExternalDeviceConfiguration(DriveInfo info)
         {
             return JsonConvert.DeserializeObject<DriveConfiguration>(
-            File.ReadAllText(info.RootDirectory + "BravovikUp\\" + FileSystem.userFolder + 
-            "\\.BravovikUpConfig\\BravovikUp.conf"));
+            File.ReadAllText(info.RootDirectory + "BravovikUp/" + FileSystem.userFolder + 
+            "/.BravovikUpConfig/BravovikUp.conf"));
         }
 
         /// <summary>
@@ -438,7 +438,7 @@ namespace Bravovik.Systems.BravovikBackup.Controller
             string externalDeviceBackupPath = GetBackupFolder(driveInfo, true);
             string versionFolderToDelete
                 = externalDeviceBackupPath
-                    + "\\" + oldTree.version + "\\" + uri.Segments[uri.Segments.Length - 1];
+                    + "/" + oldTree.version + "/" + uri.Segments[uri.Segments.Length - 1];
             MessageBox.Show("delete backup folder " + versionFolderToDelete);
             if (Directory.Exists(externalDeviceBackupPath))
                 Directory.Delete(externalDeviceBackupPath, true);
@@ -452,8 +452,8 @@ namespace Bravovik.Systems.BravovikBackup.Controller
         {
             string userFolder = FileSystem.userFolder;
             ReadTreeFromExternalDevice(driveInfo);
-            string externalDeviceBackupPath = driveInfo.RootDirectory + "BravovikUp\\" + userFolder + "\\" +
-            (versionsFolder ? ".BravovikUpVersions" + "\\" + Config.GetActiveBackupFolderName() + "": "");
+            string externalDeviceBackupPath = driveInfo.RootDirectory + "BravovikUp/" + userFolder + "/" +
+            (versionsFolder ? ".BravovikUpVersions" + "/" + Config.GetActiveBackupFolderName() + "": "");
 
             return externalDeviceBackupPath;
         }
@@ -537,14 +537,14 @@ namespace Bravovik.Systems.BravovikBackup.Controller
                 Uri uri = new Uri(sourcePath);
 
                 string destinationFolder
-                    = backupFolder + uri.Segments[uri.Segments.Length - 1] + "\\";
+                    = backupFolder + uri.Segments[uri.Segments.Length - 1] + "/";
 
                 // this is the first versions folder
                 string versionsBackupFolder
-                    = versionsFolder + "\\" + thisVersion + "\\" + uri.Segments[uri.Segments.Length - 1];
+                    = versionsFolder + "/" + thisVersion + "/" + uri.Segments[uri.Segments.Length - 1];
 
                 // create the new version folder
-                FileSystem.CreateDirectory(versionsFolder + "\\" + thisVersion, false);
+                FileSystem.CreateDirectory(versionsFolder + "/" + thisVersion, false);
 
                 FileSystem.CreateDirectory(destinationFolder, false);
                 FileSystem.CreateDirectory(versionsBackupFolder, false);

@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Bravovik.Shared.Core.ErrorManagement;
 using Bravovik.Shared.Core.Statics;
+using Bravovik.Shared.Core.UnifiedCloud;
 using Bravovik.Shared.ServerApi;
 using Bravovik.Shared.ServerApi.Exceptions;
 using Bravovik.Shared.ServerApi.Structures;
@@ -302,12 +303,30 @@ namespace Bravovik.Systems.BravovikBackup.Pages
         {
             try
             {
+                // The cloud manager is built from the token list, which only the refresh brings.
+                if (SessionData.tokenList == null)
+                {
+                    Authentication.RefreshToken();
+                    Config.SaveSessionDataFile();
+                }
                 Program.backupController?.InitCloudmanager();
                 var response = Authentication.GetCompanyInfo();
                 CompanyData.compData = response.compData;
                 CompanyData.userData = response.userData;
                 CompanyData.occupiedSpace = Authentication.GetOccupiedSpace() / 1000000000.0f;
                 Config.SaveCompanyDataFile();
+
+                // Known root keys but no cloud root yet (a later start, imported keys): the root comes
+                // from its local file, else from the clouds; then the backup versions are loaded.
+                Program.backupController?.WaitForRootKeys().Wait();
+                if (BravovikDataStatics.cloudRoot == null)
+                {
+                    if (FileSystem.ExistsInLocalAppData(Config.cloudroot))
+                        BravovikDataStatics.cloudRoot = CloudRoot.GetRootFromJson(FileSystem.ReadTextFromLocalAppData(Config.cloudroot));
+                    else
+                        new CloudRoot().GetRootFromCloud(BravovikDataStatics.rootKeys, Config.cloudroot, Config.temproot).Wait();
+                    BravovikDataStatics.bravovikTreeCache.GetTrees();
+                }
             }
             catch (NoInternetConnectionException exc)
             {

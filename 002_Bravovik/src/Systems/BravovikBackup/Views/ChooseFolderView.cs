@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using Bravovik.WindowsInfrastructure.WindowsFunctions.UserControls;
 using Bravovik.Systems.BravovikBackup.Enums;
 using Bravovik.Systems.BravovikBackup.Pages;
+using Bravovik.Systems.BravovikBackup.Configuration;
+using Bravovik.Shared.Core.Statics;
 
 namespace Bravovik.Systems.BravovikBackup.Views
 {
@@ -39,6 +41,13 @@ namespace Bravovik.Systems.BravovikBackup.Views
 		/// </summary>
 		private void LabelAttach_Click(object sender, EventArgs e)
 		{
+			FolderBrowserDialog fbd = new FolderBrowserDialog();
+			if (fbd.ShowDialog() == DialogResult.OK && !string.IsNullOrEmpty(fbd.SelectedPath))
+			{
+				Config.AddBackupFolder(fbd.SelectedPath);
+				// As in MainView: the old folder's size must not start a backup of the new one.
+				Program.backupController.actualBackupFolderSize = -1;
+			}
 		}
 
 		/// <summary>
@@ -46,6 +55,11 @@ namespace Bravovik.Systems.BravovikBackup.Views
 		/// </summary>
 		private void LabelDetach_Click(object sender, EventArgs e)
 		{
+			if (Config.GetActiveBackupFolderPath() != null)
+			{
+				Config.RemoveBackupFolder(BravovikDataStatics.cloudRoot.GetActiveTreeId());
+				Program.backupController.actualBackupFolderSize = -1;
+			}
 		}
 
 		private void LabelBackupInterval_Click(object sender, EventArgs e)

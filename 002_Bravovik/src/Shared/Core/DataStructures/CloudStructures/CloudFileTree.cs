@@ -118,7 +118,7 @@ namespace Bravovik.Shared.Core.DataStructures.CloudStructures
             {
                 return true;
             }
-            if (type.IsGenericType)
+            if (type.IsGenericType && !type.IsGenericTypeDefinition)
             {
                 Type definition = type.GetGenericTypeDefinition();
                 if (definition != typeof(List<>) && !IsTreeType(definition))
@@ -203,7 +203,7 @@ namespace Bravovik.Shared.Core.DataStructures.CloudStructures
                         parent = baseNode
                     };
                     baseNode.children.Add(node);
-                    String newActualPath = directory + "\\";
+                    String newActualPath = directory + Path.DirectorySeparatorChar;
                     RecursiveBuildTreeLevel(node, newActualPath, new Uri(newActualPath), position + 1);
                     baseNode.hash = Hashing.GetMD5HashFromString(baseNode.hash + node.hash);
                     baseNode.size += node.size;
@@ -293,7 +293,9 @@ namespace Bravovik.Shared.Core.DataStructures.CloudStructures
                     if (actualDifferenceNode.hash == foundedNewNode.hash)
                     {
                         actualDifferenceNode.lastDifference = BravovikTreeNodeChangeType.nochange;
-                        RecursivlySetNodesToChangeState(actualDifferenceNode, BravovikTreeNodeChangeType.nochange);
+                        // Walked like a changed folder: every pair matches and stays nochange, and the
+                        // files below keep their keys in the new tree.
+                        RecursivlyBuildDifferenceTree(actualDifferenceNode, foundedNewNode);
                     }
                     else
                     {

@@ -1,0 +1,272 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Threading;
+using Bravovik.Shared.Core.Cloud;
+using Bravovik.Shared.Core.DataProcessing;
+using Bravovik.Shared.Core.DataStructures.CloudStructures;
+using Bravovik.Shared.Core.DataStructures.Enums;
+using Bravovik.Shared.Core.DataStructures.Helpers;
+using Bravovik.Shared.Core.DataStructures.SubStructures;
+using Bravovik.Shared.Core.ErrorManagement;
+using Bravovik.Shared.Core.Helpers;
+using Bravovik.Shared.Core.Statics;
+using Bravovik.Shared.Core.TaskManagement;
+using Bravovik.Shared.Core.UnifiedCloud;
+using Bravovik.Shared.ServerApi;
+using Bravovik.Shared.ServerApi.Structures;
+using Bravovik.Systems;
+using Bravovik.Systems.BravovikBackup;
+using Bravovik.Systems.BravovikBackup.Configuration;
+using Bravovik.Systems.BravovikBackup.Controller;
+using Bravovik.Systems.BravovikBackup.DataStructures;
+using Bravovik.Systems.BravovikBackup.Enums;
+using Bravovik.Systems.BravovikBackup.Pages;
+using Bravovik.Systems.Core.General;
+using Bravovik.Systems.SystemFunctions;
+using Xunit;
+
+namespace Bravovik.Tests
+{
+    [Collection("cloud servers")]
+    public class BackupTests : IDisposable
+    {
+        private readonly string home = Path.Combine(Path.GetTempPath(), "backup-" + Guid.NewGuid().ToString("N"));
+        private readonly string oldXdg = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+
+        public BackupTests(CloudServers servers)
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(home, "data"));
+            BravovikLogger.log = log4net.LogManager.GetLogger(typeof(BackupTests));
+            BravovikClassStatics.errorController = new ErrorController();
+            BravovikClassStatics.Invalidater = () => { };
+            BravovikDataStatics.Initialize();
+            BravovikDataStatics.bravovikTreeCache = new BravovikTreeCache();
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", oldXdg);
+            Directory.Delete(home, true);
+        }
+
+        private static void Wait(Func<bool> done)
+        {
+            for (int i = 0; i < 600 && !done(); i++) Thread.Sleep(100);
+            Assert.True(done());
+        }
+
+        private static bool SameFiles(string expected, string actual)
+        {
+            var files = Directory.GetFiles(expected, "*", SearchOption.AllDirectories).Select(f => f.Substring(expected.Length)).OrderBy(f => f).ToList();
+            return files.SequenceEqual(Directory.GetFiles(actual, "*", SearchOption.AllDirectories).Select(f => f.Substring(actual.Length)).OrderBy(f => f))
+                && files.All(f => File.ReadAllBytes(expected + f).SequenceEqual(File.ReadAllBytes(actual + f)));
+        }
+
+        private static void Login()
+        {
+            SessionData.Clear();
+            string email = "job-" + Guid.NewGuid().ToString("N") + "@example.com";
+            Assert.Equal("Successfull", Authentication.Register(new RegisterRequest { compName = email, adminData = new GeneralAdmin { Email = email, password = "pw" } }));
+            SessionData.email = email;
+            SessionData.loginToken = Authentication.Login(email, "pw").SessionToken;
+            Authentication.RefreshToken();
+        }
+
+        private static byte[] Key(CloudFileTree tree, string name)
+        {
+            return tree.root.children.OfType<BravovikTreeNodeFile>().Single(n => n.name == name).fileKeys.DataKey;
+        }
+
+        [Fact]
+        public void BackupToBothCloudsThenRecoverByteForByteAndSecondBackupUploadsOnlyTheChange()
+        {
+            Login();
+            CompanyData.compData = Authentication.GetCompanyInfo().compData;
+            FileSystem.userFolder = "user";
+            RootKeyPackageFunctions.CreateNewKeys();
+            BravovikDataStatics.WriteRootKeys();
+            BravovikDataStatics.cloudRoot = new CloudRoot();
+            Program.backupController = new BackupController();
+            Program.deviceController = new DeviceController();
+            Program.backupController.InitCloudmanager();
+            Assert.Equal(2, BravovikClassStatics.cloudmanager.NumClouds);
+
+            string src = Path.Combine(home, "src");
+            Directory.CreateDirectory(Path.Combine(src, "sub"));
+            File.WriteAllText(Path.Combine(src, "a.txt"), "first");
+            File.WriteAllBytes(Path.Combine(src, "b.bin"), Enumerable.Range(0, 300000).Select(i => (byte)(i * 7)).ToArray());
+            File.WriteAllText(Path.Combine(src, "sub", "c.txt"), "nested");
+            Config.AddBackupFolder(src);
+            Assert.Equal(src, Config.GetActiveBackupFolderPath());
+
+            Program.backupController.StartFullBackup().Wait();
+            Wait(() => Program.backupController.BackupStatus == BackupStatusEnum.CloudInactive && BravovikDataStatics.bravovikTreeCache.BravovikTreeList.Count > 0);
+            CloudFileTree first = BravovikDataStatics.bravovikTreeCache.BravovikTreeList[0];
+            byte[] keyA = Key(first, "a.txt"), keyB = Key(first, "b.bin");
+
+            string restore = Path.Combine(home, "restore");
+            Directory.CreateDirectory(restore);
+            Program.backupController.RestoreFullBackup(first, restore);
+            Wait(() => SameFiles(src, restore));
+
+            File.WriteAllText(Path.Combine(src, "a.txt"), "second");
+            Program.backupController.StartFullBackup().Wait();
+            Wait(() => Program.backupController.BackupStatus == BackupStatusEnum.CloudInactive && BravovikDataStatics.bravovikTreeCache.BravovikTreeList[0].version == 2);
+            CloudFileTree second = BravovikDataStatics.bravovikTreeCache.BravovikTreeList[0];
+            Assert.Equal(keyB, Key(second, "b.bin"));
+            Assert.NotEqual(keyA, Key(second, "a.txt"));
+
+            string restore2 = Path.Combine(home, "restore2");
+            Directory.CreateDirectory(restore2);
+            Program.backupController.RestoreFullBackup(second, restore2);
+            Wait(() => SameFiles(src, restore2));
+        }
+
+        [Fact]
+        public void CheckBackupDateWaitsForTheNextDateAndLowSpaceBlocksADueBackup()
+        {
+            Login();
+            FileSystem.userFolder = "interval";
+            RootKeyPackageFunctions.CreateNewKeys();
+            BravovikDataStatics.WriteRootKeys();
+            var controller = new BackupController();
+            Program.backupController = controller;
+            FieldInfo timerField = typeof(BackupController).GetField("backupTimer", BindingFlags.NonPublic | BindingFlags.Instance);
+            object timer = timerField.GetValue(controller);
+            Func<int> interval = () => (int)timer.GetType().GetProperty("Interval").GetValue(timer);
+
+            // Hourly since 90 minutes ago, last backup just now: the next one is due in about 30 minutes.
+            Config.SaveBackupIntervallDataFile(DateTime.Now.AddMinutes(-90), 1, IntervallDistanceType.Hours);
+            Config.SaveLastBackupDateFile(DateTime.Now);
+            controller.CheckBackupDate();
+            Assert.InRange(interval(), 29 * 60000, 31 * 60000);
+
+            // No backup since the last scheduled date, but the folder is larger than the storage left.
+            Config.SaveLastBackupDateFile(DateTime.Now.AddHours(-2));
+            GeneralPage.generalPage = (GeneralPage)FormatterServices.GetUninitializedObject(typeof(GeneralPage));
+            CompanyData.compData = new GeneralCompany { StorageSize = 0 };
+            controller.actualBackupFolderSize = 1000000000;
+            controller.CheckBackupDate();
+            Assert.True(GeneralPage.generalPage.isLowOnSpace);
+            Assert.Equal(BackupStatusEnum.CloudInactive, controller.BackupStatus);
+            GeneralPage.generalPage = null;
+            BravovikClassStatics.taskmanager.workingTimer.Dispose();
+        }
+    }
+
+    [Collection("LocalApplicationData")]
+    public class BackupRuleTests : IDisposable
+    {
+        private readonly string home = Path.Combine(Path.GetTempPath(), "rules-" + Guid.NewGuid().ToString("N"));
+        private readonly string oldXdg = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+
+        public BackupRuleTests()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", home);
+            Directory.CreateDirectory(FileSystem.GetAppDataPath(true));
+            BravovikLogger.log = log4net.LogManager.GetLogger(typeof(BackupRuleTests));
+            BravovikClassStatics.errorController = new ErrorController();
+            BravovikDataStatics.Initialize();
+            BravovikClassStatics.cloudmanager = new CloudManager(l => { }, new List<GeneralToken>
+            {
+                new GeneralToken { type = "AWS", cloudId = 1, bucketName = "b", region = "eu-central-1" },
+                new GeneralToken { type = "Azure", cloudId = 2, uri = "http://127.0.0.1/devstoreaccount1/c" },
+                new GeneralToken { type = "AWS", cloudId = 3, bucketName = "b", region = "eu-central-1" },
+            });
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", oldXdg);
+            Directory.Delete(home, true);
+        }
+
+        private string Temp(string name)
+        {
+            return Path.Combine(FileSystem.GetAppDataPath(true), name);
+        }
+
+        [Fact]
+        public void ChunkCountIsAMultipleOfTheCloudsWithOneChunkPerFiveMegabyteShare()
+        {
+            Assert.Equal(3, ChunkFunctions.GenerateChunkNumberForFileSize(10000000));
+            Assert.Equal(9, ChunkFunctions.GenerateChunkNumberForFileSize(20000000));
+        }
+
+        [Fact]
+        public void UploadPreparationAndDownloadFinishRoundTrip()
+        {
+            string source = Path.Combine(home, "file.bin");
+            byte[] bytes = Enumerable.Range(0, 100000).Select(i => (byte)(i % 251)).ToArray();
+            File.WriteAllBytes(source, bytes);
+            var keys = new DataKeyPackage
+            {
+                DataKey = RandomFunctions.GenerateRandom32Bytes(),
+                DataIv = RandomFunctions.GenerateRandom16Bytes(),
+                Chunks = ChunkReference.GetRandomChunkReferenceList(ChunkFunctions.GenerateChunkNumberForFile(source))
+            };
+            var upload = new TaskData(TaskType.Upload, keys, source);
+            for (int i = 0; i < 100 && !upload.prepared; i++) Thread.Sleep(100);
+            Assert.All(upload.chunkFileNames, c => Assert.True(File.Exists(Temp(c))));
+
+            // One of the three clouds may be missing: the first two blocks are the data.
+            string target = Path.Combine(home, "back.bin");
+            var download = new TaskData(TaskType.Download, keys, target);
+            Assert.Equal(2, download.neededChunks);
+            File.Delete(Temp(upload.chunkFileNames[2]));
+            download.FinishDownload().Wait();
+            Assert.Equal(bytes, File.ReadAllBytes(target));
+        }
+
+        [Fact]
+        public void Aes256WithAWrongKeyDoesNotDecrypt()
+        {
+            string plain = Path.Combine(home, "plain"), enc = Path.Combine(home, "enc"), dec = Path.Combine(home, "dec");
+            File.WriteAllText(plain, "secret backup data");
+            byte[] key = Enumerable.Repeat((byte)1, 32).ToArray(), iv = new byte[16];
+            BCAes256.EncryptFileStream(key, iv, plain, enc);
+            Assert.NotEqual(File.ReadAllBytes(plain), File.ReadAllBytes(enc));
+            BCAes256.DecryptFileStream(key, iv, enc, dec);
+            Assert.Equal("secret backup data", File.ReadAllText(dec));
+            Assert.ThrowsAny<Exception>(() => BCAes256.DecryptFileStream(Enumerable.Repeat((byte)2, 32).ToArray(), iv, enc, dec));
+        }
+
+        [Fact]
+        public void ParityIsTheXorOfTheBlocksWithShorterBlocksCountingAsZeros()
+        {
+            File.WriteAllBytes(Temp("b1"), new byte[] { 1, 2, 3, 4, 5 });
+            File.WriteAllBytes(Temp("b2"), new byte[] { 7, 7 });
+            Redundancy.GetRaid5FromChunkFileStreams(new[] { "b1", "b2", "parity" });
+            Assert.Equal(new byte[] { 6, 5, 3, 4, 5 }, File.ReadAllBytes(Temp("parity")));
+        }
+
+        [Fact]
+        public void DifferenceTreeMarksChangedCreatedDeletedAndUnchangedFiles()
+        {
+            string dir = Path.Combine(home, "tree");
+            Directory.CreateDirectory(Path.Combine(dir, "sub"));
+            File.WriteAllText(Path.Combine(dir, "same.txt"), "same");
+            File.WriteAllText(Path.Combine(dir, "edit.txt"), "old");
+            File.WriteAllText(Path.Combine(dir, "sub", "gone.txt"), "gone");
+            CloudFileTree oldTree = CloudFileTree.CreateTreeFromPath(dir);
+            Assert.Equal(oldTree.root.hash, CloudFileTree.CreateTreeFromPath(dir).root.hash);
+            Assert.Null(oldTree.GetDifferenceTree(CloudFileTree.CreateTreeFromPath(dir)));
+
+            File.WriteAllText(Path.Combine(dir, "edit.txt"), "new content");
+            File.Delete(Path.Combine(dir, "sub", "gone.txt"));
+            File.WriteAllText(Path.Combine(dir, "sub", "new.txt"), "new");
+            CloudFileTree diff = oldTree.GetDifferenceTree(CloudFileTree.CreateTreeFromPath(dir));
+
+            Func<BravovikTreeNode, string, BravovikTreeNode> child = (n, name) => n.children.Single(c => c.name == name);
+            BravovikTreeNode sub = child(diff.root, "sub");
+            Assert.Equal(BravovikTreeNodeChangeType.nochange, child(diff.root, "same.txt").lastDifference);
+            Assert.Equal(BravovikTreeNodeChangeType.changed, child(diff.root, "edit.txt").lastDifference);
+            Assert.Equal(BravovikTreeNodeChangeType.deleted, child(sub, "gone.txt").lastDifference);
+            Assert.Equal(BravovikTreeNodeChangeType.created, child(sub, "new.txt").lastDifference);
+        }
+    }
+}
