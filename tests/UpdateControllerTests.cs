@@ -1,7 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using System.Threading.Tasks;
+using Bravovik.Systems.BravovikBackup;
+using Bravovik.Systems.Core.General;
 using Bravovik.WindowsInfrastructure.VersionModule;
+using log4net;
 using Ionic.Zip;
 using Xunit;
 using Version = Bravovik.WindowsInfrastructure.VersionModule.Version;
@@ -23,10 +28,7 @@ namespace Bravovik.Tests
         [Fact]
         public void LocalSourceUpdatesOnlyNewerParts()
         {
-            string home = Path.Combine(Path.GetTempPath(), "update-" + Guid.NewGuid().ToString("N"));
-            string old = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(home, "data"));
-            try
+            InHome(home =>
             {
                 string source = Path.Combine(home, "source");
                 string temp = Path.Combine(home, "temp");
@@ -50,6 +52,40 @@ namespace Bravovik.Tests
                 UpdateController.StartCopyFromTemp(parts, temp);
                 Assert.Equal("new client", File.ReadAllText(Path.Combine(home, "SolteRel.exe")));
                 Assert.Empty(UpdateController.GetNewVersionParts(source));
+            });
+        }
+
+        /// <summary>UpdateView's button with only a new updater: installs it in the background while the window runs.</summary>
+        [Fact]
+        public void UpdateButtonInstallsNewUpdaterInBackground()
+        {
+            InHome(home =>
+            {
+                string source = Path.Combine(home, "source");
+                Directory.CreateDirectory(source);
+                File.WriteAllText(Path.Combine(source, "versions"), "{\"listVersions\":{\"BravovikUpdater\":\"1.0.0.1\"}}");
+                using (ZipFile zip = new ZipFile())
+                {
+                    zip.AddEntry("BravovikUpLauncher.exe", "new updater");
+                    zip.Save(Path.Combine(source, "BravovikUpdater.zip"));
+                }
+                BravovikLogger.log = LogManager.GetLogger(typeof(UpdateControllerTests));
+                UpdateController.installFolder = home;
+                Program.CheckForClientUpdate(UpdateController.GetNewVersionParts(source));
+                ((Task)typeof(Program).GetField("updateTask", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Wait();
+                Assert.Equal("new updater", File.ReadAllText(Path.Combine(home, "BravovikUpLauncher.exe")));
+                Assert.Empty(UpdateController.GetNewVersionParts(source));
+            });
+        }
+
+        private static void InHome(Action<string> body)
+        {
+            string home = Path.Combine(Path.GetTempPath(), "update-" + Guid.NewGuid().ToString("N"));
+            string old = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(home, "data"));
+            try
+            {
+                body(home);
             }
             finally
             {

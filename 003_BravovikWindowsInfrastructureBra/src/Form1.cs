@@ -142,7 +142,7 @@ namespace Bravovik.WindowsInfrastructure.BravovikUpdater
         }
         private void StartUpdaterExe()
         {
-            string updaterPath = "ZalriNix.exe";
+            string updaterPath = "BravovikUpLauncher.exe";
             // Paths are relative to the working directory. The root folder is tried before bin.
             if (!File.Exists(updaterPath))
             {
@@ -170,7 +170,7 @@ namespace Bravovik.WindowsInfrastructure.BravovikUpdater
         private void StartBravovikClient()
         {
             // If the client is missing, it returns without starting anything.
-            string bravovikPath = "bin\\BravovikClient.exe";
+            string bravovikPath = "SolteRel.exe";
             if (!File.Exists(bravovikPath))
             {
                 return;

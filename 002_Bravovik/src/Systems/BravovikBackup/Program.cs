@@ -147,7 +147,6 @@ namespace Bravovik.Systems.BravovikBackup
                     });
                     BravovikLogger.log.Info("start update task");
                     updateTask.Start();
-                    Application.Run(new GeneralPage());
                 }
                 else {
                     StartClientAsAdmin();
