@@ -177,7 +177,7 @@ const routes = {
     // adminList holds the admins' user ids; the first one is the company's folder in every cloud.
     const userId = admin.userId || crypto.randomUUID(), salt = crypto.randomBytes(16).toString('hex');
     state.companies[r.compName] = {
-      compName: r.compName, preferredPaymentType: '', durationOfContract: 0, StorageSize: 0,
+      compName: r.compName, preferredPaymentType: '', durationOfContract: 0, StorageSize: 0.2,
       billingAddress: r.billingAddress || r.contractAddress || null, contractAddress: r.contractAddress || null, adminList: [userId],
     };
     state.users[lc(admin.Email)] = { email: lc(admin.Email), compName: r.compName, salt, hash: hash(admin.password, salt),
@@ -195,7 +195,7 @@ const routes = {
   '/company/calculatespace': auth((r, user, comp) => occupied(comp.adminList[0] + '/')),
   '/payment/receivedata': auth((r, user, comp) => {
     if (!state.paid) return { paymentStatus: null, errorMessage: 'Payment not received' };
-    const first = !comp.StorageSize;
+    const first = comp.StorageSize <= 0.2; // a new company tests with 200 MB (WelcomeView)
     comp.StorageSize = r.storageSize;
     comp.durationOfContract = r.durationOfContract;
     if (r.paymentType) comp.preferredPaymentType = r.paymentType;

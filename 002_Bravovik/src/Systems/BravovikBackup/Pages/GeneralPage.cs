@@ -54,9 +54,12 @@ namespace Bravovik.Systems.BravovikBackup.Pages
             { ViewEnum.buy, () => new BuyView() },
             { ViewEnum.checkout, () => new CheckoutView() },
             { ViewEnum.chooseDevice, () => new ChooseDeviceView() },
+            { ViewEnum.choosePassword, () => new ChoosePasswordView() },
             { ViewEnum.chooseFolder, () => new ChooseFolderView() },
+            { ViewEnum.configuration, () => new ConfigurationView() },
             { ViewEnum.creditCardSetup, () => new CreditCardSetupView() },
             { ViewEnum.error, () => new ErrorView() },
+            { ViewEnum.expandStorage, () => new UpgradeView() },
             { ViewEnum.feedback, () => new FeedbackView() },
             { ViewEnum.importRootKeys, () => new ImportRootKeyView() },
             { ViewEnum.interval, () => new IntervalView() },
@@ -277,7 +280,8 @@ namespace Bravovik.Systems.BravovikBackup.Pages
 
         private void UiTimer_Tick(object sender, EventArgs e)
         {
-            if (isJustLoggedIn)
+            // After a login the token timer's first tick brings the token list the clouds need.
+            if (isJustLoggedIn && SessionData.GetSessionToken() != null)
             {
                 isJustLoggedIn = false;
                 Config.LoadCompanyDataFile();
@@ -444,7 +448,7 @@ namespace Bravovik.Systems.BravovikBackup.Pages
             }
         }
 
-        private void Logout()
+        internal void Logout()
         {
             Task logoutTask = new Task(() =>
             {

@@ -288,6 +288,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
 
         private void PictureBoxConfiguration_Click(object sender, EventArgs e)
         {
+            GeneralPage.OpenNewView(ViewEnum.configuration);
         }
 
         /// <summary>
@@ -619,7 +620,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
         /// and return false in all other cases
         /// </summary>
         /// <returns></returns>
-        private bool ResendRegistration()
+        internal static bool ResendRegistration()
         {
             string response = Authentication.Register(new RegisterRequest()
             {

@@ -1395,8 +1395,10 @@ namespace Bravovik.WindowsInfrastructure.WindowsFunctions.UserControls
          ******************************/
         public void RerenderWithNewStyle()
         {
-            // Keep the current text while the handle is rebuilt
+            // Keep the current text and the focus while the handle is rebuilt (Mono does not
+            // give the focus back to the new handle)
             String currentText = this.Text;
+            bool hadFocus = this.Focused || (GetContainerControl() as ContainerControl)?.ActiveControl == this;
             // The text is held in a local across the handle rebuild and written back last. Writing
             // it raises TextChanged, which calls UpdateStyles once more.
             this.Text = null;
@@ -1417,6 +1419,7 @@ namespace Bravovik.WindowsInfrastructure.WindowsFunctions.UserControls
 
             // Restore text
             this.Text = currentText;
+            if (hadFocus) this.Focus();
         }
 
         /******************************
