@@ -55,9 +55,12 @@ namespace Bravovik.Systems.BravovikBackup.Pages
             { ViewEnum.buy, () => new BuyView() },
             { ViewEnum.checkout, () => new CheckoutView() },
             { ViewEnum.chooseDevice, () => new ChooseDeviceView() },
+            { ViewEnum.choosePassword, () => new ChoosePasswordView() },
             { ViewEnum.chooseFolder, () => new ChooseFolderView() },
+            { ViewEnum.configuration, () => new ConfigurationView() },
             { ViewEnum.creditCardSetup, () => new CreditCardSetupView() },
             { ViewEnum.error, () => new ErrorView() },
+            { ViewEnum.expandStorage, () => new UpgradeView() },
             { ViewEnum.feedback, () => new FeedbackView() },
             { ViewEnum.importRootKeys, () => new ImportRootKeyView() },
             { ViewEnum.interval, () => new IntervalView() },
@@ -460,7 +463,7 @@ namespace Bravovik.Systems.BravovikBackup.Pages
             }
         }
 
-        private void Logout()
+        internal void Logout()
         {
             Task logoutTask = new Task(() =>
             {
