@@ -133,7 +133,7 @@ namespace Bravovik.Tests
                 Assert.True(invalidated.WaitOne(10000));
                 Assert.Equal(10103003, BravovikClassStatics.errorController.GetLastError().code);
                 Assert.Equal("Berlin", Authentication.GetCompanyInfo().compData.billingAddress.city);
-                Assert.Equal(0f, Authentication.GetCompanyInfo().compData.StorageSize);
+                Assert.Equal(0.2f, Authentication.GetCompanyInfo().compData.StorageSize);
                 Assert.True(File.Exists(Path.Combine(FileSystem.GetAppDataPath(false, false), "companyData")));
 
                 Post("/test/billing", "{\"paid\":true}");

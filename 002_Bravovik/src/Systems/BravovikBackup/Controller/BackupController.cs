@@ -102,6 +102,8 @@ namespace Bravovik.Systems.BravovikBackup.Controller
                 GeneralPage.OpenNewView(ViewEnum.importRootKeys);
             }
 
+            // The task manager of an earlier login stops, or its timer would take this one's finished events.
+            BravovikClassStatics.taskmanager?.workingTimer.Dispose();
             BravovikClassStatics.taskmanager = new TaskManager();
 
             BravovikClassStatics.taskmanager.backupFinished += FinishBackup;
