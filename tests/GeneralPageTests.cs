@@ -109,6 +109,10 @@ namespace Bravovik.Tests
                         Open(ViewEnum.storagePackageAdvanced, typeof(AdvancedStoragePackageView));
                         Open(ViewEnum.update, typeof(UpdateView));
                         Open(ViewEnum.welcome, typeof(WelcomeView));
+                        Open(ViewEnum.choosePassword, typeof(ChoosePasswordView));
+                        Open(ViewEnum.configuration, typeof(ConfigurationView));
+                        Open(ViewEnum.expandStorage, typeof(UpgradeView));
+                        Open(ViewEnum.requestOffer, typeof(RequestOfferView));
                         Open(ViewEnum.error, typeof(ErrorView));
                         Open(ViewEnum.login, typeof(LoginView));
 
