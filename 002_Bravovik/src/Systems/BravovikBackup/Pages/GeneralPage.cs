@@ -465,25 +465,8 @@ namespace Bravovik.Systems.BravovikBackup.Pages
 
         internal void Logout()
         {
-            Task logoutTask = new Task(() =>
-            {
-                Authentication.Logout();
-                SessionData.Clear();
-            });
-            logoutTask.Start();
-            FileSystem.DeleteFileFromLocalAppData(Config.sessionDataFilePath);
-            CompanyData.Clear();
-
-            BravovikClassStatics.cloudmanager = null;
-            Program.backupController = null;
-
-            BravovikClassStatics.errorController.Clear();
-            Config.isBackupFolderLoaded = false;
-
-            StopTimersAfterLogout();
-            tokenTimer.Interval = 500;
             OpenFromTray();
-            OpenNewView(ViewEnum.login);
+            ImportRootKeyView.Logout();
         }
 
         #endregion

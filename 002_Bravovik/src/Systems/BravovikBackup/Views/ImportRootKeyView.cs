@@ -63,6 +63,14 @@ namespace Bravovik.Systems.BravovikBackup.Views
 
         private void BtnCancel_Click(object sender, EventArgs e)
         {
+            Logout();
+        }
+
+        /// <summary>
+        /// Also the logout of the configuration view and the tray.
+        /// </summary>
+        internal static void Logout()
+        {
             // Logout and SessionData.Clear run on a task that is never awaited. The cleanup below
             // and the switch to login can finish before they do.
             Task logoutTask = new Task(() =>
