@@ -64,6 +64,8 @@ namespace Bravovik.Tests
                     BravovikClassStatics.errorController = new ErrorController();
                     BravovikDataStatics.bravovikTreeCache = new BravovikTreeCache();
                     CoreStarter.Initialize();
+                    // A fresh start has no schedule (other tests leave one in the static IntervallData).
+                    IntervallData.backupIntervallValue = 0;
                     using (var page = new GeneralPage())
                     {
                         page.Show();
@@ -126,7 +128,9 @@ namespace Bravovik.Tests
                         Click(page, "btnHome", typeof(MainView));
                         Assert.False(page.Controls["btnBack"].Visible);
                         // Nothing was caught and logged on the way.
-                        Assert.Empty(log.GetEvents().Where(e => e.Level >= log4net.Core.Level.Warn).Select(e => e.RenderedMessage));
+                        // Only this thread's: worker threads that earlier tests left behind log too.
+                        string uiThread = Thread.CurrentThread.ManagedThreadId.ToString();
+                        Assert.Empty(log.GetEvents().Where(e => e.Level >= log4net.Core.Level.Warn && e.ThreadName == uiThread).Select(e => e.RenderedMessage));
                         page.CloseMainWindow();
                         CompanyData.Clear();
                     }
