@@ -124,6 +124,13 @@ namespace Bravovik.Tests
             Directory.CreateDirectory(restore2);
             Program.backupController.RestoreFullBackup(second, restore2);
             Wait(() => SameFiles(src, restore2));
+
+            // Deleting the first version spares what the second still has unchanged (the folder "sub").
+            bool deleted = false;
+            BravovikClassStatics.taskmanager.recoveryFinished += () => deleted = true;
+            first.DeletePermittedFiles(second, null);
+            Wait(() => deleted);
+            Assert.DoesNotContain(first.root.children, c => c.name == "sub");
         }
 
         [Fact]

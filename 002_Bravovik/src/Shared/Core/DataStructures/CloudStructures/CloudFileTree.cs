@@ -410,7 +410,7 @@ namespace Bravovik.Shared.Core.DataStructures.CloudStructures
 
         private void RecursivelyDeletePermittedFiles (BravovikTreeNode nextTreeNode, BravovikTreeNode deletingTreeNode, BravovikTreeNode prevTreeNode)
         {
-            foreach (BravovikTreeNode childNode in deletingTreeNode.children)
+            foreach (BravovikTreeNode childNode in new List<BravovikTreeNode>(deletingTreeNode.children))
             {
                 BravovikTreeNode foundedNextChild = null;
                 if (nextTreeNode != null)
