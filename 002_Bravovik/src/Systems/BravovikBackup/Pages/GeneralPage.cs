@@ -137,7 +137,7 @@ namespace Bravovik.Systems.BravovikBackup.Pages
             // Worker threads report a new error through this; the error view opens on the UI thread.
             BravovikClassStatics.Invalidater = () => BeginInvoke((Action)(() => OpenNewView(ViewEnum.error)));
 
-            SystemNotification.trayIcon = new BravovikTrayIcon(CloseFromTray, OpenFromTray, Logout, Resources.Bravovik_Intro.ToBitmap());
+            SystemNotification.trayIcon = new BravovikTrayIcon(CloseMainWindow, OpenFromTray, Logout, Resources.Bravovik_Intro.ToBitmap());
 
             tokenTimer = new Timer { Interval = 500 };
             tokenTimer.Tick += TokenTimer_Tick;
@@ -406,22 +406,43 @@ namespace Bravovik.Systems.BravovikBackup.Pages
             tokenTimer.Stop();
         }
 
+        /// <summary>
+        /// Sets the token timer to the next refresh; also used by the error view's retry.
+        /// </summary>
+        public static void ScheduleTokenRefresh()
+        {
+            // The refresh is scheduled for the point where the remaining lifetime
+            // equals RefreshBeforeExpirationTimeSpan.
+            if (SessionData.GetSessionToken() != null && DateTime.UtcNow < SessionData.Expiration - RefreshBeforeExpirationTimeSpan)
+            {
+                // Worked example: if the token expires in 60 minutes and the lead span
+                // is 5 minutes, dueTime is 55 minutes, or 3,300,000 ms. The clamp
+                // follows because the timer interval is an int and Convert.ToInt32
+                // throws above Int32.MaxValue ms, which is about 24.8 days.
+                double dueTime = (SessionData.Expiration - DateTime.UtcNow - RefreshBeforeExpirationTimeSpan).TotalMilliseconds;
+
+                if (dueTime > Int32.MaxValue)
+                {
+                    dueTime = Int32.MaxValue;
+                }
+
+                tokenTimer.Interval = Convert.ToInt32(dueTime);
+            }
+            else
+            {
+                // The token is missing or already inside the refresh lead window, so
+                // the next refresh is tried again after 15 seconds.
+                tokenTimer.Interval = 15000;
+            }
+        }
+
         private void TokenTimer_Tick(object sender, EventArgs e)
         {
             tokenTimer.Stop();
             try
             {
-                Authentication.RefreshToken();
-                Config.SaveSessionDataFile();
-                if (SessionData.GetSessionToken() != null && DateTime.UtcNow < SessionData.Expiration - RefreshBeforeExpirationTimeSpan)
-                {
-                    double dueTime = (SessionData.Expiration - DateTime.UtcNow - RefreshBeforeExpirationTimeSpan).TotalMilliseconds;
-                    tokenTimer.Interval = Convert.ToInt32(Math.Min(dueTime, Int32.MaxValue));
-                }
-                else
-                {
-                    tokenTimer.Interval = 15000;
-                }
+                ErrorView.RetryRefreshToken();
+                ScheduleTokenRefresh();
                 tokenTimer.Start();
             }
             catch (NoInternetConnectionException exc)
@@ -477,11 +498,6 @@ namespace Bravovik.Systems.BravovikBackup.Pages
         {
             closeOverTray = true;
             Close();
-        }
-
-        private void CloseFromTray()
-        {
-            CloseMainWindow();
         }
 
         private void OpenFromTray()

@@ -478,29 +478,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
                         calledFunction = "RefreshToken";
                         RetryRefreshToken();
                         Program.backupController.TogglePauseBackup(false);
-                        // The refresh is scheduled for the point where the remaining lifetime
-                        // equals GeneralPage.RefreshBeforeExpirationTimeSpan.
-                        if (SessionData.GetSessionToken() != null && DateTime.UtcNow < SessionData.Expiration - GeneralPage.RefreshBeforeExpirationTimeSpan)
-                        {
-                            // Worked example: if the token expires in 60 minutes and the lead span
-                            // is 5 minutes, dueTime is 55 minutes, or 3,300,000 ms. The clamp
-                            // follows because the timer interval is an int and Convert.ToInt32
-                            // throws above Int32.MaxValue ms, which is about 24.8 days.
-                            double dueTime = (SessionData.Expiration - DateTime.UtcNow - GeneralPage.RefreshBeforeExpirationTimeSpan).TotalMilliseconds;
-
-                            if (dueTime > Int32.MaxValue)
-                            {
-                                dueTime = Int32.MaxValue;
-                            }
-
-                            GeneralPage.tokenTimer.Interval = Convert.ToInt32(dueTime);
-                        }
-                        else
-                        {
-                            // The token is missing or already inside the refresh lead window, so
-                            // the next refresh is tried again after 15 seconds.
-                            GeneralPage.tokenTimer.Interval = 15000;
-                        }
+                        GeneralPage.ScheduleTokenRefresh();
                         GeneralPage.StartTimersAfterLogin();
                         break;
                     case CallbackFunctionsEnum.NoInternetGetCompanyData:
@@ -772,7 +750,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
         /// <summary>
         /// Tries to repeat the token refresh
         /// </summary>
-        private void RetryRefreshToken()
+        internal static void RetryRefreshToken()
         {
             // The refreshed session is saved to disk so that a restart uses the new token.
             Authentication.RefreshToken();
