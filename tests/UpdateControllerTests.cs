@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using Bravovik.Systems.BravovikBackup;
@@ -75,6 +77,36 @@ namespace Bravovik.Tests
                 ((Task)typeof(Program).GetField("updateTask", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Wait();
                 Assert.Equal("new updater", File.ReadAllText(Path.Combine(home, "BravovikUpLauncher.exe")));
                 Assert.Empty(UpdateController.GetNewVersionParts(source));
+            });
+        }
+
+        /// <summary>
+        /// The updater as its Program starts it, from a copy of this output with a local update source:
+        /// a newer client is downloaded, extracted into the program folder and recorded.
+        /// </summary>
+        [Fact]
+        public void UpdaterInstallsNewClientFromUpdateSource()
+        {
+            InHome(home =>
+            {
+                string source = Path.Combine(home, "source"), program = Path.Combine(home, "program"), output = AppDomain.CurrentDomain.BaseDirectory;
+                Directory.CreateDirectory(source);
+                Directory.CreateDirectory(program);
+                foreach (string file in Directory.GetFiles(output, "*.dll").Concat(Directory.GetFiles(output, "*.exe")))
+                    File.Copy(file, Path.Combine(program, Path.GetFileName(file)));
+                File.WriteAllText(Path.Combine(program, "BravovikUpLauncher.exe.config"), File.ReadAllText(Path.Combine(output, "BravovikUpLauncher.exe.config"))
+                    .Replace("key=\"UpdateSource\" value=\"\"", "key=\"UpdateSource\" value=\"" + source + "\""));
+                File.WriteAllText(Path.Combine(source, "versions"), "{\"listVersions\":{\"SolteRel\":\"1.0.0.1\"}}");
+                using (ZipFile zip = new ZipFile())
+                {
+                    zip.AddEntry("SolteRel.exe", "new client");
+                    zip.Save(Path.Combine(source, "SolteRel.zip"));
+                }
+
+                using (Process updater = Process.Start(new ProcessStartInfo("mono", "BravovikUpLauncher.exe") { WorkingDirectory = program, UseShellExecute = false }))
+                    Assert.True(updater.WaitForExit(60000));
+                Assert.Equal("new client", File.ReadAllText(Path.Combine(program, "SolteRel.exe")));
+                Assert.Equal("1.0.0.1", new BravovikVersions(UpdateController.LocalVersionsFolder).listVersions[VersionParts.SolteRel]);
             });
         }
 

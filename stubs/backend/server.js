@@ -6,7 +6,7 @@
 // hands out a token list that points the client's clouds at a local S3 server (s3rver) and a local
 // Azure blob server (azurite). Occupied space is listed from those servers.
 // Paths under /alpha/ are the test server (ServerRequest.test): its AWS token carries region eu-west-2.
-// POST /test/billing {"paid":true|false} is for tests only; billing answers unpaid until it is called.
+// POST /test/billing {"paid":true|false} is for tests only; billing answers unpaid on every start until it is called.
 // Only Node's built-in modules are used. Usage:
 //   node stubs/backend/server.js [--port 5080] [--state state.json]
 //     [--s3 http://127.0.0.1:4569] [--bucket bravovik] [--s3-key S3RVER] [--s3-secret S3RVER]
@@ -33,7 +33,8 @@ const cfg = {
 const PACKAGES = [[100, 15], [250, 30], [500, 55], [1000, 99]];
 
 let state = { companies: {}, users: {}, tokens: {}, paid: false, feedback: [], errorLogs: [], offers: [] };
-if (cfg.state && fs.existsSync(cfg.state)) state = Object.assign(state, JSON.parse(fs.readFileSync(cfg.state, 'utf8')));
+// Billing starts unpaid on every start, whatever the state file kept; only a test's call sets it, for that run.
+if (cfg.state && fs.existsSync(cfg.state)) state = Object.assign(state, JSON.parse(fs.readFileSync(cfg.state, 'utf8')), { paid: false });
 const save = () => cfg.state && fs.writeFileSync(cfg.state, JSON.stringify(state, null, 1));
 
 const lc = (s) => String(s || '').toLowerCase();

@@ -502,6 +502,9 @@ namespace Bravovik.Systems.BravovikBackup.Pages
 
         private void OpenFromTray()
         {
+            // Under Mono the icon's click arrives after its menu, also after "Beenden" closed the window.
+            if (IsDisposed)
+                return;
             Show();
             WindowState = FormWindowState.Normal;
             Activate();
