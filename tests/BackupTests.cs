@@ -163,6 +163,41 @@ namespace Bravovik.Tests
             GeneralPage.generalPage = null;
             BravovikClassStatics.taskmanager.workingTimer.Dispose();
         }
+
+        [Fact]
+        public void DeviceBackupMirrorsTheFolderOnTheDriveAndASecondRunKeepsOnlyTheChangedFileAsAVersion()
+        {
+            FileSystem.userFolder = "device";
+            RootKeyPackageFunctions.CreateNewKeys();
+            BravovikDataStatics.WriteRootKeys();
+            BravovikDataStatics.cloudRoot = new CloudRoot();
+            Program.backupController = new BackupController();
+            CompanyData.compData = new GeneralCompany { StorageSize = 1 };
+            string src = Path.Combine(home, "src"), user = Path.Combine(home, "drive", "BravovikUp", "device");
+            Directory.CreateDirectory(Path.Combine(src, "sub"));
+            File.WriteAllText(Path.Combine(src, "a.txt"), "first");
+            File.WriteAllText(Path.Combine(src, "sub", "c.txt"), "nested");
+            Config.AddBackupFolder(src);
+            // A drive as Mono reports a mount point: its root has no trailing separator.
+            var drive = (DriveInfo)Activator.CreateInstance(typeof(DriveInfo), BindingFlags.NonPublic | BindingFlags.Instance, null,
+                new object[] { Directory.CreateDirectory(Path.Combine(home, "drive")).FullName, "ext2" }, null);
+            var devices = new DeviceController();
+            devices.WriteConfigFileOnDevice(drive);
+            Assert.True(DeviceController.CheckForKnownDrive(drive));
+            Action run = () => { devices.runningDeviceBackups[drive] = new RunningDeviceBackupInfo(); devices.BackupOnExternalDevice(drive).Wait(); };
+
+            run();
+            Assert.True(SameFiles(src, Path.Combine(user, "src")));
+            Assert.NotEqual(new DateTime(2000, 1, 1), DeviceController.GetExternalDeviceConfiguration(drive).timestamp);
+            Assert.Empty(devices.runningDeviceBackups);
+
+            File.WriteAllText(Path.Combine(src, "a.txt"), "second");
+            run();
+            Assert.True(SameFiles(src, Path.Combine(user, "src")));
+            string version2 = Path.Combine(user, ".BravovikUpVersions", "src", "2", "src");
+            Assert.Equal(new[] { Path.Combine(version2, "a.txt") }, Directory.GetFiles(version2, "*", SearchOption.AllDirectories));
+            Assert.Equal("first", File.ReadAllText(Path.Combine(version2, "a.txt")));
+        }
     }
 
     [Collection("LocalApplicationData")]

@@ -73,7 +73,7 @@ namespace Bravovik.Systems.BravovikBackup.Controller
         {
             const string filePath = ".BravovikUpConfig/BravovikUp.conf";
             string filename = FileSystem.userFolder;
-            string foundFile = driveinfo.Name + "BravovikUp/" + filename + "/" + filePath;
+            string foundFile = Path.Combine(driveinfo.Name, "BravovikUp/" + filename + "/" + filePath);
 
             if (File.Exists(foundFile))
             {
@@ -299,8 +299,8 @@ namespace Bravovik.Systems.BravovikBackup.Controller
 
         public void WriteConfigFileOnDevice(DriveInfo driveInfo, DateTime aTimeStamp, DateTime aStartStamp)
         {
-            File.WriteAllText(driveInfo.RootDirectory.ToString()
-            + "BravovikUp/" + FileSystem.userFolder + "/.BravovikUpConfig/BravovikUp.conf",
+            File.WriteAllText(Path.Combine(driveInfo.RootDirectory.ToString(),
+                "BravovikUp/" + FileSystem.userFolder + "/.BravovikUpConfig/BravovikUp.conf"),
                 JsonConvert.SerializeObject(new DriveConfiguration
                 {
                     timestamp = aTimeStamp,
@@ -317,8 +317,8 @@ namespace Bravovik.Systems.BravovikBackup.Controller
         {
             CreateDeviceDirectories(driveInfo);
 
-            File.WriteAllText(driveInfo.RootDirectory.ToString()
-            + "BravovikUp/" + FileSystem.userFolder + "/.BravovikUpConfig/BravovikUp.conf",
+            File.WriteAllText(Path.Combine(driveInfo.RootDirectory.ToString(),
+                "BravovikUp/" + FileSystem.userFolder + "/.BravovikUpConfig/BravovikUp.conf"),
                 JsonConvert.SerializeObject(new DriveConfiguration
                 {
                     timestamp = new DateTime(2000, 1, 1),
@@ -328,9 +328,9 @@ namespace Bravovik.Systems.BravovikBackup.Controller
 
         public void WriteTreeHashMap(DriveInfo driveInfo)
         {
-            File.WriteAllText(driveInfo.RootDirectory.ToString()
-                + "BravovikUp/" + FileSystem.userFolder + "/.BravovikUpConfig/"
-                + Config.GetActiveBackupFolderName() + "/treeMap.conf",
+            File.WriteAllText(Path.Combine(driveInfo.RootDirectory.ToString(),
+                "BravovikUp/" + FileSystem.userFolder + "/.BravovikUpConfig/"
+                + Config.GetActiveBackupFolderName() + "/treeMap.conf"),
                 JsonConvert.SerializeObject(deviceBackupVersions));
         }
 
@@ -341,29 +341,29 @@ namespace Bravovik.Systems.BravovikBackup.Controller
         private void CreateDeviceDirectories(DriveInfo driveInfo)
         {
             // create BravovikUp folder
-            FileSystem.CreateDirectory(driveInfo.RootDirectory + "BravovikUp", false);
+            FileSystem.CreateDirectory(Path.Combine(driveInfo.RootDirectory.ToString(), "BravovikUp"), false);
 
             // create user folder
-            FileSystem.CreateDirectory(driveInfo.RootDirectory + "BravovikUp/" + FileSystem.userFolder, false);
+            FileSystem.CreateDirectory(Path.Combine(driveInfo.RootDirectory.ToString(), "BravovikUp/" + FileSystem.userFolder), false);
 
             //create config folder
-            FileSystem.CreateDirectory(driveInfo.RootDirectory + "BravovikUp/" +
-            FileSystem.userFolder + "/.BravovikUpConfig", true);
+            FileSystem.CreateDirectory(Path.Combine(driveInfo.RootDirectory.ToString(), "BravovikUp/" +
+            FileSystem.userFolder + "/.BravovikUpConfig"), true);
 
             //create current backup config folder
-            FileSystem.CreateDirectory(driveInfo.RootDirectory + "BravovikUp/" +
+            FileSystem.CreateDirectory(Path.Combine(driveInfo.RootDirectory.ToString(), "BravovikUp/" +
             FileSystem.userFolder + "/.BravovikUpConfig/" +
-            Config.GetActiveBackupFolderName() + "/", true);
+            Config.GetActiveBackupFolderName() + "/"), true);
 
 
             // create versions directory
-            FileSystem.CreateDirectory(driveInfo.RootDirectory + "BravovikUp/" +
-            FileSystem.userFolder + "/.BravovikUpVersions", true);
+            FileSystem.CreateDirectory(Path.Combine(driveInfo.RootDirectory.ToString(), "BravovikUp/" +
+            FileSystem.userFolder + "/.BravovikUpVersions"), true);
 
             // create current backup version directory
-            FileSystem.CreateDirectory(driveInfo.RootDirectory + "BravovikUp/" +
+            FileSystem.CreateDirectory(Path.Combine(driveInfo.RootDirectory.ToString(), "BravovikUp/" +
             FileSystem.userFolder + "/.BravovikUpVersions/" +
-            Config.GetActiveBackupFolderName() + "/", true);
+            Config.GetActiveBackupFolderName() + "/"), true);
         }
 
         /// <summary>
@@ -371,9 +371,9 @@ namespace Bravovik.Systems.BravovikBackup.Controller
         /// </summary>
         public void DeleteConfigFileOnDevice(DriveInfo driveInfo)
         {
-            FileSystem.DeleteFile(driveInfo.RootDirectory.ToString() +
+            FileSystem.DeleteFile(Path.Combine(driveInfo.RootDirectory.ToString(),
             "BravovikUp/" + FileSystem.userFolder + "/" +
-            ".BravovikUpConfig/BravovikUp.conf");
+            ".BravovikUpConfig/BravovikUp.conf"));
         }
 
         /// <summary>
@@ -382,8 +382,8 @@ namespace Bravovik.Systems.BravovikBackup.Controller
         public static DriveConfiguration GetExternalDeviceConfiguration(DriveInfo info)
         {
             return JsonConvert.DeserializeObject<DriveConfiguration>(
-            File.ReadAllText(info.RootDirectory + "BravovikUp/" + FileSystem.userFolder + 
-            "/.BravovikUpConfig/BravovikUp.conf"));
+            File.ReadAllText(Path.Combine(info.RootDirectory.ToString(), "BravovikUp/" + FileSystem.userFolder + 
+            "/.BravovikUpConfig/BravovikUp.conf")));
         }
 
         /// <summary>
@@ -452,8 +452,8 @@ namespace Bravovik.Systems.BravovikBackup.Controller
         {
             string userFolder = FileSystem.userFolder;
             ReadTreeFromExternalDevice(driveInfo);
-            string externalDeviceBackupPath = driveInfo.RootDirectory + "BravovikUp/" + userFolder + "/" +
-            (versionsFolder ? ".BravovikUpVersions" + "/" + Config.GetActiveBackupFolderName() + "": "");
+            string externalDeviceBackupPath = Path.Combine(driveInfo.RootDirectory.ToString(), "BravovikUp/" + userFolder + "/" +
+            (versionsFolder ? ".BravovikUpVersions" + "/" + Config.GetActiveBackupFolderName() + "": ""));
 
             return externalDeviceBackupPath;
         }
@@ -492,7 +492,7 @@ namespace Bravovik.Systems.BravovikBackup.Controller
                 runningDeviceBackups[driveInfo].backupFailed = true;
             }
 
-            Directory.CreateDirectory(driveInfo.RootDirectory + "BravovikUp");
+            Directory.CreateDirectory(Path.Combine(driveInfo.RootDirectory.ToString(), "BravovikUp"));
 
             string backupFolder = GetBackupFolder(driveInfo);
             string versionsFolder = GetBackupFolder(driveInfo, true);
