@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Threading.Tasks;
 using RallaVan.AlphaCloudApi.AlphaStructures;
@@ -17,6 +18,8 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
         private string Oauth2State { set; get; }
         private readonly string protocol = "https";
         private readonly string domain = "box.com";
+        // The appSetting BoxBaseUrl (e.g. the stand-in stubs/oauthclouds) replaces the hosts when set.
+        private readonly string baseUrl = ConfigurationManager.AppSettings["BoxBaseUrl"];
         private readonly string responseType = "code";
         private readonly string state = "YOUR_BOX_CLIENT_SECRET";
         /// <summary>
@@ -46,7 +49,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
 
         private Uri RootUrlBuilder(string subdomain)
         {
-            return new Uri($"{protocol}://{subdomain}.{domain}");
+            return new Uri(baseUrl ?? $"{protocol}://{subdomain}.{domain}");
         }
 
         public async Task<bool> BrowserNavigating(Uri uri)

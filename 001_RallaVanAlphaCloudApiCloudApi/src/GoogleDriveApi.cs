@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -36,6 +37,8 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
         private string protocol = "https";
         private string domain = "google.com";
         private string apidomain = "googleapis.com";
+        // The appSetting GoogleDriveBaseUrl (e.g. the stand-in stubs/oauthclouds) replaces both hosts when set.
+        private string baseUrl = ConfigurationManager.AppSettings["GoogleDriveBaseUrl"];
         private string responseType = "code";
         private string state = "YOUR_OAUTH_STATE";
         //clientid = clientkey
@@ -56,13 +59,13 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
         //to build the URL
         private Uri RootUrlBuilder(string subdomain)
         {
-            return new Uri($@"{protocol}://{subdomain}.{domain}");
+            return new Uri(baseUrl ?? $@"{protocol}://{subdomain}.{domain}");
         }
 
         //to build the URL
         private Uri ApiRootUrlBuilder(string subdomain)
         {
-            return new Uri($@"{protocol}://{subdomain}.{apidomain}");
+            return new Uri(baseUrl ?? $@"{protocol}://{subdomain}.{apidomain}");
         }
 
         #region Auth
@@ -190,7 +193,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
             req.AddHeader("Content-Type", "application/vnd.google-apps.folder");
             req.AddHeader("Authorization", "Bearer " + AccessToken);
             req.AddParameter("uploadType", "media");
-            var body = new GoogleDriveCreateFolderRequest();
+            var body = new GoogleDriveCreateFolderRequest { name = folder.name };
             req.AddBody(body);
             try
             {
@@ -232,7 +235,8 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
             if (folder != null)
             {
                 var rest = new RestClient(ApiRootUrlBuilder("www"));
-                var req = new RestRequest("/drive/v3/files", Method.GET);
+                // The file is found by its name, as DeleteFile finds it.
+                var req = new RestRequest("/drive/v3/files/" + (await GetFolderWithId(new FolderElement("", file.name)))?.id, Method.GET);
                 req.AddHeader("Content-Type", "application/x-www-form-urlencoded");
                 req.AddHeader("Authorization", "Bearer " + AccessToken);
                 try
@@ -265,7 +269,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
             req.AddHeader("Content-Type", "application/x-www-form-urlencoded");
             req.AddHeader("Authorization", "Bearer " + AccessToken);
             req.AddParameter("uploadType", "media");
-            var body = new GoogleDriveUploadFileRequest();
+            var body = new GoogleDriveUploadFileRequest { name = file.name };
             req.AddBody(body);
             // The file name serves as both the form field name and the uploaded file name.
             req.AddFile(file.name, content, file.name);
@@ -282,9 +286,9 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
 
         public async Task DeleteFile(FolderElement folder, FileElement file)
         {
-            // The name searched for is the folder object's string form joined to the file name
-            // with "/", and it is looked up through the same folder listing by exact name.
-            folder = await GetFolderWithId(new FolderElement("",folder + "/" + file.name));
+            // Uploads carry no parent, so the file is looked up by its own name through the same
+            // listing, by exact name.
+            folder = await GetFolderWithId(new FolderElement("", file.name));
             if (folder != null)
             {
                 var rest = new RestClient(ApiRootUrlBuilder("www"));

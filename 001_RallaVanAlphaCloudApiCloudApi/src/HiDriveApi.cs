@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Threading.Tasks;
 using RallaVan.AlphaCloudApi.AlphaStructures;
 using RallaVan.AlphaCloudApi.Cloud.Api.BoxDatastructures;
@@ -26,6 +27,8 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
 
         private string protocol = "https";
         private string domain = "hidrive.strato.com";
+        // The appSetting HiDriveBaseUrl (e.g. the stand-in stubs/oauthclouds) replaces the hosts when set.
+        private string baseUrl = ConfigurationManager.AppSettings["HiDriveBaseUrl"];
         private string responseType = "code";
         private string clientID = "YOUR_HIDRIVE_CLIENT_ID";
         private string clientSecret = "YOUR_HIDRIVE_CLIENT_SECRET";
@@ -47,7 +50,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
 
         private Uri RootUrlBuilder(string subdomain)
         {
-            return new System.Uri(protocol + "://" + subdomain + "." + domain);
+            return new System.Uri(baseUrl ?? protocol + "://" + subdomain + "." + domain);
         }
 
         #region human interface
@@ -221,6 +224,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
                 // unlike download and delete, which use one joined path.
                 request.AddParameter("dir", folder.name);
                 request.AddParameter("name", file.name);
+                request.AddFile("file", content, file.name);
 
                 var response = await client.Execute<HiDriveResponseFolderFile>(request);
                 HiDriveResponseFolderFile result = response.Data;

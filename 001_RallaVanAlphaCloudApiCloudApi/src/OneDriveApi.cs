@@ -2,6 +2,7 @@ using RestSharp.Portable;
 using RestSharp.Portable.HttpClient;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -30,6 +31,8 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
     private string redirectUri { get; set; } = "urn:ietf:wg:oauth:2.0:oob";
     private string protocol = "https";
     private string domain = "live.com";
+    // The appSetting OneDriveBaseUrl (e.g. the stand-in stubs/oauthclouds) replaces the hosts when set.
+    private string baseUrl = ConfigurationManager.AppSettings["OneDriveBaseUrl"];
     private string scopes = "wl.signin, wl.offline_access, onedrive.readwrite, onedrive.appfolder";
     private string responseType = "code";
 
@@ -53,7 +56,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
 
     private Uri RootUrlBuilder(string subdomain)
     {
-      return new Uri(protocol + "://" + subdomain + "." + domain);
+      return new Uri(baseUrl ?? protocol + "://" + subdomain + "." + domain);
     }
 
     public async Task<bool> BrowserNavigating(Uri uri)

@@ -38,7 +38,7 @@ namespace RestSharp.Portable.HttpClient
         private async Task<IRestResponse<T>> Execute<T>(RestRequest request, bool readData)
         {
             bool multipart = request.ContentCollectionMode == ContentCollectionMode.MultiPart || request.Files.Count > 0;
-            bool inQuery = request.Method == Method.GET || request.Method == Method.DELETE || (request.JsonBody != null && !multipart);
+            bool inQuery = request.Method != Method.POST || (request.JsonBody != null && !multipart);
             string url = request.Resource == "" ? baseUrl.AbsoluteUri : baseUrl.AbsoluteUri.TrimEnd('/') + "/" + request.Resource.TrimStart('/');
             if (inQuery && request.Parameters.Count > 0)
             {
@@ -49,7 +49,8 @@ namespace RestSharp.Portable.HttpClient
             if (multipart)
             {
                 var parts = new MultipartFormDataContent();
-                foreach (var p in request.Parameters) parts.Add(new StringContent(p.Value), p.Key);
+                // Like the real library: parameters are parts of a POST only, else they are in the query.
+                if (!inQuery) foreach (var p in request.Parameters) parts.Add(new StringContent(p.Value), p.Key);
                 if (request.JsonBody != null) parts.Add(new StringContent(request.JsonBody, Encoding.UTF8, "application/json"), "body");
                 foreach (var f in request.Files) parts.Add(new StreamContent(f.content), f.name, f.fileName);
                 message.Content = parts;

@@ -35,7 +35,7 @@ namespace RestSharp.Portable
             return this;
         }
 
-        /// <summary>Query parameter for GET and DELETE and next to a body, else a form field. Objects go as JSON.</summary>
+        /// <summary>In a POST a form field, a multipart part, or beside a JSON body a query parameter; else a query parameter. Objects go as JSON.</summary>
         public RestRequest AddParameter(string name, object value)
         {
             Parameters.Add(new KeyValuePair<string, string>(name, value as string ?? JsonConvert.SerializeObject(value)));

@@ -1,0 +1,76 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Text;
+using System.Threading.Tasks;
+using RallaVan.AlphaCloudApi.AlphaStructures;
+using RallaVan.AlphaCloudApi.Cloud.Api;
+using Xunit;
+
+namespace Bravovik.Tests
+{
+    public class OAuthCloudTests
+    {
+        // Against stubs/oauthclouds/server.js (port OAUTH_CLOUDS_PORT, default 5090), which the test starts.
+        [Theory]
+        [InlineData(typeof(BoxApi))]
+        [InlineData(typeof(GoogleDriveApi))]
+        [InlineData(typeof(HiDriveApi))]
+        [InlineData(typeof(OneDriveApi))]
+        public async Task SignInUploadListDownloadDelete(Type type)
+        {
+            string port = Environment.GetEnvironmentVariable("OAUTH_CLOUDS_PORT") ?? "5090";
+            string data = Path.Combine(Path.GetTempPath(), "bravovik-oauthclouds-" + Guid.NewGuid().ToString("N"));
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "stubs", "oauthclouds", "server.js"))) dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+            var node = Process.Start(new ProcessStartInfo("node", $"\"{Path.Combine(dir, "stubs", "oauthclouds", "server.js")}\" \"{data}\" {port}")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            });
+            try
+            {
+                Assert.StartsWith("ready", node.StandardOutput.ReadLine());
+                var cloud = (IGeneralApi)Activator.CreateInstance(type);
+                // What the appSetting BoxBaseUrl, GoogleDriveBaseUrl, HiDriveBaseUrl or OneDriveBaseUrl sets.
+                type.GetField("baseUrl", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(cloud, "http://127.0.0.1:" + port);
+
+                // The browser: the sign-in address answers with the redirect that BrowserNavigating takes.
+                var browser = (HttpWebRequest)WebRequest.Create(cloud.Start());
+                browser.AllowAutoRedirect = false;
+                using (WebResponse signIn = browser.GetResponse())
+                {
+                    Assert.True(await cloud.BrowserNavigating(new Uri(signIn.Headers["Location"])));
+                }
+                Assert.True(cloud.HasAccessToken);
+
+                // Google Drive finds a folder by its name, the others by its path; Box creates it by name under its parent's id.
+                var folder = new FolderElement("", type == typeof(GoogleDriveApi) ? "backup" : "/backup");
+                await cloud.CreateFolder(type == typeof(BoxApi) ? new FolderElement("", "backup", "", "0") : folder);
+                byte[] first = new byte[70000], second = Encoding.UTF8.GetBytes("second file");
+                new Random(5).NextBytes(first);
+                await cloud.UploadFile(folder, new FileElement("first.bin"), new MemoryStream(first));
+                await cloud.UploadFile(folder, new FileElement("second.txt"), new MemoryStream(second));
+                var listed = (await cloud.GetFolder(folder)).Select(f => f.name).ToList();
+                Assert.Contains("first.bin", listed);
+                Assert.Contains("second.txt", listed);
+
+                Assert.Equal(first, await cloud.DownloadFile(folder, new FileElement("first.bin")));
+                Assert.Equal(second, await cloud.DownloadFile(folder, new FileElement("second.txt")));
+                await cloud.DeleteFile(folder, new FileElement("first.bin"));
+                listed = (await cloud.GetFolder(folder)).Select(f => f.name).ToList();
+                Assert.DoesNotContain("first.bin", listed);
+                Assert.Contains("second.txt", listed);
+            }
+            finally
+            {
+                if (!node.HasExited) node.Kill();
+                node.WaitForExit();
+                if (Directory.Exists(data)) Directory.Delete(data, true);
+            }
+        }
+    }
+}
