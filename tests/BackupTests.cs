@@ -81,8 +81,7 @@ namespace Bravovik.Tests
             return tree.root.children.OfType<BravovikTreeNodeFile>().Single(n => n.name == name).fileKeys.DataKey;
         }
 
-        [Fact]
-        public void BackupToBothCloudsThenRecoverByteForByteAndSecondBackupUploadsOnlyTheChange()
+        private static void StartClient()
         {
             Login();
             CompanyData.compData = Authentication.GetCompanyInfo().compData;
@@ -93,6 +92,12 @@ namespace Bravovik.Tests
             Program.backupController = new BackupController();
             Program.deviceController = new DeviceController();
             Program.backupController.InitCloudmanager();
+        }
+
+        [Fact]
+        public void BackupToBothCloudsThenRecoverByteForByteAndSecondBackupUploadsOnlyTheChange()
+        {
+            StartClient();
             Assert.Equal(2, BravovikClassStatics.cloudmanager.NumClouds);
 
             string src = Path.Combine(home, "src");
@@ -131,6 +136,33 @@ namespace Bravovik.Tests
             first.DeletePermittedFiles(second, null);
             Wait(() => deleted);
             Assert.DoesNotContain(first.root.children, c => c.name == "sub");
+        }
+
+        [Fact]
+        public void VersionsLoadedFromTheCloudsAreNewestFirst()
+        {
+            StartClient();
+            string src = Path.Combine(home, "src");
+            Directory.CreateDirectory(src);
+            Config.AddBackupFolder(src);
+            for (int version = 1; version <= 2; version++)
+            {
+                File.WriteAllText(Path.Combine(src, "a.txt"), "version " + version);
+                Program.backupController.StartFullBackup().Wait();
+                Wait(() => Program.backupController.BackupStatus == BackupStatusEnum.CloudInactive && BravovikDataStatics.bravovikTreeCache.BravovikTreeList.Count == version);
+            }
+
+            // As after a restart, once the newest tree is in the clouds (a failed download sends the logs).
+            Directory.CreateDirectory(Path.Combine(home, "data", "Bravovik", "logs"));
+            Wait(() =>
+            {
+                BravovikDataStatics.bravovikTreeCache = new BravovikTreeCache();
+                BravovikDataStatics.bravovikTreeCache.GetTrees().Wait();
+                return BravovikDataStatics.bravovikTreeCache.BravovikTreeList.Count == 2;
+            });
+            Assert.Equal(new[] { 2, 1 }, BravovikDataStatics.bravovikTreeCache.BravovikTreeList.Select(t => t.version));
+            Assert.Equal(new[] { 2, 1 }, BravovikDataStatics.bravovikTreeCache.BackupList.Select(b => b.version));
+            Assert.Equal(2, BravovikDataStatics.bravovikTreeCache.GetNewTree().Result.version);
         }
 
         [Fact]

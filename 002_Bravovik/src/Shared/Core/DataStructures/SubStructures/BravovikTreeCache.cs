@@ -40,9 +40,10 @@ namespace Bravovik.Shared.Core.DataStructures.SubStructures
 
 		public async Task GetTrees()
 		{
-			// Cleared first so GetNewTree waits while the list is refilled.
+			// Both lists are cleared first so GetNewTree waits while they are refilled.
 			newTreeIsReady = false;
 			BravovikTreeList.Clear();
+			BackupList.Clear();
 			await BravovikDataStatics.WaitForCloudRoot();
 			BravovikTreeReference activeTreeReference = BravovikDataStatics.cloudRoot.GetActiveTreeReference();
 			if (activeTreeReference != null)
@@ -55,12 +56,12 @@ namespace Bravovik.Shared.Core.DataStructures.SubStructures
 
 		private async Task GetTreesRecursive(BravovikTreeReference treeRef)
 		{
-			// Walks backwards along prevRef. AddTree puts each tree at index 0, so the tree loaded
-			// last ends up first.
+			// Walks backwards along prevRef from the newest tree and appends each one, so the
+			// newest is first, as a new backup leaves the list.
 			CloudFileTree next = await BravovikClassStatics.taskmanager.GetTreeFromCloud(treeRef.treeInfo);
 			if (next != null)
 			{
-				AddTree(next);
+				AddTree(next, BravovikTreeList.Count);
 				backupTreeLoadedCallback(next);
 				// Set after the first loaded tree, so GetNewTree callers can go on before the walk
 				// finishes.
@@ -73,20 +74,20 @@ namespace Bravovik.Shared.Core.DataStructures.SubStructures
 			}
 		}
 
-		public void AddTree(CloudFileTree tree)
+		public void AddTree(CloudFileTree tree, int index = 0)
 		{
-			// At ten entries the one at index 9 is dropped before inserting at 0, so neither list
-			// grows past ten.
+			// At ten entries the one at index 9 is dropped before inserting at index (0, the
+			// newest, for a new backup), so neither list grows past ten.
 			if (BravovikTreeList.Count == 10)
 			{
 				BravovikTreeList.RemoveAt(9);
 			}
-			BravovikTreeList.Insert(0, tree);
+			BravovikTreeList.Insert(index, tree);
 			if (BackupList.Count == 10)
 			{
 				BackupList.RemoveAt(9);
 			}
-			BackupList.Insert(0, new BackupData
+			BackupList.Insert(index, new BackupData
 			{
 				date = tree.lastChange,
 				name = tree.root.name,
