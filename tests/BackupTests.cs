@@ -166,6 +166,26 @@ namespace Bravovik.Tests
         }
 
         [Fact]
+        public void ACancelledBackupNeverBecomesAVersion()
+        {
+            StartClient();
+            string src = Path.Combine(home, "src");
+            Directory.CreateDirectory(src);
+            File.WriteAllText(Path.Combine(src, "a.txt"), "cancelled");
+            Config.AddBackupFolder(src);
+            Program.backupController.StartFullBackup().Wait();
+            Program.backupController.CancelBackup().Wait();
+
+            // The next upload that is no backup (such as DeleteBackup's trees) ends in backupFinished.
+            bool finished = false;
+            BravovikClassStatics.taskmanager.backupFinished += () => finished = true;
+            var keys = new DataKeyPackage { DataKey = RandomFunctions.GenerateRandom32Bytes(), DataIv = RandomFunctions.GenerateRandom16Bytes(), Chunks = ChunkReference.GetRandomChunkReferenceList(2) };
+            BravovikClassStatics.taskmanager.AddTask(new TaskData(TaskType.Upload, keys, Path.Combine(src, "a.txt")));
+            Wait(() => finished);
+            Assert.Empty(BravovikDataStatics.bravovikTreeCache.BravovikTreeList);
+        }
+
+        [Fact]
         public void CheckBackupDateWaitsForTheNextDateAndLowSpaceBlocksADueBackup()
         {
             Login();

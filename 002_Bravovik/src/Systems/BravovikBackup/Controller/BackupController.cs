@@ -479,6 +479,8 @@ namespace Bravovik.Systems.BravovikBackup.Controller
                 return;
             }
             BackupStatus = BackupStatusEnum.CloudCancelled;
+            // Without the difference tree, FinishBackup commits nothing when a later upload ends.
+            difftree = null;
             BravovikClassStatics.taskmanager.CancelTasks();
             // Polls once a second; this only ends once the running task clears taskIsRunning.
             if (taskIsRunning)
