@@ -316,7 +316,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
             this.companyTextBox.Name = "companyTextBox";
             this.companyTextBox.Size = new Size(301, 33);
             this.companyTextBox.TabIndex = 42;
-            this.companyTextBox.Text = "FIRMA";
+            this.companyTextBox.Text = companyPlaceholder;
             this.companyTextBox.TextChanged += new EventHandler(this.CompanyTextBox_TextChanged);
             // 
             // labelNext
