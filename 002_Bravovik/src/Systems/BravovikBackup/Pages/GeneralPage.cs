@@ -203,6 +203,8 @@ namespace Bravovik.Systems.BravovikBackup.Pages
             newView.Size = new Size(400, 550 - headerHeight);
             newView.Visible = viewShown;
             generalPage.Controls.Add(newView);
+            // The old view is disposed below; under Mono, keys typed later are lost if it still holds the focus.
+            newView.Focus();
             if (oldView != null)
             {
                 generalPage.Controls.Remove(oldView);
@@ -406,43 +408,13 @@ namespace Bravovik.Systems.BravovikBackup.Pages
             tokenTimer.Stop();
         }
 
-        /// <summary>
-        /// Sets the token timer to the next refresh; also used by the error view's retry.
-        /// </summary>
-        public static void ScheduleTokenRefresh()
-        {
-            // The refresh is scheduled for the point where the remaining lifetime
-            // equals RefreshBeforeExpirationTimeSpan.
-            if (SessionData.GetSessionToken() != null && DateTime.UtcNow < SessionData.Expiration - RefreshBeforeExpirationTimeSpan)
-            {
-                // Worked example: if the token expires in 60 minutes and the lead span
-                // is 5 minutes, dueTime is 55 minutes, or 3,300,000 ms. The clamp
-                // follows because the timer interval is an int and Convert.ToInt32
-                // throws above Int32.MaxValue ms, which is about 24.8 days.
-                double dueTime = (SessionData.Expiration - DateTime.UtcNow - RefreshBeforeExpirationTimeSpan).TotalMilliseconds;
-
-                if (dueTime > Int32.MaxValue)
-                {
-                    dueTime = Int32.MaxValue;
-                }
-
-                tokenTimer.Interval = Convert.ToInt32(dueTime);
-            }
-            else
-            {
-                // The token is missing or already inside the refresh lead window, so
-                // the next refresh is tried again after 15 seconds.
-                tokenTimer.Interval = 15000;
-            }
-        }
-
         private void TokenTimer_Tick(object sender, EventArgs e)
         {
             tokenTimer.Stop();
             try
             {
                 ErrorView.RetryRefreshToken();
-                ScheduleTokenRefresh();
+                ErrorView.ScheduleTokenRefresh();
                 tokenTimer.Start();
             }
             catch (NoInternetConnectionException exc)

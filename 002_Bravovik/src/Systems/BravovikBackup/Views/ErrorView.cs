@@ -478,7 +478,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
                         calledFunction = "RefreshToken";
                         RetryRefreshToken();
                         Program.backupController.TogglePauseBackup(false);
-                        GeneralPage.ScheduleTokenRefresh();
+                        ScheduleTokenRefresh();
                         GeneralPage.StartTimersAfterLogin();
                         break;
                     case CallbackFunctionsEnum.NoInternetGetCompanyData:
@@ -702,6 +702,8 @@ namespace Bravovik.Systems.BravovikBackup.Views
                 // Either of these replies counts as a successful purchase.
                 if (response.Equals("Successfully added payment!") || response.Equals("New information received and has been updated!"))
                 {
+                    // The bought size comes with the company data.
+                    RetryGetCompanyData();
                     return true;
                 }
                 else
@@ -758,9 +760,39 @@ namespace Bravovik.Systems.BravovikBackup.Views
         }
 
         /// <summary>
+        /// Sets the token timer to the next refresh; also used by the token timer.
+        /// </summary>
+        internal static void ScheduleTokenRefresh()
+        {
+            // The refresh is scheduled for the point where the remaining lifetime
+            // equals GeneralPage.RefreshBeforeExpirationTimeSpan.
+            if (SessionData.GetSessionToken() != null && DateTime.UtcNow < SessionData.Expiration - GeneralPage.RefreshBeforeExpirationTimeSpan)
+            {
+                // Worked example: if the token expires in 60 minutes and the lead span
+                // is 5 minutes, dueTime is 55 minutes, or 3,300,000 ms. The clamp
+                // follows because the timer interval is an int and Convert.ToInt32
+                // throws above Int32.MaxValue ms, which is about 24.8 days.
+                double dueTime = (SessionData.Expiration - DateTime.UtcNow - GeneralPage.RefreshBeforeExpirationTimeSpan).TotalMilliseconds;
+
+                if (dueTime > Int32.MaxValue)
+                {
+                    dueTime = Int32.MaxValue;
+                }
+
+                GeneralPage.tokenTimer.Interval = Convert.ToInt32(dueTime);
+            }
+            else
+            {
+                // The token is missing or already inside the refresh lead window, so
+                // the next refresh is tried again after 15 seconds.
+                GeneralPage.tokenTimer.Interval = 15000;
+            }
+        }
+
+        /// <summary>
         /// Tries to get the data for this company
         /// </summary>
-        private void RetryGetCompanyData()
+        internal static void RetryGetCompanyData()
         {
             var response = Authentication.GetCompanyInfo();
             CompanyData.compData = response.compData;
