@@ -308,6 +308,8 @@ namespace Bravovik.Systems.BravovikBackup.Views
                         BravovikClassStatics.Invalidater();
                         return;
                     }                        
+                    // Paid: the bought size comes with the company data.
+                    ErrorView.RetryGetCompanyData();
                 }
                 catch (NoInternetConnectionException e)
                 {
