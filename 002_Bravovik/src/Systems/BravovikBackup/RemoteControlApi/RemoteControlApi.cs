@@ -307,9 +307,12 @@ namespace Bravovik.Systems.BravovikBackup.RemoteControlApi
                     break;
                 case ActionType.setintervalrequest:
                     IntervallData newIntervallData = JsonConvert.DeserializeObject<IntervallData>(request.body);
+                    // Deserializing sets IntervallData's static fields; they are saved as IntervalView saves them.
+                    Config.SaveBackupIntervallDataFile();
 
                     //if app was able to change intervall backup date: set it immediately
-                    Program.backupController.CheckBackupDate();
+                    // (on the UI thread: the backup timer is a Windows Forms timer and ticks only there)
+                    GeneralPage.generalPage.Invoke((Action)Program.backupController.CheckBackupDate);
 
                     response = BravovikRemoteResponse.SetIntervalDataResponse();
                     break;
