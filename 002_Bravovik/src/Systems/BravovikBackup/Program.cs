@@ -71,7 +71,8 @@ namespace Bravovik.Systems.BravovikBackup
                     ServerRequest.test = new BravovikVersions("../").state == "alpha";
 
                     CheckForUpdate();
-                    mutex.ReleaseMutex();
+                    // A hand-over to a new client or the updater has released it already.
+                    mutex?.ReleaseMutex();
                 }
                 else
                 {
@@ -169,6 +170,7 @@ namespace Bravovik.Systems.BravovikBackup
         {
             string sengidesktop = "SolteRel.exe";
             mutex.ReleaseMutex();
+            mutex = null;
             if (!File.Exists(sengidesktop)){
                 sengidesktop = "..\\SolteRel.exe"; // debug
                 if (!File.Exists(sengidesktop))
@@ -191,6 +193,7 @@ namespace Bravovik.Systems.BravovikBackup
         {
             string sengidesktop = "BravovikUpLauncher.exe";
             mutex.ReleaseMutex();
+            mutex = null;
             if (!File.Exists(sengidesktop))
             {
                 sengidesktop = "..\\BravovikUpLauncher.exe"; // debug
