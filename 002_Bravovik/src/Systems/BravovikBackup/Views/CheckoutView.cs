@@ -308,8 +308,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
                         BravovikClassStatics.Invalidater();
                         return;
                     }                        
-                    // Paid: the bought size comes with the company data.
-                    ErrorView.RetryGetCompanyData();
+                    ErrorView.GetCompanyDataAfterPurchase();
                 }
                 catch (NoInternetConnectionException e)
                 {

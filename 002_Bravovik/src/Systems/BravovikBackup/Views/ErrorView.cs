@@ -702,8 +702,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
                 // Either of these replies counts as a successful purchase.
                 if (response.Equals("Successfully added payment!") || response.Equals("New information received and has been updated!"))
                 {
-                    // The bought size comes with the company data.
-                    RetryGetCompanyData();
+                    GetCompanyDataAfterPurchase();
                     return true;
                 }
                 else
@@ -792,12 +791,43 @@ namespace Bravovik.Systems.BravovikBackup.Views
         /// <summary>
         /// Tries to get the data for this company
         /// </summary>
-        internal static void RetryGetCompanyData()
+        private static void RetryGetCompanyData()
         {
             var response = Authentication.GetCompanyInfo();
             CompanyData.compData = response.compData;
             CompanyData.userData = response.userData;
             Config.SaveCompanyDataFile();
+        }
+
+        /// <summary>
+        /// After a paid purchase: the bought size comes with the company data. A failed fetch is
+        /// retried as a company-data fetch, never as the purchase, so nothing is bought twice.
+        /// </summary>
+        internal static void GetCompanyDataAfterPurchase()
+        {
+            try
+            {
+                RetryGetCompanyData();
+            }
+            catch (NoInternetConnectionException exc)
+            {
+                BravovikClassStatics.errorController.Add(new ErrorData()
+                {
+                    code = exc.HResult,
+                    function = CallbackFunctionsEnum.NoInternetGetCompanyData,
+                    flags = ErrorFlags.NoInternet,
+                    level = ErrorLevel.Error,
+                    displayMessage = exc.DisplayMessage,
+                    reportMessage = exc.Message,
+                    stackTrace = exc.StackTrace,
+                    innerException = exc.InnerException
+                });
+                BravovikClassStatics.Invalidater();
+            }
+            catch (Exception exc)
+            {
+                BravovikClassStatics.errorController.AddErrorLog("ErrorView > GetCompanyDataAfterPurchase > ", exc, true);
+            }
         }
 
         /// <summary>
