@@ -1,9 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using RallaVan.AlphaCloudApi;
 using RallaVan.AlphaCloudApi.AlphaStructures;
+using RallaVan.AlphaCloudApi.Cloud.Api;
 using RallaVan.AlphaCloudApi.Exceptions;
 using Xunit;
 
@@ -47,7 +49,7 @@ namespace Bravovik.Tests
         [Theory]
         [InlineData(CloudType.AmazonS3)]
         [InlineData(CloudType.Azure)]
-        public async Task GetFolderListsUploadedFile(CloudType type)
+        public async Task GetFolderListsUploadedFileAndDeleteFolderRemovesItsContent(CloudType type)
         {
             var cloud = Cloud(type);
             string root = "list-" + Guid.NewGuid().ToString("N");
@@ -56,6 +58,15 @@ namespace Bravovik.Tests
             FolderElement[] listed = await cloud.GetFolder(new FolderElement("", root));
 
             Assert.Equal(new[] { root + "/a" }, listed.Select(f => f.name));
+
+            // The facade has no folder calls: the provider it picks, as it picks it.
+            await cloud.UploadFile(new FolderElement(root, "sub"), new FileElement("b"), new MemoryStream(new byte[] { 2 }));
+            await cloud.UploadFile(new FolderElement(root + "-kept", ""), new FileElement("c"), new MemoryStream(new byte[] { 3 }));
+            var provider = (IGeneralApi)typeof(AlphaCloudApi).GetField("api", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(cloud);
+            await provider.DeleteFolder(new FolderElement("", root));
+
+            Assert.Empty(await cloud.GetFolder(new FolderElement("", root + "/")));
+            Assert.Equal(new[] { root + "-kept/c" }, (await cloud.GetFolder(new FolderElement("", root + "-kept"))).Select(f => f.name));
         }
     }
 }

@@ -20,7 +20,7 @@ namespace Bravovik.Tests
         [InlineData(typeof(GoogleDriveApi))]
         [InlineData(typeof(HiDriveApi))]
         [InlineData(typeof(OneDriveApi))]
-        public async Task SignInUploadListDownloadDelete(Type type)
+        public async Task SignInUploadListDownloadDeleteFileAndFolder(Type type)
         {
             string port = Environment.GetEnvironmentVariable("OAUTH_CLOUDS_PORT") ?? "5090";
             string data = Path.Combine(Path.GetTempPath(), "bravovik-oauthclouds-" + Guid.NewGuid().ToString("N"));
@@ -64,6 +64,10 @@ namespace Bravovik.Tests
                 listed = (await cloud.GetFolder(folder)).Select(f => f.name).ToList();
                 Assert.DoesNotContain("first.bin", listed);
                 Assert.Contains("second.txt", listed);
+
+                // The folder goes with what is left in it (Google Drive's files lie in the drive's root).
+                await cloud.DeleteFolder(folder);
+                Assert.False(Directory.Exists(Path.Combine(data, type.Name.Replace("Api", "").ToLowerInvariant(), "backup")));
             }
             finally
             {

@@ -115,9 +115,23 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
 			
 		}
 
+		/// <summary>
+		/// Deletes every object whose key lies below the folder, subfolders included.
+		/// </summary>
 		public async Task DeleteFolder(FolderElement folder)
 		{
-			
+			// The prefix ends with "/", so a folder "bar" leaves "barn/x" alone.
+			string prefix = Path.Combine(folder.rootPath, folder.name).Replace("\\", "/").TrimEnd('/') + "/";
+			ListObjectsResponse response;
+			do
+			{
+				// A listing holds at most 1000 keys; the next one starts after the deleted ones.
+				response = await Client.ListObjectsAsync (new ListObjectsRequest () { BucketName = bucketName, Prefix = prefix });
+				foreach (S3Object entry in response.S3Objects) {
+					await Client.DeleteObjectAsync (new DeleteObjectRequest () { BucketName = bucketName, Key = entry.Key });
+				}
+			}
+			while (response.IsTruncated);
 		}
 
 		public async Task<byte[]> DownloadFile(FolderElement folder, FileElement file)

@@ -180,9 +180,13 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
 
     public async Task DeleteFolder(FolderElement folder)
     {
+      // Deletes by id; a folder without one (entries from GetFolder have none) gets it from
+      // GetFolderWithID, which fills it in place.
+      if (folder.id == string.Empty)
+      {
+        await GetFolderWithID(folder);
+      }
       var client = new RestClient(RootUrlBuilder("api"));
-      // Deletes by id, so the folder must carry an id, such as one filled in by GetFolderWithID;
-      // entries from GetFolder have none.
       var req = new RestRequest("/drive/items/" + folder.id, Method.DELETE);
       req.AddHeader("Content-Type", "application/json");
       req.AddHeader("Authorization", "Bearer " + AccessToken);
