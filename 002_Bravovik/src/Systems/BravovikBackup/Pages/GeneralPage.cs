@@ -332,18 +332,7 @@ namespace Bravovik.Systems.BravovikBackup.Pages
             }
             catch (NoInternetConnectionException exc)
             {
-                BravovikClassStatics.errorController.Add(new ErrorData()
-                {
-                    code = exc.HResult,
-                    function = CallbackFunctionsEnum.NoInternetGetCompanyData,
-                    flags = ErrorFlags.NoInternet,
-                    level = ErrorLevel.Error,
-                    displayMessage = exc.DisplayMessage,
-                    reportMessage = exc.Message,
-                    stackTrace = exc.StackTrace,
-                    innerException = exc.InnerException
-                });
-                BravovikClassStatics.Invalidater();
+                ErrorView.AddNoInternetGetCompanyData(exc);
             }
             catch (Exception exc)
             {

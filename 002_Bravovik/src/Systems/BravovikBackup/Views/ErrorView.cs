@@ -811,23 +811,31 @@ namespace Bravovik.Systems.BravovikBackup.Views
             }
             catch (NoInternetConnectionException exc)
             {
-                BravovikClassStatics.errorController.Add(new ErrorData()
-                {
-                    code = exc.HResult,
-                    function = CallbackFunctionsEnum.NoInternetGetCompanyData,
-                    flags = ErrorFlags.NoInternet,
-                    level = ErrorLevel.Error,
-                    displayMessage = exc.DisplayMessage,
-                    reportMessage = exc.Message,
-                    stackTrace = exc.StackTrace,
-                    innerException = exc.InnerException
-                });
-                BravovikClassStatics.Invalidater();
+                AddNoInternetGetCompanyData(exc);
             }
             catch (Exception exc)
             {
                 BravovikClassStatics.errorController.AddErrorLog("ErrorView > GetCompanyDataAfterPurchase > ", exc, true);
             }
+        }
+
+        /// <summary>
+        /// A company-data fetch without internet: the error view offers it again as NoInternetGetCompanyData.
+        /// </summary>
+        internal static void AddNoInternetGetCompanyData(NoInternetConnectionException exc)
+        {
+            BravovikClassStatics.errorController.Add(new ErrorData()
+            {
+                code = exc.HResult,
+                function = CallbackFunctionsEnum.NoInternetGetCompanyData,
+                flags = ErrorFlags.NoInternet,
+                level = ErrorLevel.Error,
+                displayMessage = exc.DisplayMessage,
+                reportMessage = exc.Message,
+                stackTrace = exc.StackTrace,
+                innerException = exc.InnerException
+            });
+            BravovikClassStatics.Invalidater();
         }
 
         /// <summary>
