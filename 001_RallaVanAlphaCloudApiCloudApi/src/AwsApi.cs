@@ -120,8 +120,8 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
 		/// </summary>
 		public async Task DeleteFolder(FolderElement folder)
 		{
-			// The prefix ends with "/", so a folder "bar" leaves "barn/x" alone.
-			string prefix = Path.Combine(folder.rootPath, folder.name).Replace("\\", "/").TrimEnd('/') + "/";
+			// Like the keys, the prefix has no leading "/"; it ends with one, so a folder "bar" leaves "barn/x" alone.
+			string prefix = Path.Combine(folder.rootPath, folder.name).Replace("\\", "/").Trim('/') + "/";
 			ListObjectsResponse response;
 			do
 			{
@@ -217,8 +217,12 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
 		public async Task UploadFile(FolderElement folder, FileElement file, MemoryStream content)
 		{
 					
-			// The key is built the same way as in DownloadFile, but a leading slash is kept here.
+			// The key is built the same way as in DownloadFile, without a leading slash.
 			string path = Path.Combine(folder.rootPath, folder.name, file.name).Replace("\\", "/");
+			if (path.StartsWith("/"))
+			{
+				path = path.Remove (0, 1);
+			}
 
 			try
 			{
@@ -259,6 +263,10 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
 		{
 			// The key must match the one used at upload for the right object to be deleted.
 			string path = Path.Combine(folder.rootPath, folder.name, file.name).Replace("\\", "/");
+			if (path.StartsWith("/"))
+			{
+				path = path.Remove (0, 1);
+			}
 
 			try
 			{
