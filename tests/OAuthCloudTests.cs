@@ -65,9 +65,14 @@ namespace Bravovik.Tests
                 Assert.DoesNotContain("first.bin", listed);
                 Assert.Contains("second.txt", listed);
 
+                // A folder that is not there takes no other with it (Box names the missing one).
+                string stored = Path.Combine(data, type.Name.Replace("Api", "").ToLowerInvariant(), "backup");
+                try { await cloud.DeleteFolder(new FolderElement("", folder.name + "/missing")); } catch (DirectoryNotFoundException) { }
+                Assert.True(Directory.Exists(stored));
+
                 // The folder goes with what is left in it (Google Drive's files lie in the drive's root).
                 await cloud.DeleteFolder(folder);
-                Assert.False(Directory.Exists(Path.Combine(data, type.Name.Replace("Api", "").ToLowerInvariant(), "backup")));
+                Assert.False(Directory.Exists(stored));
             }
             finally
             {

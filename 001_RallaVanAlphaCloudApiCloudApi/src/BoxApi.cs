@@ -133,16 +133,21 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
                 // Each path segment costs one listing request, so deep paths mean as many round
                 // trips as there are segments.
                 var folderContentList = await GetFolder(new FolderElement("", "", id + "", ""));
+                var found = false;
                 foreach (var folderContent in folderContentList)
                 {
-                    // When no entry matches a segment, id stays on the parent, so lookups continue
-                    // from the last folder that was found. When several entries share a name, the
-                    // last one wins.
+                    // When no entry matches a segment, the lookup stops with an exception. When
+                    // several entries share a name, the last one wins.
                     if (folderContent.name == path[i])
                     {
                         // Entry ids must be decimal integers, otherwise int.Parse throws.
                         id = int.Parse(folderContent.id);
+                        found = true;
                     }
+                }
+                if (!found)
+                {
+                    throw new DirectoryNotFoundException(folder.name);
                 }
             }
             return id;
@@ -151,7 +156,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
         public async Task<FolderElement[]> GetFolder(FolderElement folder)
         {
             var client = new RestClient(RootUrlBuilder("api"));
-            var request = new RestRequest($"/v1.0/items/{folder.id}/children", Method.GET);
+            var request = new RestRequest($"/2.0/folders/{folder.id}", Method.GET);
             request.AddHeader("Content-Type", "application/x-www-form-urlencoded");
             request.AddHeader("Authorization", "Bearer " + AccessToken);
             try

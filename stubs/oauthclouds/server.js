@@ -71,7 +71,7 @@ function handle(req, body, send) {
 
   let r;
   // Box: folders and files by id.
-  if (m === 'GET' && (r = /^\/v1\.0\/items\/(\d+)\/children$/.exec(p))) {
+  if (m === 'GET' && (r = /^\/2\.0\/folders\/(\d+)$/.exec(p))) {
     const f = byId(box, r[1]);
     if (!exists(f, true)) return send(404);
     return send(200, { item_collection: { entries: fs.readdirSync(f).map((n) => ({ ...item(path.join(f, n)), sequence_id: '0' })) } });
