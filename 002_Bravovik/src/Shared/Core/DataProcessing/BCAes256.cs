@@ -84,14 +84,18 @@ namespace Bravovik.Shared.Core.DataProcessing
 
                         byte[] resultBytes = new byte[aes.GetOutputSize((int)buffSize)];
                         byte[] inputBytes = new byte[buffSize];
-                        fis.Read(inputBytes, 0, (int)buffSize);
-                        int outputLength = aes.ProcessBytes(inputBytes,
+                        buffSize = fis.Read(inputBytes, 0, (int)buffSize);
+                        if (buffSize == 0)
+                        {
+                            throw new EndOfStreamException();
+                        }
+                        int outputLength = aes.ProcessBytes(inputBytes, 0, (int)buffSize,
                                                        resultBytes,
                                                        0);
 
                         fos.Write(resultBytes, 0, outputLength);
 
-                        if ((fisLength - processedLength) <= bufferSize)
+                        if ((fisLength - processedLength) <= buffSize)
                         {
                             int endlength = aes.DoFinal(resultBytes, outputLength);
                             fos.Write(resultBytes, outputLength, endlength);

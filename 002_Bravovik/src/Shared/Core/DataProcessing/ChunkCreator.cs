@@ -30,9 +30,7 @@ namespace Bravovik.Shared.Core.DataProcessing {
                             size = fileLength - index;
                         }
 
-                        byte[] chunk = new byte[size];
-
-                        fread.Read(chunk, 0, (int) size);
+                        byte[] chunk = new BinaryReader(fread).ReadBytes((int) size);
                         fwrite.Write(chunk, 0, (int) size);
                         index += size;
                     }
@@ -49,8 +47,7 @@ namespace Bravovik.Shared.Core.DataProcessing {
                 for(int i = 0; i < numChunks; i++) {
                     using(FileStream fread = new FileStream(Path.Combine(FileSystem.GetAppDataPath(true), chunkNames[i]), FileMode.Open)) {
                         long length = fread.Length;
-                        byte[] chunk = new byte[length];
-                        fread.Read(chunk, 0, (int) length);
+                        byte[] chunk = new BinaryReader(fread).ReadBytes((int) length);
                         fwrite.Write(chunk, 0, (int) length);
                     }
                 }

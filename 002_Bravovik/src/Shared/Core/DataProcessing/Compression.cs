@@ -75,7 +75,10 @@ namespace Bravovik.Shared.Core.DataProcessing {
                                 numBytes = length - index;
                             }
                             byte[] buffer = new byte[numBytes];
-                            inputStream.Read(buffer, 0, (int) numBytes);
+                            numBytes = inputStream.Read(buffer, 0, (int) numBytes);
+                            if(numBytes == 0) {
+                                throw new EndOfStreamException();
+                            }
                             zipStream.Write(buffer, 0, (int) numBytes);
                             index += numBytes;
                         }

@@ -36,21 +36,18 @@ namespace Bravovik.Shared.Core.DataProcessing {
                         size = length - index;
                     }
 
-                    byte[] mainbuffer = new byte[size];
-                    fileStreams[0].Read(mainbuffer, 0, (int) size);
+                    byte[] mainbuffer = new BinaryReader(fileStreams[0]).ReadBytes((int) size);
 
                     for(int i = 1; i < chunks.Length - 1; i++) {
                         // A chunk shorter than the first adds only the bytes it has and counts as
                         // zeros past its end. Example: chunks of 5, 5 and 2 bytes give 5 parity
                         // bytes, and the 2-byte chunk touches only the first two.
                         if(index + size < fileStreams[i].Length) {
-                            byte[] buffer = new byte[size];
-                            fileStreams[i].Read(buffer, 0, (int) size);
+                            byte[] buffer = new BinaryReader(fileStreams[i]).ReadBytes((int) size);
                             mainbuffer = GetXorFromByteArrays(mainbuffer, buffer);
                         } else if (index < fileStreams[i].Length) {
                             long newsize = fileStreams[i].Length - index;
-                            byte[] buffer = new byte[newsize];
-                            fileStreams[i].Read(buffer, 0, (int) newsize);
+                            byte[] buffer = new BinaryReader(fileStreams[i]).ReadBytes((int) newsize);
                             mainbuffer = GetXorFromByteArrays(mainbuffer, buffer);
                         }
                     }
