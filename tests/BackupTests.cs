@@ -125,8 +125,10 @@ namespace Bravovik.Tests
             Assert.Equal(keyB, Key(second, "b.bin"));
             Assert.NotEqual(keyA, Key(second, "a.txt"));
 
+            // Restored over a longer file of the same name, nothing of the old content stays.
             string restore2 = Path.Combine(home, "restore2");
             Directory.CreateDirectory(restore2);
+            File.WriteAllText(Path.Combine(restore2, "a.txt"), "a longer old text");
             Program.backupController.RestoreFullBackup(second, restore2);
             Wait(() => SameFiles(src, restore2));
 

@@ -38,7 +38,7 @@ namespace Bravovik.Shared.Core.DataProcessing {
                     zip.ParallelDeflateThreshold = -1;
                     if(zip.Entries.Count == 1) {
                         foreach(Ionic.Zip.ZipEntry e in zip.Entries) {
-                            using(FileStream updatedFile = new FileStream(decompressedFile, FileMode.OpenOrCreate)) {
+                            using(FileStream updatedFile = new FileStream(decompressedFile, FileMode.Create)) {
                                 // The entry is extracted into the stream, so the path stored in
                                 // the entry name plays no part.
                                 e.Extract(updatedFile);
@@ -60,9 +60,10 @@ namespace Bravovik.Shared.Core.DataProcessing {
         public static void DotNetZipCompressFileStream(string file, string compressedFile) {
             try {
                 using(Ionic.Zip.ZipOutputStream zipStream = new Ionic.Zip.ZipOutputStream(compressedFile)) {
-                    using(Ionic.Zip.ZipInputStream inputStream = new Ionic.Zip.ZipInputStream(file)) {
+                    using(FileStream inputStream = new FileStream(file, FileMode.Open, FileAccess.Read)) {
                         zipStream.EnableZip64 = Ionic.Zip.Zip64Option.Always;
                         zipStream.CompressionLevel = Ionic.Zlib.CompressionLevel.BestCompression;
+                        zipStream.PutNextEntry(Path.GetFileName(file));
                         long length = inputStream.Length;
                         long index = 0;
                         // Copies in 256 MB parts, so no buffer exceeds that size and the int casts
@@ -101,7 +102,7 @@ namespace Bravovik.Shared.Core.DataProcessing {
                     zip.ParallelDeflateThreshold = -1;
                     if(zip.Entries.Count == 1) {
                         foreach(Ionic.Zip.ZipEntry e in zip.Entries) {
-                            using(FileStream updatedFile = new FileStream(decompressedFile, FileMode.OpenOrCreate)) {
+                            using(FileStream updatedFile = new FileStream(decompressedFile, FileMode.Create)) {
                                 e.Extract(updatedFile);
                             }
                         }
