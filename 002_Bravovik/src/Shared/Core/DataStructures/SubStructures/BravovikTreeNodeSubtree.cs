@@ -15,7 +15,7 @@ namespace Bravovik.Shared.Core.DataStructures.SubStructures
             // MemberwiseClone copies ID and every other field; children and parent are replaced
             // below.
             BravovikTreeNodeSubtree newNode = (BravovikTreeNodeSubtree)MemberwiseClone();
-            newNode.children = CloneChildren(parent);
+            newNode.children = CloneChildren(newNode);
             newNode.parent = parent;
 
             return newNode;
