@@ -216,6 +216,7 @@ namespace Bravovik.Shared.ServerApi
                     errorMsg += refreshTokenResponse.tokenStatus;
 
                 BravovikLogger.log.Error(errorMsg);
+                return refreshTokenResponse.tokenStatus;
             }
             // Updating the token 
             SessionData.tokenList = refreshTokenResponse.tokenList;
