@@ -107,7 +107,7 @@ namespace Bravovik.Shared.ServerApi
             // An outer error always throws, so callers only ever see the body's own errorMessage.
             if (GenericResponse.errorMessage != null)
             {
-                throw new UnexpectedServerErrorException(GenericResponse.errorMessage);
+                throw new UnexpectedServerErrorException(GenericResponse.errorMessage, null);
             }
 
             return GenericResponse.body;

@@ -10,6 +10,6 @@ namespace Bravovik.Shared.ServerApi.Exceptions
         public new int HResult => 10103002;
         public string DisplayMessage => "Es ist ein unbekannter Serverfehler aufgetreten. Bitte melde uns diesen Fehler damit wir ihn schnellstmöglich beheben können.";
 
-        public UnexpectedServerErrorException(string message, Exception ex = null) : base(message, ex) { }
+        public UnexpectedServerErrorException(string message, Exception ex) : base(message, ex) { }
     }
 }
