@@ -251,6 +251,12 @@ namespace Bravovik.Tests
             string version2 = Path.Combine(user, ".BravovikUpVersions", "src", "2", "src");
             Assert.Equal(new[] { Path.Combine(version2, "a.txt") }, Directory.GetFiles(version2, "*", SearchOption.AllDirectories));
             Assert.Equal("first", File.ReadAllText(Path.Combine(version2, "a.txt")));
+
+            // A deleted folder leaves the mirror, and its files go into the next version.
+            Directory.Delete(Path.Combine(src, "sub"), true);
+            run();
+            Assert.True(SameFiles(src, Path.Combine(user, "src")));
+            Assert.Equal("nested", File.ReadAllText(Path.Combine(user, ".BravovikUpVersions", "src", "3", "src", "sub", "c.txt")));
         }
     }
 

@@ -59,6 +59,7 @@ namespace Bravovik.Systems.BravovikBackup.Controller
         /// Start time of the current file, used to compute the copy rate.
         /// </summary>
         private DateTime lastFileTime;
+        private bool fileCopyFailed;
 
         public DeviceController()
         {
@@ -211,7 +212,7 @@ namespace Bravovik.Systems.BravovikBackup.Controller
             foreach (DriveInfo di in driveInfoList)
             {
                 BravovikLogger.log.Info("  [" + di.RootDirectory + "] " + di.Name + " - " + di.IsReady +
-                                     "  (" + di.TotalFreeSpace + "/" + di.TotalSize + ")");
+                                     "  (" + (di.IsReady ? di.TotalFreeSpace + "/" + di.TotalSize : "-") + ")");
             }
         }
 
@@ -405,7 +406,15 @@ namespace Bravovik.Systems.BravovikBackup.Controller
                         //backup is needed
                         Task backupdevice_task = new Task
                             (() => {
-                                BackupOnExternalDevice(driveInfo);
+                                try
+                                {
+                                    BackupOnExternalDevice(driveInfo).GetAwaiter().GetResult();
+                                }
+                                catch (Exception ex)
+                                {
+                                    BravovikClassStatics.errorController.AddErrorLog("BackupOnExternalDevice > ", ex, true);
+                                    runningDeviceBackups.Remove(driveInfo);
+                                }
                             }
                         );
 
@@ -440,8 +449,8 @@ namespace Bravovik.Systems.BravovikBackup.Controller
                 = externalDeviceBackupPath
                     + "/" + oldTree.version + "/" + uri.Segments[uri.Segments.Length - 1];
             MessageBox.Show("delete backup folder " + versionFolderToDelete);
-            if (Directory.Exists(externalDeviceBackupPath))
-                Directory.Delete(externalDeviceBackupPath, true);
+            if (Directory.Exists(versionFolderToDelete))
+                Directory.Delete(versionFolderToDelete, true);
             else
                 BravovikLogger.log.Info("DeviceController > DeleteLastBackupFolder: "
                 + "cant delete last device backup");
@@ -465,6 +474,7 @@ namespace Bravovik.Systems.BravovikBackup.Controller
         {
             currentDriveConfig = GetExternalDeviceConfiguration(driveInfo);
             emptyDiffTree = false;
+            fileCopyFailed = false;
 
             // lastStart is written to the drive before copying begins, so a run that fails or is
             // canceled is not repeated until the next scheduled date. timestamp changes only after
@@ -567,8 +577,12 @@ namespace Bravovik.Systems.BravovikBackup.Controller
                 else
                     emptyDiffTree = true;
 
-                // The new tree is written whenever the walk ran, before the success check below.
-                BackupTreeOnExternalDevice(driveInfo, newBackupTree);
+                // The new tree is written only when the walk was not aborted and no copy failed;
+                // else the next run takes this version number again.
+                if (runningDeviceBackups[driveInfo].backupFailed == false && fileCopyFailed == false)
+                    BackupTreeOnExternalDevice(driveInfo, newBackupTree);
+                else
+                    deviceBackupVersions.Remove(bkey);
             }
 
             // On success, timestamp is set to this run's start time.
@@ -643,7 +657,7 @@ namespace Bravovik.Systems.BravovikBackup.Controller
                         FileSystem.CreateDirectory(versions, false);
                         break;
                     case BravovikTreeNodeChangeType.deleted:
-                        FileSystem.CreateDirectory(versionsFolder, false);
+                        FileSystem.CreateDirectory(versions, false);
                         break;
                     case BravovikTreeNodeChangeType.created:
                         FileSystem.CreateDirectory(destination, false);
@@ -723,6 +737,8 @@ namespace Bravovik.Systems.BravovikBackup.Controller
             catch (Exception e)
             {
                 BravovikClassStatics.errorController.AddErrorLog("DeviceController.ProcessFile > ", e, true);
+                if (node.lastDifference != BravovikTreeNodeChangeType.deleted)
+                    fileCopyFailed = true;
             }
         }
 
