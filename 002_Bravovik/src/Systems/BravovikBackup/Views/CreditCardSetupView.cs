@@ -110,6 +110,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
                 if (client == null)
                 {
                     Program.paymillController.CreateClient(UserMail, "BRAVOVIK UP CLIENT");
+                    client = Program.paymillController.GetClientDataByEmail(UserMail);
                 }
 
                 if (client != null)
