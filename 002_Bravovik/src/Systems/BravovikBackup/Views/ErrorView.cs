@@ -132,12 +132,12 @@ namespace Bravovik.Systems.BravovikBackup.Views
                     // tell it apart from a timer tick.
                     if (!HasDataErrors())
                     {
-                        ExecuteServerFunction(null, null);
                         labelRepeat.Visible = true;
                         // The timer starts when it is created. Its ticks run on the UI thread, so
                         // the first tick cannot come before the Tick handler below is attached.
                         serverFunctionTimer = new Timer() { Interval = 15000, Enabled = true };
                         serverFunctionTimer.Tick += ExecuteServerFunction;
+                        ExecuteServerFunction(null, null);
                     }
                 }
 
@@ -206,7 +206,8 @@ namespace Bravovik.Systems.BravovikBackup.Views
                     serverFunctionTimer?.Stop();
                     // The cancel is awaited before backupController is cleared, because this call
                     // needs the controller.
-                    await Program.backupController.CancelBackup();
+                    if (Program.backupController != null)
+                        await Program.backupController.CancelBackup();
 
                     FileSystem.DeleteFileFromLocalAppData(Config.sessionDataFilePath);
                     CompanyData.Clear();
@@ -499,7 +500,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
                         // once per second, until the task manager reports a connection, and then
                         // returns to the last view. The timer is stopped on each pass so that
                         // ticks do not start more waiting loops. On the first call from the
-                        // constructor the timer is still null and is stopped on a later pass.
+                        // constructor the timer already exists and is stopped on the first pass.
                         while (!BravovikClassStatics.taskmanager.connected)
                         {
                             if (serverFunctionTimer != null)
@@ -521,8 +522,8 @@ namespace Bravovik.Systems.BravovikBackup.Views
                         break;
                 }
 
-                // The timer is stopped only after the switch succeeds. Any exception skips this
-                // line and leaves the retries running.
+                // The timer is stopped here only after the switch succeeds. Token and server errors
+                // stop it in their catch; other exceptions leave the retries running.
                 if (serverFunctionTimer != null)
                 {
                     serverFunctionTimer.Stop();
@@ -538,6 +539,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
             {
                 // A rejected token cannot be fixed by retrying, so the new error forces the logout
                 // path.
+                serverFunctionTimer?.Stop();
                 ErrorData errorObject = new ErrorData()
                 {
                     code = exc.HResult,
@@ -563,6 +565,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
                     stackTrace = exc.StackTrace,
                     innerException = exc.InnerException
                 };
+                serverFunctionTimer?.Stop();
                 BravovikClassStatics.errorController.Add(errorObject);
                 GeneralPage.OpenNewView(ViewEnum.error);
             }
