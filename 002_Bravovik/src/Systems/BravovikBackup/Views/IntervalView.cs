@@ -725,7 +725,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
         /// </summary>
         private void MinuteBox_TextChanged(object sender, EventArgs e)
         {
-            System.Text.RegularExpressions.Regex isNum = new System.Text.RegularExpressions.Regex("^$|^([]|[0-9]|[0-5][0-9])$");
+            System.Text.RegularExpressions.Regex isNum = new System.Text.RegularExpressions.Regex("^$|^([0-9]|[0-5][0-9])$");
 
             if (!isNum.IsMatch(startMinuteTextBox.Text))
             {
