@@ -229,6 +229,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
             this.btnInvoice2.Name = "btnInvoice2";
             this.btnInvoice2.Size = new System.Drawing.Size(300, 55);
             this.btnInvoice2.TabIndex = 58;
+            this.btnInvoice2.Click += new System.EventHandler(this.BtnInvoice_Click);
             // 
             // PaymentMethodView
             // 
