@@ -22,7 +22,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
         public delegate void AddEntryCallBack(CloudFileTree tree);
 
         /// <summary>
-        /// Static, so it is shared by all RecoveryView instances. The constructor never resets it.
+        /// Static, so it is shared by all RecoveryView instances. CreateBackupVersionList resets it.
         /// </summary>
         private static Panel selectedPanel;
         private BravovikCombiBtn labelStartRecovery;
@@ -207,6 +207,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
             this.backupListFlowLayout.SuspendLayout();
 
             this.backupListFlowLayout.Controls.Clear();
+            selectedPanel = null;
 
             foreach (CloudFileTree tree in Bravovik.Shared.Core.Statics.BravovikDataStatics.bravovikTreeCache.BravovikTreeList)
             {
