@@ -599,6 +599,18 @@ namespace Bravovik.WindowsInfrastructure.WindowsFunctions.UserControls
             // Constants           
             int entryHeight = 22;
 
+            // Release controls of an earlier fill
+            if (this.headerLabel != null)
+            {
+                this.Controls.Remove(this.headerLabel);
+                this.headerLabel.Dispose();
+            }
+            if (this.dropDownPanel != null)
+            {
+                this.Controls.Remove(this.dropDownPanel);
+                this.dropDownPanel.Dispose();
+            }
+
             // Build header
             this.headerLabel = new BravovikOpaqueLabel() {
                 Text = "BITTE AUSWÄHLEN",
@@ -676,8 +688,8 @@ namespace Bravovik.WindowsInfrastructure.WindowsFunctions.UserControls
 
 
             // Collapse view
-            this.dropDownPanel.Size = new System.Drawing.Size(200, 22);
-            this.Size = new System.Drawing.Size(220, 22);
+            this.dropDownPanel.Size = new System.Drawing.Size(this.width - 20, 22);
+            this.Size = new System.Drawing.Size(this.width, 22);
         }
 
         /******************************
@@ -692,8 +704,8 @@ namespace Bravovik.WindowsInfrastructure.WindowsFunctions.UserControls
             int height = (int)((this.entries.Length + 1.5) * 22d);
             // The expanded height is (n + 1.5) * 22. With 3 entries that is 99 px, while the rows
             // end at (3 + 0.5) * 22 = 77 px.
-            this.dropDownPanel.Size = new System.Drawing.Size(200, height);
-            this.Size = new System.Drawing.Size(220, height);
+            this.dropDownPanel.Size = new System.Drawing.Size(this.width - 20, height);
+            this.Size = new System.Drawing.Size(this.width, height);
             this.dropDownPanel.Visible = true;
         }
     }
