@@ -92,9 +92,19 @@ namespace Bravovik.WindowsInfrastructure.BravovikUpdater
                 // path and then copied from there, so this order must hold.
                 updateTask = new Task(delegate
                 {
-                    UpdateController.StartUpdate(newparts, Bravovik.Systems.SystemFunctions.FileSystem.GetAppDataPath(true, false));
-                    UpdateController.StartCopyFromTemp(newparts, Bravovik.Systems.SystemFunctions.FileSystem.GetAppDataPath(true, false));
-                    FinishUpdate();
+                    try
+                    {
+                        UpdateController.StartUpdate(newparts, Bravovik.Systems.SystemFunctions.FileSystem.GetAppDataPath(true, false));
+                        UpdateController.StartCopyFromTemp(newparts, Bravovik.Systems.SystemFunctions.FileSystem.GetAppDataPath(true, false));
+                    }
+                    catch (Exception ex)
+                    {
+                        Console.WriteLine("Exception: " + ex.GetType().Name + " (Form1.cs/Form1_Load/#UpdateInstallieren)\n" + ex.Message);
+                    }
+                    finally
+                    {
+                        FinishUpdate();
+                    }
                 }
                 );
 
