@@ -125,8 +125,10 @@ namespace Bravovik.Tests
             Assert.Equal(keyB, Key(second, "b.bin"));
             Assert.NotEqual(keyA, Key(second, "a.txt"));
 
+            // Restored over a longer file of the same name, nothing of the old content stays.
             string restore2 = Path.Combine(home, "restore2");
             Directory.CreateDirectory(restore2);
+            File.WriteAllText(Path.Combine(restore2, "a.txt"), "a longer old text");
             Program.backupController.RestoreFullBackup(second, restore2);
             Wait(() => SameFiles(src, restore2));
 
@@ -249,6 +251,12 @@ namespace Bravovik.Tests
             string version2 = Path.Combine(user, ".BravovikUpVersions", "src", "2", "src");
             Assert.Equal(new[] { Path.Combine(version2, "a.txt") }, Directory.GetFiles(version2, "*", SearchOption.AllDirectories));
             Assert.Equal("first", File.ReadAllText(Path.Combine(version2, "a.txt")));
+
+            // A deleted folder leaves the mirror, and its files go into the next version.
+            Directory.Delete(Path.Combine(src, "sub"), true);
+            run();
+            Assert.True(SameFiles(src, Path.Combine(user, "src")));
+            Assert.Equal("nested", File.ReadAllText(Path.Combine(user, ".BravovikUpVersions", "src", "3", "src", "sub", "c.txt")));
         }
     }
 
