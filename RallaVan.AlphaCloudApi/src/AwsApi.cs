@@ -276,7 +276,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
 					Key = path
 				};
 
-				var test = await Client.DeleteObjectAsync (request);
+				await Client.DeleteObjectAsync (request);
 			}
 			catch (AmazonS3Exception amazonS3Exception)
 			{

@@ -113,7 +113,6 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
                 // token data rather than as an HTTP exception.
                 client.IgnoreResponseStatusCode = true;
                 var response = await client.Execute<BoxDatastructures.BoxGetTokenResponse>(request);
-                var content = response.Content;
                 AccessToken = response.Data.access_token;
             }
             catch (Exception e)
@@ -188,8 +187,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
             request.AddBody(requestFolder);
             try
             {
-                var response = await client.Execute<BoxDatastructures.BoxResponseCreateFolder>(request);
-                var concurrentData = response.Data;
+                await client.Execute<BoxDatastructures.BoxResponseCreateFolder>(request);
             }
             catch (Exception e)
             {
@@ -213,7 +211,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
             request.AddHeader("Authorization", "Bearer " + AccessToken);
             try
             {
-                var response = await client.Execute(request);
+                await client.Execute(request);
             }
             catch (Exception e)
             {
@@ -236,7 +234,6 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
             try
             {
                 var response = await client.Execute(request);
-                var content = response.Content;
                 // The raw bytes are returned because file content is binary and may not survive
                 // conversion to text.
                 return response.RawBytes;
@@ -271,8 +268,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
             request.AddFile("file", content, file.name);
             try
             {
-                var response = await client.Execute(request);
-                var concurrentData = response.Content;
+                await client.Execute(request);
             }
             catch (Exception e)
             {
@@ -293,7 +289,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
             request.AddHeader("Authorization", "Bearer " + AccessToken);
             try
             {
-                var response = await client.Execute(request);
+                await client.Execute(request);
             }
             catch (Exception e)
             {

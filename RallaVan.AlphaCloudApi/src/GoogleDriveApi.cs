@@ -120,7 +120,6 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
                 // and HasAccessToken then reports true.
                 rest.IgnoreResponseStatusCode = true;
                 var res = await rest.Execute<GoogleDriveGetTokenResponse>(req);
-                var content = res.Content;
                 // Any exception in the exchange is swallowed, which leaves the earlier AccessToken
                 // in place. Callers only learn of a failure through HasAccessToken.
                 AccessToken = res.Data.access_token;
@@ -197,8 +196,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
             req.AddBody(body);
             try
             {
-                var res = await rest.Execute<GoogleDriveCreateFolderResponse>(req);
-                var data = res.Data;
+                await rest.Execute<GoogleDriveCreateFolderResponse>(req);
             }
             catch (Exception)
             {
@@ -219,7 +217,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
                 req.AddHeader("Authorization", "Bearer " + AccessToken);
                 try
                 {
-                    var res = await rest.Execute(req);
+                    await rest.Execute(req);
                 }
                 catch (Exception)
                 {
@@ -276,7 +274,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
 
             try
             {
-                var res = await rest.Execute<GoogleDriveFolderFile>(req);
+                await rest.Execute<GoogleDriveFolderFile>(req);
             }
             catch (Exception)
             {
@@ -299,7 +297,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
                 req.AddHeader("Authorization", "Bearer " + AccessToken);
                 try
                 {
-                    var res = await rest.Execute(req);
+                    await rest.Execute(req);
                 }
                 catch (Exception)
                 {

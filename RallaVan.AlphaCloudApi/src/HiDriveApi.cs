@@ -96,7 +96,6 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
                 // unchanged.
                 client.IgnoreResponseStatusCode = true;
                 response = await client.Execute<BoxGetTokenResponse>(request);
-                string content = response.Content;
                 AccessToken = response.Data.access_token;
             }
             catch (Exception ex) { }
@@ -166,8 +165,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
                 request.AddHeader("Authorization", "Bearer " + AccessToken);
                 request.AddParameter("path", folder.name);
 
-                var response = await client.Execute<HiDriveResponseFolderFile>(request);
-                HiDriveResponseFolderFile apiContents = response.Data;
+                await client.Execute<HiDriveResponseFolderFile>(request);
             }
             catch (Exception ex) { }
         }
@@ -182,8 +180,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
                 request.AddHeader("Authorization", "Bearer " + AccessToken);
                 request.AddParameter("path", folder.name);
 
-                var response = await client.Execute<HiDriveResponseFolderFile>(request);
-                HiDriveResponseFolderFile apiContents = response.Data;
+                await client.Execute<HiDriveResponseFolderFile>(request);
             }
             catch (Exception ex) { }
         }
@@ -205,7 +202,6 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
                 request.AddParameter("path", folder.name + "/" + file.name);
 
                 var response = await client.Execute(request);
-                var content = response.Content;
                 // The raw bytes are returned so binary content is not mangled by text decoding.
                 return response.RawBytes;
             }
@@ -226,8 +222,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
                 request.AddParameter("name", file.name);
                 request.AddFile("file", content, file.name);
 
-                var response = await client.Execute<HiDriveResponseFolderFile>(request);
-                HiDriveResponseFolderFile result = response.Data;
+                await client.Execute<HiDriveResponseFolderFile>(request);
             }
             catch (Exception ex) { }
         }
@@ -243,7 +238,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
                 // This builds the same joined path as DownloadFile.
                 request.AddParameter("path", folder.name + "/" + file.name);
 
-                var response = await client.Execute(request);
+                await client.Execute(request);
             }
             catch (Exception ex) { }
         }

@@ -94,7 +94,6 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
         tokenRequest.AddParameter("redirect_uri", redirectUri);
         client.IgnoreResponseStatusCode = true;
         var response = await client.Execute<OneDriveGetTokenResponse>(tokenRequest);
-        var content = response.Content;
         // On any failure, such as a null Data, the exception is caught and AccessToken keeps its
         // previous value, so HasAccessToken stays false after a first failed sign-in.
         AccessToken = response.Data.access_token;
@@ -172,8 +171,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
       req.AddBody(body);
       try
       {
-        var response = await client.Execute<OneDriveFolderFile>(req);
-        var responseContent = response.Data;
+        await client.Execute<OneDriveFolderFile>(req);
       }
       catch (Exception) { /*ignored*/ }
     }
@@ -192,8 +190,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
       req.AddHeader("Authorization", "Bearer " + AccessToken);
       try
       {
-        var response = await client.Execute<OneDriveFolderFile>(req);
-        var responseContent = response;
+        await client.Execute<OneDriveFolderFile>(req);
       }
       catch (Exception) { /*ignored*/ }
     }
@@ -227,8 +224,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
       req.AddFile("file", content, file.name);
       try
       {
-        var response = await client.Execute(req);
-        var responseContent = response.Content;
+        await client.Execute(req);
       }
       catch (Exception) { /*ignored*/ }
     }
@@ -241,8 +237,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
       req.AddHeader("Authorization", "Bearer " + AccessToken);
       try
       {
-        var response = await client.Execute<OneDriveFolderFile>(req);
-        var responseContent = response;
+        await client.Execute<OneDriveFolderFile>(req);
       }
       catch (Exception) { /*ignored*/ }
     }
