@@ -95,19 +95,19 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
 				Prefix = folder.name,
 			};
 
-			FolderElement[] v = null;
+			FolderElement[] folders = null;
 			try {
 				ListObjectsResponse response = await Client.ListObjectsAsync (request);
 				List<FolderElement> list = new List<FolderElement> ();
 				foreach (S3Object entry in response.S3Objects) {
 					list.Add(new FolderElement("", entry.Key));
 				}
-				v = list.ToArray ();
+				folders = list.ToArray ();
 			} catch (Exception e) {
-				v = null;
+				folders = null;
 			}
 
-			return v;
+			return folders;
 		}
 
 		public async Task CreateFolder(FolderElement folder)
@@ -138,10 +138,10 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
 		{
 			// S3 keys use forward slashes and carry no leading one. For example, rootPath "/",
 			// name "docs" and file "a.txt" give "/docs/a.txt", which becomes "docs/a.txt".
-			string v = Path.Combine(folder.rootPath, folder.name, file.name).Replace("\\", "/");
-			if (v.StartsWith("/")) 
+			string key = Path.Combine(folder.rootPath, folder.name, file.name).Replace("\\", "/");
+			if (key.StartsWith("/")) 
 			{
-				v = v.Remove (0, 1);
+				key = key.Remove (0, 1);
 			}
 				
 			try
@@ -149,7 +149,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
 				GetObjectRequest request = new GetObjectRequest()
 				{
 					BucketName = bucketName,
-					Key = v
+					Key = key
 				};
 
 				GetObjectResponse response = await Client.GetObjectAsync (request);
@@ -170,23 +170,23 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
 				IFile iFile = await FileSystem.Current.GetFileFromPathAsync( locPath );
 
 
-				byte[] rTemp = null;
+				byte[] bytes = null;
 
 				using (Stream stream = await iFile.OpenAsync(PCLStorage.FileAccess.Read))
 				{
-					rTemp = new byte[stream.Length];
+					bytes = new byte[stream.Length];
 					int numBytesToRead = (int)stream.Length;
-					stream.Read(rTemp, 0, numBytesToRead);
+					stream.Read(bytes, 0, numBytesToRead);
 				}
 
-				if(rTemp == null)
+				if(bytes == null)
 					throw new NullReferenceException("AwsApi > Exception: DownloadFile > Could not read Stream");
 
 				// The temp copy is removed only after its bytes are in memory. On an exception
 				// before this line the file stays behind.
 				await iFile.DeleteAsync();					//Delete the already loaded file
 
-				return rTemp;
+				return bytes;
 			}
 			catch (AmazonS3Exception s3Exception)
 			{

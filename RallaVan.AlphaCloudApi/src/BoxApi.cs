@@ -161,9 +161,9 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
             try
             {
                 var response = await client.Execute<BoxDatastructures.BoxGetFolderResponse>(request);
-                var concurrentData = response.Data;
+                var folderResponse = response.Data;
                 var listOfFolders = new List<FolderElement>();
-                foreach (var file in concurrentData.item_collection.entries)
+                foreach (var file in folderResponse.item_collection.entries)
                 {
                     listOfFolders.Add(new FolderElement("", file.name, file.id, file.sequence_id));
                 }

@@ -85,10 +85,10 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
                     // Only the part between the first and second '=' is kept, so a code that holds
                     // '=' is cut short. The first "code=" parameter wins and the rest are not
                     // checked.
-                    var id = parameter.Split('=')[1];
+                    var code = parameter.Split('=')[1];
                     // The method returns true once the code has been exchanged, even when the
                     // exchange failed and AccessToken is still empty.
-                    await CallAccessToken(id);
+                    await CallAccessToken(code);
                     return true;
                 }
             }

@@ -104,12 +104,12 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
     private async Task<FolderElement> GetFolderWithID(FolderElement folder)
     {
       var client = new RestClient(RootUrlBuilder("api"));
-      var tokenRequest = new RestRequest("/drive/root/" + folder.name, Method.GET);
-      tokenRequest.AddHeader("Content-Type", "application/x-www-form-urlencoded");
-      tokenRequest.AddHeader("Authorization", "Bearer " + AccessToken);
+      var request = new RestRequest("/drive/root/" + folder.name, Method.GET);
+      request.AddHeader("Content-Type", "application/x-www-form-urlencoded");
+      request.AddHeader("Authorization", "Bearer " + AccessToken);
       try
       {
-        var response = await client.Execute<OneDriveGetMetadataResponse>(tokenRequest);
+        var response = await client.Execute<OneDriveGetMetadataResponse>(request);
         var responseContent = response.Data;
         // Both ids come from the metadata response. A root item without a parentReference throws
         // here, and the method then returns null.
@@ -125,12 +125,12 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
     public async Task<FolderElement[]> GetFolder(FolderElement folder)
     {
       var client = new RestClient(RootUrlBuilder("api"));
-      var tokenRequest = new RestRequest("/drive/root/" + folder.name + "/children", Method.GET);
-      tokenRequest.AddHeader("Content-Type", "application/x-www-form-urlencoded");
-      tokenRequest.AddHeader("Authorization", "Bearer " + AccessToken);
+      var request = new RestRequest("/drive/root/" + folder.name + "/children", Method.GET);
+      request.AddHeader("Content-Type", "application/x-www-form-urlencoded");
+      request.AddHeader("Authorization", "Bearer " + AccessToken);
       try
       {
-        var response = await client.Execute<OneDriveGetFolderResponse>(tokenRequest);
+        var response = await client.Execute<OneDriveGetFolderResponse>(request);
         var responseContent = response.Data;
         var folders = new List<FolderElement>();
         foreach (var i in responseContent.value)
@@ -157,12 +157,12 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
       }
       // Every occurrence of "/name" is removed, so "x/b/b" would yield "x" rather than "x/b" as
       // the parent path.
-      var parenzFld = folder.name.Replace("/" + foldername, "");
-      // This lookup runs outside the try block; if it returns null, fld2.id throws out of
+      var parentFolderPath = folder.name.Replace("/" + foldername, "");
+      // This lookup runs outside the try block; if it returns null, parentFolder.id throws out of
       // CreateFolder.
-      var fld2 = await GetFolderWithID(new FolderElement("", parenzFld));
+      var parentFolder = await GetFolderWithID(new FolderElement("", parentFolderPath));
       var client = new RestClient(RootUrlBuilder("api"));
-      var req = new RestRequest("/drive/items/" + fld2.id + "/children", Method.POST);
+      var req = new RestRequest("/drive/items/" + parentFolder.id + "/children", Method.POST);
       req.AddHeader("Content-Type", "application/json");
       req.AddHeader("Authorization", "Bearer " + AccessToken);
       // The raw last segment is sent here, so for a trailing slash the body name is "" rather than
