@@ -95,7 +95,6 @@ namespace Bravovik.Shared.ServerApi
         /// </summary>
         public static string SendKeyPackage(string keyPackage)
         {
-            KeyPackageRequest keyPackageRequest = new KeyPackageRequest{keyPackage = keyPackage};
             return "ok";
         }
 
@@ -111,7 +110,7 @@ namespace Bravovik.Shared.ServerApi
                 newStorage = newStorage
             };
 
-            CostResponse costResponse = ServerRequest.SendRequest<CostRequest, CostResponse>("/payment/senddata", "POST", costRequest);
+            ServerRequest.SendRequest<CostRequest, CostResponse>("/payment/senddata", "POST", costRequest);
 
             return 0;
         }

@@ -73,7 +73,7 @@ namespace Bravovik.Shared.ServerApi
             }
 
             // read the response body
-            var GenericResponse = new GeneralResponse<ResponseType>();
+            GeneralResponse<ResponseType> genericResponse;
             string responseBody;
             try
             {
@@ -95,7 +95,7 @@ namespace Bravovik.Shared.ServerApi
             try {
                 // The server wraps every result as statusCode, body and errorMessage, and only
                 // body is passed on.
-                GenericResponse = JsonConvert.DeserializeObject<GeneralResponse<ResponseType>>(responseBody);
+                genericResponse = JsonConvert.DeserializeObject<GeneralResponse<ResponseType>>(responseBody);
             }
             catch (JsonReaderException jex) {
                 throw new Exception("ServerApi > ServerRequest > Deserialisation failed > ", jex);
@@ -105,12 +105,12 @@ namespace Bravovik.Shared.ServerApi
             }
 
             // An outer error always throws, so callers only ever see the body's own errorMessage.
-            if (GenericResponse.errorMessage != null)
+            if (genericResponse.errorMessage != null)
             {
-                throw new UnexpectedServerErrorException(GenericResponse.errorMessage, null);
+                throw new UnexpectedServerErrorException(genericResponse.errorMessage, null);
             }
 
-            return GenericResponse.body;
+            return genericResponse.body;
         }
     }
 }

@@ -93,8 +93,6 @@ namespace Bravovik.Shared.Core.DataProcessing {
                     Array.Copy(sameArray, 0, final, 0, minSize);
                     return final;
                 } else {
-                    byte[] final = new byte[bytes2.Length];
-                    Array.Copy(bytes2, 0, final, 0, bytes2.Length);
                     Array.Copy(sameArray, 0, bytes2, 0, minSize);
                     return bytes2;
                 }

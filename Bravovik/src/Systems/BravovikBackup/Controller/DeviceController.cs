@@ -97,7 +97,7 @@ namespace Bravovik.Systems.BravovikBackup.Controller
                 {
                     // try catch to find removed drives between watcher events
                     // checking for known drive not possible because BravovikUP Folder will not exists 
-                    long temp = driveInfo.TotalSize;
+                    _ = driveInfo.TotalSize;
                 }
                 catch (DriveNotFoundException)
                 {

@@ -83,7 +83,6 @@ namespace Bravovik.Systems.BravovikBackup.Views
         {
             string firstName = (PaymentData.billingAddress?.billingFirstName ?? CompanyData.userData?.firstName);
             string lastName = (PaymentData.billingAddress?.billingLastName ?? CompanyData.userData?.lastName);
-            string email = (PaymentData.billingAddress?.billingEmail ?? CompanyData.userData?.Email);
             string company = (PaymentData.billingAddress?.billingCompany ?? CompanyData.compData?.compName);
             string street = PaymentData.billingAddress?.street ?? CompanyData.compData?.billingAddress?.street;
             string streetNumber = PaymentData.billingAddress?.streetNumber ??CompanyData.compData?.billingAddress?.streetNumber;                                 

@@ -372,7 +372,6 @@ namespace Bravovik.Systems.BravovikBackup.Views
                     return;
                 }
 
-                var dr = ConvertFromDBVal<string>(panel.Tag);
                 // Using 23:59:59 keeps today selectable for the whole day, so a day is refused
                 // only once it has fully passed. The day number comes from the panel's Tag, which
                 // holds it as text.
