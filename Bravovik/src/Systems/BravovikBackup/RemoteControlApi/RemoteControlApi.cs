@@ -341,7 +341,7 @@ namespace Bravovik.Systems.BravovikBackup.RemoteControlApi
                     response = BravovikRemoteResponse.TogglePauseBackupResponse();
                     break;
                 case ActionType.deletebackuprequest:
-                    BackupData backup = JsonConvert.DeserializeObject<BackupData>((string)request.body);
+                    BackupData backup = JsonConvert.DeserializeObject<BackupData>(request.body);
                     Program.backupController.DeleteBackup(BravovikDataStatics.bravovikTreeCache.GetTreeFromBackupData(backup));
 
                     response = BravovikRemoteResponse.DeleteBackupResponse();
@@ -368,7 +368,7 @@ namespace Bravovik.Systems.BravovikBackup.RemoteControlApi
             switch (request.type)
             {
                 case ActionType.startrecoveryrequest:
-                    BackupData backup = JsonConvert.DeserializeObject<BackupData>((string)request.body);
+                    BackupData backup = JsonConvert.DeserializeObject<BackupData>(request.body);
                     response = BravovikRemoteResponse.StartRecoveryResponse();
                     break;
                 case ActionType.cancelrecoveryrequest:

@@ -251,7 +251,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
                 // 278 = 142 px and the label "50 TB".
                 pictureBoxSliderButton.Location = new Point(3 + Convert.ToInt32(((double)PaymentData.storageSize / (double)100000) * sliderLength), 3);
 
-                sliderText = string.Format("{0:0} TB", ((float)PaymentData.storageSize / (float)1000));
+                sliderText = string.Format("{0:0} TB", (PaymentData.storageSize / 1000f));
             }
 
             labelPackageTeraSize.Text = sliderText;

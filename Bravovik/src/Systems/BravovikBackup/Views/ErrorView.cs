@@ -747,7 +747,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
         private void RetryGetCloudOccupiedSpace()
         {
             // Bytes are turned into decimal gigabytes, so 2,500,000,000 bytes become 2.5.
-            CompanyData.occupiedSpace = (float)Authentication.GetOccupiedSpace() / (1000.0f * 1000.0f * 1000.0f);
+            CompanyData.occupiedSpace = Authentication.GetOccupiedSpace() / (1000.0f * 1000.0f * 1000.0f);
             Config.SaveCompanyDataFile();
         }
 

@@ -462,7 +462,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
                 // Fetch occupied space from the server again right before starting, divided by
                 // 1,000,000,000 like the folder size in the bar. Then repeat the low-space check
                 // so a backup never starts on a quota that filled up since the last refresh.
-                CompanyData.occupiedSpace = (float)Authentication.GetOccupiedSpace() / 1_000_000_000;
+                CompanyData.occupiedSpace = Authentication.GetOccupiedSpace() / 1_000_000_000;
 
                 GeneralPage.generalPage.CheckIfLowOnSpace();
                 this.InitPictureBoxBackupButton();

@@ -453,7 +453,7 @@ namespace Bravovik.Shared.Core.DataStructures.CloudStructures
                     case BravovikTreeNodeType.File:
                         if (useForDeletion)
                         {
-                            BravovikClassStatics.taskmanager.AddTask(new TaskData(TaskType.Delete, ((BravovikTreeNodeFile)childNode as BravovikTreeNodeFile).fileKeys, ((BravovikTreeNodeFile)childNode as BravovikTreeNodeFile).name));
+                            BravovikClassStatics.taskmanager.AddTask(new TaskData(TaskType.Delete, ((BravovikTreeNodeFile)childNode).fileKeys, ((BravovikTreeNodeFile)childNode).name));
                         }
                         break;
 
