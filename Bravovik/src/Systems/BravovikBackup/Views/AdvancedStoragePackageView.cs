@@ -225,16 +225,16 @@ namespace Bravovik.Systems.BravovikBackup.Views
 				{
 					num = 0f;
 				}
-				else if (num > 278f)
+				else if (num > sliderLength)
 				{
-					num = 278f;
+					num = sliderLength;
 				}
 				// Maps 0..278 px onto 1..100 TB, e.g. num 56 gives 56/278*99+1 ≈ 20.94, stored as
 				// 21 TB = 21000.
-				float num2 = num / 278f * 99f + 1f;
+				float num2 = num / sliderLength * 99f + 1f;
 				// Keeps the button between x 3 and 281, the same range InitSliderPosition uses.
 				this.pictureBoxSliderButton.Location = new Point(3 + Convert.ToInt32(num), 3);
-				this.labelPackageTeraSize.Text = $"{num / 278f * 99f + 1f:0} TB";
+				this.labelPackageTeraSize.Text = $"{num / sliderLength * 99f + 1f:0} TB";
 				PaymentData.storageSize = Convert.ToInt32(num2) * 1000;
 				PaymentData.invoiceAmountNet = Convert.ToInt32(num2) * StoragePackageData.teraPrice;
 				// The individual-offer text is shown from 70 TB upward.
@@ -266,13 +266,13 @@ namespace Bravovik.Systems.BravovikBackup.Views
 			}
 			else if (PaymentData.storageSize >= 100000f)
 			{
-				this.pictureBoxSliderButton.Location = new Point(281, 3);
+				this.pictureBoxSliderButton.Location = new Point(3 + sliderLength, 3);
 				text = "100 TB";
 			}
 			else
 			{
 				// Example: 50000 gives 50000/100000*278 = 139, so the button sits at x 142.
-				this.pictureBoxSliderButton.Location = new Point(3 + Convert.ToInt32(PaymentData.storageSize / 100000.0 * 278.0), 3);
+				this.pictureBoxSliderButton.Location = new Point(3 + Convert.ToInt32(PaymentData.storageSize / 100000.0 * sliderLength), 3);
 				text = $"{PaymentData.storageSize / 1000f:0} TB";
 			}
 			this.labelPackageTeraSize.Text = text;
