@@ -76,22 +76,22 @@ namespace Bravovik.Shared.Core.TaskManagement
 
                 if (!isRetry)
                 {
-                    int divisor = 0;
+                    int countedChunks = 0;
                     if (BravovikClassStatics.cloudmanager.cloudList.Count > 1)
                     {
                         // With several clouds, only a share of the chunks is counted, using
                         // integer division. For example, 6 chunks on 3 clouds gives 6 * 2 / 3 = 4,
                         // and 7 chunks on 3 clouds gives 14 / 3 = 4. With one cloud, every chunk
                         // counts.
-                        divisor = (data.fileInfo.Chunks.Count * (BravovikClassStatics.cloudmanager.cloudList.Count - 1)) / BravovikClassStatics.cloudmanager.cloudList.Count;
+                        countedChunks = (data.fileInfo.Chunks.Count * (BravovikClassStatics.cloudmanager.cloudList.Count - 1)) / BravovikClassStatics.cloudmanager.cloudList.Count;
                     }
                     else
                     {
-                        divisor = data.fileInfo.Chunks.Count;
+                        countedChunks = data.fileInfo.Chunks.Count;
                     }
                     // Like uploads, the in-progress count is one more than the chunk share. For
                     // example, a share of 4 adds 5.
-                    numberOfChunksInProgress.Add(divisor + 1);
+                    numberOfChunksInProgress.Add(countedChunks + 1);
                 }
             }
             workingQueue.Enqueue(data);
@@ -468,8 +468,8 @@ namespace Bravovik.Shared.Core.TaskManagement
 
             try
             {
-                byte[] dlBytes = FileSystem.ReadBytesFromTemp(data.chunkFileNames[position]);
-                using (MemoryStream content = new MemoryStream(dlBytes))
+                byte[] chunkBytes = FileSystem.ReadBytesFromTemp(data.chunkFileNames[position]);
+                using (MemoryStream content = new MemoryStream(chunkBytes))
                 {
                     await BravovikClassStatics.cloudmanager.GetCloudById(data.fileInfo.Chunks[position].cloudID).UploadFile(new RallaVan.AlphaCloudApi.AlphaStructures.FolderElement(CompanyData.compData.adminList[0], ""), new RallaVan.AlphaCloudApi.AlphaStructures.FileElement(data.chunkFileNames[position]), content);
 
@@ -539,12 +539,12 @@ namespace Bravovik.Shared.Core.TaskManagement
             }
         }
 
-        public void HandleWebExceptionForUpload(WebException ex, TaskData data, int chunksDoneMinus)
+        public void HandleWebExceptionForUpload(WebException ex, TaskData data, int chunksDoneThisTask)
         {
             // A retried upload restarts at chunk 0, so the chunks this attempt finished are taken
             // back out of numberChunksDone. For example, if 3 of 5 chunks were done, 3 is
             // subtracted and the retry counts them again.
-            numberChunksDone.Add(-chunksDoneMinus);
+            numberChunksDone.Add(-chunksDoneThisTask);
             AddTask(data, true);
             if (connected)
             {

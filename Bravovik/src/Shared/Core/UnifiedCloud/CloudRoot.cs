@@ -232,13 +232,13 @@ namespace Bravovik.Shared.Core.UnifiedCloud
             else if (firstValidated && secondValidated == false || firstValidated == false && secondValidated) // nur erste oder zweite Datei verifiziert
             {
                 BravovikLogger.log.Debug("CloudRootVerification > nur " + (firstValidated ? "erste" : "zweite") + " Datei verifiziert");
-                CloudRoot validatedData = firstValidated ? cloud2 : cloud1;
+                CloudRoot unverifiedRoot = firstValidated ? cloud2 : cloud1;
                 try
                 {
-                    if (DetermineNewestRoot(validatedData, BravovikDataStatics.cloudRoot))
+                    if (DetermineNewestRoot(unverifiedRoot, BravovikDataStatics.cloudRoot))
                     {
                         int num = firstValidated ? 1 : 0;
-                        await UpdateLocalRoot(validatedData, rootFileInfo[num], localpath);      //die lokale Rootdatei wird aktualisiert
+                        await UpdateLocalRoot(unverifiedRoot, rootFileInfo[num], localpath);      //die lokale Rootdatei wird aktualisiert
                     }
                     else
                     {

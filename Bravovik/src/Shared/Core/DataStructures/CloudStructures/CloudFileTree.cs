@@ -72,19 +72,19 @@ namespace Bravovik.Shared.Core.DataStructures.CloudStructures
             {
                 TypeNameHandling = TypeNameHandling.All
             };
-            CloudFileTree temp;
+            CloudFileTree tree;
             try
             {
                 EnsureTreeTypes(json);
-                temp = JsonConvert.DeserializeObject<CloudFileTree>(json, settings);
+                tree = JsonConvert.DeserializeObject<CloudFileTree>(json, settings);
             }
             catch (Exception ex)
             {
 
                 throw ex;
             }
-            SetAllParentRecursively(temp.root);
-            return temp;
+            SetAllParentRecursively(tree.root);
+            return tree;
         }
 
         private static void EnsureTreeTypes (string json)
@@ -270,37 +270,37 @@ namespace Bravovik.Shared.Core.DataStructures.CloudStructures
 
             foreach (BravovikTreeNode actualDifferenceNode in differenceNode.children)
             {
-                BravovikTreeNode foundedNewNode = null;
+                BravovikTreeNode matchingNewNode = null;
                 foreach (BravovikTreeNode actualNewNode in processedNewNodes)
                 {
                     if (actualNewNode.name == actualDifferenceNode.name)
                     {
-                        foundedNewNode = actualNewNode;
-                        if (foundedNewNode.GetType() == typeof(BravovikTreeNodeFile))
+                        matchingNewNode = actualNewNode;
+                        if (matchingNewNode.GetType() == typeof(BravovikTreeNodeFile))
                         {
-                            ((BravovikTreeNodeFile)foundedNewNode).fileKeys = ((BravovikTreeNodeFile)actualDifferenceNode).fileKeys;
+                            ((BravovikTreeNodeFile)matchingNewNode).fileKeys = ((BravovikTreeNodeFile)actualDifferenceNode).fileKeys;
                         }
                     }
                 }
-                if (foundedNewNode == null)
+                if (matchingNewNode == null)
                 {
                     actualDifferenceNode.lastDifference = BravovikTreeNodeChangeType.deleted;
                     RecursivlySetNodesToChangeState(actualDifferenceNode, BravovikTreeNodeChangeType.deleted);
                 }
                 else
                 {
-                    processedNewNodes.Remove(foundedNewNode);
-                    if (actualDifferenceNode.hash == foundedNewNode.hash)
+                    processedNewNodes.Remove(matchingNewNode);
+                    if (actualDifferenceNode.hash == matchingNewNode.hash)
                     {
                         actualDifferenceNode.lastDifference = BravovikTreeNodeChangeType.nochange;
                         // Walked like a changed folder: every pair matches and stays nochange, and the
                         // files below keep their keys in the new tree.
-                        RecursivlyBuildDifferenceTree(actualDifferenceNode, foundedNewNode);
+                        RecursivlyBuildDifferenceTree(actualDifferenceNode, matchingNewNode);
                     }
                     else
                     {
                         actualDifferenceNode.lastDifference = BravovikTreeNodeChangeType.changed;
-                        RecursivlyBuildDifferenceTree(actualDifferenceNode, foundedNewNode);
+                        RecursivlyBuildDifferenceTree(actualDifferenceNode, matchingNewNode);
                     }
                 }
             }
@@ -412,38 +412,38 @@ namespace Bravovik.Shared.Core.DataStructures.CloudStructures
         {
             foreach (BravovikTreeNode childNode in new List<BravovikTreeNode>(deletingTreeNode.children))
             {
-                BravovikTreeNode foundedNextChild = null;
+                BravovikTreeNode matchingNextChild = null;
                 if (nextTreeNode != null)
                 {
                     foreach (BravovikTreeNode innerNode in nextTreeNode.children)
                     {
                         if (childNode.name == innerNode.name)
                         {
-                            foundedNextChild = innerNode;
+                            matchingNextChild = innerNode;
                             break;
                         }
                     }
                 }
-                BravovikTreeNode foundedPrevChild = null;
+                BravovikTreeNode matchingPrevChild = null;
                 if (prevTreeNode != null)
                 {
                     foreach (BravovikTreeNode innerNode in prevTreeNode.children)
                     {
                         if (childNode.name == innerNode.name)
                         {
-                            foundedPrevChild = innerNode;
+                            matchingPrevChild = innerNode;
                             break;
                         }
                     }
                 }
-                bool useForDeletion = ((foundedNextChild == null || foundedNextChild.hash != childNode.hash) && (foundedPrevChild == null || foundedPrevChild.hash != childNode.hash));
+                bool useForDeletion = ((matchingNextChild == null || matchingNextChild.hash != childNode.hash) && (matchingPrevChild == null || matchingPrevChild.hash != childNode.hash));
 
                 switch (childNode.type)
                 {
                     case BravovikTreeNodeType.Folder:
                         if (useForDeletion)
                         {
-                            this.RecursivelyDeletePermittedFiles(foundedNextChild, childNode, foundedPrevChild);
+                            this.RecursivelyDeletePermittedFiles(matchingNextChild, childNode, matchingPrevChild);
                         }
                         else
                         {
@@ -514,9 +514,9 @@ namespace Bravovik.Shared.Core.DataStructures.CloudStructures
                                     };
                                 }
                                 string path = "";
-                                for (BravovikTreeNode temp = childNode; temp.parent != null; temp = temp.parent)
+                                for (BravovikTreeNode ancestor = childNode; ancestor.parent != null; ancestor = ancestor.parent)
                                 {
-                                    path = "/" + temp.name + path;
+                                    path = "/" + ancestor.name + path;
                                 }
                                 path = basepath + path;
                                 BravovikClassStatics.taskmanager.AddTask(new TaskData(TaskType.Upload, (childNode as BravovikTreeNodeFile).fileKeys, path));

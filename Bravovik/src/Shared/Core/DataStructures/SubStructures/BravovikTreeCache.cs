@@ -58,18 +58,18 @@ namespace Bravovik.Shared.Core.DataStructures.SubStructures
 		{
 			// Walks backwards along prevRef from the newest tree and appends each one, so the
 			// newest is first, as a new backup leaves the list.
-			CloudFileTree next = await BravovikClassStatics.taskmanager.GetTreeFromCloud(treeRef.treeInfo);
-			if (next != null)
+			CloudFileTree tree = await BravovikClassStatics.taskmanager.GetTreeFromCloud(treeRef.treeInfo);
+			if (tree != null)
 			{
-				AddTree(next, BravovikTreeList.Count);
-				backupTreeLoadedCallback(next);
+				AddTree(tree, BravovikTreeList.Count);
+				backupTreeLoadedCallback(tree);
 				// Set after the first loaded tree, so GetNewTree callers can go on before the walk
 				// finishes.
 				newTreeIsReady = true;
 				// Ten matches the cap kept by AddTree.
-				if (next.prevRef != null && BravovikTreeList.Count < 10)
+				if (tree.prevRef != null && BravovikTreeList.Count < 10)
 				{
-					await GetTreesRecursive(next.prevRef);
+					await GetTreesRecursive(tree.prevRef);
 				}
 			}
 		}
