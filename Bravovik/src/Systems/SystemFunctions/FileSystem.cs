@@ -123,53 +123,53 @@ namespace Bravovik.Systems.SystemFunctions
 		public static string GetFullPath(Environment.SpecialFolder specialfolder, string folder, string filename, bool temporary = false, bool withoutUserFolder = false)
 		{
 			string folderPath = Environment.GetFolderPath(specialfolder);
-			string text = "Bravovik";
+			string appFolder = "Bravovik";
 			if (temporary)
 			{
-				text = Path.Combine("Temp", text);
+				appFolder = Path.Combine("Temp", appFolder);
 			}
 			else if (!withoutUserFolder && !temporary && userFolder != null && userFolder.Length > 0)
 			{
-				text = Path.Combine(text, userFolder);
+				appFolder = Path.Combine(appFolder, userFolder);
 			}
-			string text2 = Path.Combine(folderPath, text, folder);
+			string directory = Path.Combine(folderPath, appFolder, folder);
 			// The folder is created as a side effect, so read and exists calls also create
 			// directories.
-			Directory.CreateDirectory(text2);
-			return Path.Combine(text2, filename);
+			Directory.CreateDirectory(directory);
+			return Path.Combine(directory, filename);
 		}
 
 		public static string GetFullPath(Environment.SpecialFolder specialfolder, string fullPath, bool temporary = false, bool withoutUserFolder = false)
 		{
 			// Only '/' splits folder from file. "trees/2/a.json" gives folder "trees/2" and file
 			// "a.json". Without a '/' the file lands in the base folder.
-			int num = fullPath.LastIndexOf('/');
-			string path;
-			string path2;
-			if (num != -1)
+			int separatorIndex = fullPath.LastIndexOf('/');
+			string folder;
+			string fileName;
+			if (separatorIndex != -1)
 			{
-				path = fullPath.Substring(0, num);
-				path2 = fullPath.Substring(num + 1, fullPath.Length - num - 1);
+				folder = fullPath.Substring(0, separatorIndex);
+				fileName = fullPath.Substring(separatorIndex + 1, fullPath.Length - separatorIndex - 1);
 			}
 			else
 			{
-				path = "";
-				path2 = fullPath;
+				folder = "";
+				fileName = fullPath;
 			}
 			string folderPath = Environment.GetFolderPath(specialfolder);
-			string text = "Bravovik";
+			string appFolder = "Bravovik";
 			if (temporary)
 			{
-				text = Path.Combine("Temp", text);
+				appFolder = Path.Combine("Temp", appFolder);
 			}
 			else if (!withoutUserFolder && !temporary && userFolder != null && userFolder.Length > 0)
 			{
-				text = Path.Combine(text, userFolder);
+				appFolder = Path.Combine(appFolder, userFolder);
 			}
-			string text2 = Path.Combine(folderPath, text, path);
+			string directory = Path.Combine(folderPath, appFolder, folder);
 			// Only the folder part before the last '/' is created here.
-			Directory.CreateDirectory(text2);
-			return Path.Combine(text2, path2);
+			Directory.CreateDirectory(directory);
+			return Path.Combine(directory, fileName);
 		}
 
 		/// <summary>
@@ -235,13 +235,13 @@ namespace Bravovik.Systems.SystemFunctions
 		{
 			try
 			{
-				string fullPath = GetFullPath(Environment.SpecialFolder.LocalApplicationData, newFolder, newFilename);
-				string fullPath2 = GetFullPath(Environment.SpecialFolder.LocalApplicationData, oldFolder, oldFilename);
+				string newPath = GetFullPath(Environment.SpecialFolder.LocalApplicationData, newFolder, newFilename);
+				string oldPath = GetFullPath(Environment.SpecialFolder.LocalApplicationData, oldFolder, oldFilename);
 				if (!ExistsInLocalAppData(oldFolder, oldFilename))
 				{
 					// A missing source is created empty, so File.Move has a file to move and the
 					// target then exists as an empty file.
-					using (File.Create(fullPath2))
+					using (File.Create(oldPath))
 					{
 					}
 				}
@@ -251,7 +251,7 @@ namespace Bravovik.Systems.SystemFunctions
 				{
 					DeleteFileFromLocalAppData(newFolder, newFilename);
 				}
-				File.Move(fullPath2, fullPath);
+				File.Move(oldPath, newPath);
 				ExistsInTemp(newFolder, newFilename);
 			}
 			catch (Exception)
@@ -264,11 +264,11 @@ namespace Bravovik.Systems.SystemFunctions
 		{
 			try
 			{
-				string fullPath = GetFullPath(Environment.SpecialFolder.LocalApplicationData, newFolder, newFilename, temporary: true);
-				string fullPath2 = GetFullPath(Environment.SpecialFolder.LocalApplicationData, oldFolder, oldFilename, temporary: true);
+				string newPath = GetFullPath(Environment.SpecialFolder.LocalApplicationData, newFolder, newFilename, temporary: true);
+				string oldPath = GetFullPath(Environment.SpecialFolder.LocalApplicationData, oldFolder, oldFilename, temporary: true);
 				if (!ExistsInTemp(oldFolder, oldFilename))
 				{
-					using (File.Create(fullPath2))
+					using (File.Create(oldPath))
 					{
 					}
 				}
@@ -276,7 +276,7 @@ namespace Bravovik.Systems.SystemFunctions
 				{
 					DeleteFileFromTemp(newFolder, newFilename);
 				}
-				File.Move(fullPath2, fullPath);
+				File.Move(oldPath, newPath);
 				ExistsInTemp(newFolder, newFilename);
 			}
 			catch (Exception)
@@ -291,18 +291,18 @@ namespace Bravovik.Systems.SystemFunctions
 		public static string GetAppDataPath(bool temporary, bool withoutUserFolder = false)
 		{
 			string folderPath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-			string text = "Bravovik";
+			string appFolder = "Bravovik";
 			if (temporary)
 			{
-				text = Path.Combine("Temp", text);
+				appFolder = Path.Combine("Temp", appFolder);
 			}
-			string text2 = Path.Combine(folderPath, text);
+			string appDataPath = Path.Combine(folderPath, appFolder);
 			if (!temporary && !withoutUserFolder && userFolder != null && userFolder.Length > 0)
 			{
-				text2 = Path.Combine(text2, userFolder);
+				appDataPath = Path.Combine(appDataPath, userFolder);
 			}
-			Directory.CreateDirectory(text2);
-			return text2;
+			Directory.CreateDirectory(appDataPath);
+			return appDataPath;
 		}
 
 		/// <summary>
@@ -311,7 +311,7 @@ namespace Bravovik.Systems.SystemFunctions
 		/// </summary>
 		private static long GetFolderSize(DirectoryInfo folder)
 		{
-			long num = 0L;
+			long size = 0L;
 			if (!folder.Exists)
 			{
 				return -2L;
@@ -321,21 +321,21 @@ namespace Bravovik.Systems.SystemFunctions
 				FileInfo[] files = folder.GetFiles();
 				foreach (FileInfo fileInfo in files)
 				{
-					num += fileInfo.Length;
+					size += fileInfo.Length;
 				}
 				DirectoryInfo[] directories = folder.GetDirectories();
 				foreach (DirectoryInfo directoryInfo in directories)
 				{
 					if ((directoryInfo.Attributes & FileAttributes.Hidden) == 0)
 					{
-						num += GetFolderSize(directoryInfo);
+						size += GetFolderSize(directoryInfo);
 					}
 				}
 			}
 			catch (UnauthorizedAccessException)
 			{
 			}
-			return num;
+			return size;
 		}
 
 		public static long GetFolderSize(string folder)

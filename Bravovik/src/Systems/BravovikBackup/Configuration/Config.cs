@@ -342,7 +342,7 @@ namespace Bravovik.Systems.BravovikBackup.Configuration
         /// </summary>
         public static void LoadSessionDataFile()
         {
-            DateTime userFolderCreated = DateTime.MinValue;
+            DateTime newestSessionWrite = DateTime.MinValue;
             DirectoryInfo rootDir = new DirectoryInfo(FileSystem.GetAppDataPath(false, false));
             if (rootDir.Name != "Bravovik")
             {
@@ -354,9 +354,9 @@ namespace Bravovik.Systems.BravovikBackup.Configuration
                 // The pattern has no wildcard, so only a file named exactly sessionData matches.
                 if (sessionDataFile.Length == 1)
                 {
-                    if (sessionDataFile[0].LastWriteTime > userFolderCreated)
+                    if (sessionDataFile[0].LastWriteTime > newestSessionWrite)
                     {
-                        userFolderCreated = sessionDataFile[0].LastWriteTime;
+                        newestSessionWrite = sessionDataFile[0].LastWriteTime;
                         FileSystem.userFolder = dir.Name;
                     }
                 }
