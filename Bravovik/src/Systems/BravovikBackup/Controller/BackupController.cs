@@ -600,7 +600,7 @@ namespace Bravovik.Systems.BravovikBackup.Controller
                 //check time from lastBackupDateFile
                 DateTime lastBackupDate = Config.LoadLastBackupDateFile();
                 //calculate when was the last scheduled backup time
-                DateTime olderBackup = IntervallData.GetLastScheduledBackupDate();
+                DateTime scheduledBackup = IntervallData.GetLastScheduledBackupDate();
                 //make a backup if oder BackupDate and calculated time does not equal
                 DateTime now = DateTime.Now;
                 if (lastBackupDate > DateTime.Now)
@@ -608,15 +608,15 @@ namespace Bravovik.Systems.BravovikBackup.Controller
                     //last backup was without utc => no backup
                     lastBackupDate = DateTime.MinValue;
                 }
-                if (olderBackup > now)
+                if (scheduledBackup > now)
                 {
-                    calcTime = olderBackup - DateTime.Now;
+                    calcTime = scheduledBackup - DateTime.Now;
                 }
                 else
                 {
                     // A backup is due only if a scheduled time has passed since the last recorded
                     // backup.
-                    if (olderBackup > lastBackupDate)
+                    if (scheduledBackup > lastBackupDate)
                     {
                         CompanyData.occupiedSpace = GetOccupiedSpace() / 1000000000.0f;
                         GeneralPage.generalPage.CheckIfLowOnSpace();
@@ -647,8 +647,8 @@ namespace Bravovik.Systems.BravovikBackup.Controller
                         }
                     }
                     // The next date is one interval after the last scheduled date, not after now.
-                    olderBackup = AddBackupIntervall(olderBackup);
-                    calcTime = olderBackup - DateTime.Now;
+                    scheduledBackup = AddBackupIntervall(scheduledBackup);
+                    calcTime = scheduledBackup - DateTime.Now;
                 }
             }
             SetBackupTimer(calcTime);

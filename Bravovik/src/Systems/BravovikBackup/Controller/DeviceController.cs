@@ -73,8 +73,8 @@ namespace Bravovik.Systems.BravovikBackup.Controller
         public static bool CheckForKnownDrive(DriveInfo driveinfo)
         {
             const string filePath = ".BravovikUpConfig/BravovikUp.conf";
-            string filename = FileSystem.userFolder;
-            string foundFile = Path.Combine(driveinfo.Name, "BravovikUp/" + filename + "/" + filePath);
+            string userFolder = FileSystem.userFolder;
+            string foundFile = Path.Combine(driveinfo.Name, "BravovikUp/" + userFolder + "/" + filePath);
 
             if (File.Exists(foundFile))
             {
@@ -610,7 +610,7 @@ namespace Bravovik.Systems.BravovikBackup.Controller
         /// </summary>
         public void RecursiveProcessTreeNode(DriveInfo driveInfo, BravovikTreeNode node,
             string path,
-            string backupFolder, string destinationFolder, string versionsFolder)
+            string sourceFolder, string destinationFolder, string versionsFolder)
         {
             foreach (BravovikTreeNode child in node.children)
             {
@@ -624,15 +624,15 @@ namespace Bravovik.Systems.BravovikBackup.Controller
                 if (child.type == BravovikTreeNodeType.File)
                 {
                     string newPath = Path.Combine(path, child.name);
-                    ProcessFile(driveInfo, child, newPath, backupFolder, destinationFolder, versionsFolder);
+                    ProcessFile(driveInfo, child, newPath, sourceFolder, destinationFolder, versionsFolder);
 
                 }
                 else if (child.type == BravovikTreeNodeType.Folder)
                 {
                     string newPath = Path.Combine(path, child.name);
-                    ProcessFolder(driveInfo, child, newPath, backupFolder, destinationFolder, versionsFolder);
+                    ProcessFolder(driveInfo, child, newPath, sourceFolder, destinationFolder, versionsFolder);
 
-                    RecursiveProcessTreeNode(driveInfo, child, newPath, backupFolder,
+                    RecursiveProcessTreeNode(driveInfo, child, newPath, sourceFolder,
                         destinationFolder, versionsFolder);
                 }
             }
@@ -641,7 +641,7 @@ namespace Bravovik.Systems.BravovikBackup.Controller
         /// <summary>
         /// Errors are logged and the walk continues.
         /// </summary>
-        public void ProcessFolder(DriveInfo driveInfo, BravovikTreeNode node, string path, string backupFolder,
+        public void ProcessFolder(DriveInfo driveInfo, BravovikTreeNode node, string path, string sourceFolder,
             string destinationFolder, string versionsFolder)
         {
             try
@@ -675,11 +675,11 @@ namespace Bravovik.Systems.BravovikBackup.Controller
         /// still processed.
         /// </summary>
         public void ProcessFile(DriveInfo driveInfo, BravovikTreeNode node,
-            string path, string backupFolder, string destinationFolder, string versionsFolder)
+            string path, string sourceFolder, string destinationFolder, string versionsFolder)
         {
             try
             {
-                string source = Uri.UnescapeDataString(Path.Combine(backupFolder, path));
+                string source = Uri.UnescapeDataString(Path.Combine(sourceFolder, path));
                 string destination = Uri.UnescapeDataString(Path.Combine(destinationFolder, path));
                 string versions = Uri.UnescapeDataString(Path.Combine(versionsFolder, path));
 
