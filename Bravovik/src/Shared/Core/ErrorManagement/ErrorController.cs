@@ -169,10 +169,10 @@ namespace Bravovik.Shared.Core.ErrorManagement {
                 error = errorlog
             };
 
-            string _text = "";
+            string sendStatus = "";
 
             try {
-                _text = Authentication.SendErrorLogs(request);
+                sendStatus = Authentication.SendErrorLogs(request);
             } catch(NoInternetConnectionException ex) {
                 // These handlers must keep sendLogs false, or an unreachable server would make
                 // them recurse without end.
@@ -187,8 +187,8 @@ namespace Bravovik.Shared.Core.ErrorManagement {
 
             // Any reply other than this exact text is logged, including the empty text left when
             // the send throws. This writes straight to the log and sends nothing.
-            if(_text != "Error added to DB") {
-                BravovikLogger.log.Error("Failed to send ErrorLogs > " + _text);
+            if(sendStatus != "Error added to DB") {
+                BravovikLogger.log.Error("Failed to send ErrorLogs > " + sendStatus);
             }
         }
     }

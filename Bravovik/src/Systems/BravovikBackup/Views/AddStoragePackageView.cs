@@ -313,16 +313,16 @@ namespace Bravovik.Systems.BravovikBackup.Views
             PaymentData.durationOfContract = duration;
 
             Color BRAVOVIKYellow = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(204)))), ((int)(((byte)(0)))));
-            Color transparent = System.Drawing.Color.White;
+            Color white = System.Drawing.Color.White;
 
             if (duration == 1)
             {
                 labelMonthly.BackColor = BRAVOVIKYellow;
-                labelYearly.BackColor = transparent;
+                labelYearly.BackColor = white;
             }
             else if (duration == 12)
             {
-                labelMonthly.BackColor = transparent;
+                labelMonthly.BackColor = white;
                 labelYearly.BackColor = BRAVOVIKYellow;
 
                 // Only yearly billing rewrites the fixed prices; for monthly billing the labels

@@ -216,29 +216,29 @@ namespace Bravovik.Systems.BravovikBackup.Views
 			{
 				// e.Location is relative to the control that raised the event; when that control
 				// is the button, its own X is added to get a bar position.
-				float num = (float)(e.Location.X - 10);
+				float location = (float)(e.Location.X - 10);
 				if (((PictureBox)sender).Name == "pictureBoxSliderButton")
 				{
-					num += (float)this.pictureBoxSliderButton.Location.X;
+					location += (float)this.pictureBoxSliderButton.Location.X;
 				}
-				if (num < 0f)
+				if (location < 0f)
 				{
-					num = 0f;
+					location = 0f;
 				}
-				else if (num > sliderLength)
+				else if (location > sliderLength)
 				{
-					num = sliderLength;
+					location = sliderLength;
 				}
-				// Maps 0..278 px onto 1..100 TB, e.g. num 56 gives 56/278*99+1 ≈ 20.94, stored as
+				// Maps 0..278 px onto 1..100 TB, e.g. location 56 gives 56/278*99+1 ≈ 20.94, stored as
 				// 21 TB = 21000.
-				float num2 = num / sliderLength * 99f + 1f;
+				float size = location / sliderLength * 99f + 1f;
 				// Keeps the button between x 3 and 281, the same range InitSliderPosition uses.
-				this.pictureBoxSliderButton.Location = new Point(3 + Convert.ToInt32(num), 3);
-				this.labelPackageTeraSize.Text = $"{num / sliderLength * 99f + 1f:0} TB";
-				PaymentData.storageSize = Convert.ToInt32(num2) * 1000;
-				PaymentData.invoiceAmountNet = Convert.ToInt32(num2) * StoragePackageData.teraPrice;
+				this.pictureBoxSliderButton.Location = new Point(3 + Convert.ToInt32(location), 3);
+				this.labelPackageTeraSize.Text = $"{location / sliderLength * 99f + 1f:0} TB";
+				PaymentData.storageSize = Convert.ToInt32(size) * 1000;
+				PaymentData.invoiceAmountNet = Convert.ToInt32(size) * StoragePackageData.teraPrice;
 				// The individual-offer text is shown from 70 TB upward.
-				if (num2 >= 70f)
+				if (size >= 70f)
 				{
 					this.labelIndividualOffer.Visible = true;
 				}
@@ -281,28 +281,28 @@ namespace Bravovik.Systems.BravovikBackup.Views
 
 		private void UpdateTeraPrice()
 		{
-			int num = StoragePackageData.teraPrice;
+			int costs = StoragePackageData.teraPrice;
 			// Anything up to 1000 is charged one unit price, and 100000 or more is capped at 100
 			// units.
 			if (PaymentData.storageSize > 1000f)
 			{
 				if (PaymentData.storageSize >= 100000f)
 				{
-					num *= 100;
+					costs *= 100;
 				}
 				else
 				{
 					// The result is truncated to an int, e.g. 21000 gives 21 × teraPrice.
-					num = (int)((float)num * PaymentData.storageSize / 1000f);
+					costs = (int)((float)costs * PaymentData.storageSize / 1000f);
 				}
 			}
-			this.labelPackageTeraPrice.Text = num.ToString();
+			this.labelPackageTeraPrice.Text = costs.ToString();
 			if (this.selected == this.pictureBoxPackageTera)
 			{
-				PaymentData.invoiceAmountNet = num;
+				PaymentData.invoiceAmountNet = costs;
 			}
 			// A four-digit price is wider, so the euro sign moves left from x 259 to 250.
-			if (num >= 1000)
+			if (costs >= 1000)
 			{
 				this.labelTeraCurrency.Location = this.teraHighCostLocation;
 			}

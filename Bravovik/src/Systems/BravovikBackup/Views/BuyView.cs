@@ -266,7 +266,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
         {
             // Stays null both when no update was needed and when UpdateCompany threw. In both
             // cases the purchase below still runs.
-            string success = null;
+            string updateResponse = null;
             // Gross is net × 1.19 and tax is net × 0.19. For example, 14.99 gives a gross of
             // 17.8381 and tax of 2.8481, both as float without rounding.
             BuyStorageRequest buyRequest = new BuyStorageRequest()
@@ -285,7 +285,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
             {
                 try
                 {
-                    success = Authentication.UpdateCompany(updateRequest);
+                    updateResponse = Authentication.UpdateCompany(updateRequest);
                     // The local copy is changed only after UpdateCompany returned without an
                     // exception. Copy keeps the cache separate from the request object.
                     if (CompanyData.compData != null)
@@ -363,7 +363,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
             }
 
             //update company information
-            if (success == null || success.Equals("Data updated!"))
+            if (updateResponse == null || updateResponse.Equals("Data updated!"))
             {
                 // Runs even when no update was sent, so the file is written before every purchase
                 // attempt.
@@ -470,7 +470,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
                     level = ErrorLevel.Warning,
                     function = CallbackFunctionsEnum.None,
                     displayMessage = "Bei der Bearbeitung deiner Bestellung ist ein Fehler aufgetreten. Bitte versuche es erneut.",
-                    reportMessage = success,
+                    reportMessage = updateResponse,
                     code = 10103004
                 };
                 BravovikClassStatics.errorController.Add(localError);

@@ -48,13 +48,13 @@ namespace Bravovik.Systems.BravovikBackup.Views
         /// <summary>
         /// Matches any non-digit, so stripping it turns "12 34-56" into "123456".
         /// </summary>
-        private System.Text.RegularExpressions.Regex onlyDigitsRegex = new System.Text.RegularExpressions.Regex(@"[^\d]");
+        private System.Text.RegularExpressions.Regex nonDigitRegex = new System.Text.RegularExpressions.Regex(@"[^\d]");
         /// <summary>
         /// Matches each character the holder name may not contain, digits and underscore included;
         /// letters, spaces, hyphens, dots and apostrophes remain. "Max Muster2" becomes "Max
         /// Muster".
         /// </summary>
-        private System.Text.RegularExpressions.Regex onlyLettersAndSpaceRegex = new System.Text.RegularExpressions.Regex(@"[""\\\+\~\*\#\!\§\$\%\&\/\(\)\=\?\,\;\:\{\}\[\]\^\°0-9_]");
+        private System.Text.RegularExpressions.Regex forbiddenNameCharRegex = new System.Text.RegularExpressions.Regex(@"[""\\\+\~\*\#\!\§\$\%\&\/\(\)\=\?\,\;\:\{\}\[\]\^\°0-9_]");
 
         /// <summary>
         /// Card-entry screen. Validation runs first, then the payment provider is called only when
@@ -115,22 +115,22 @@ namespace Bravovik.Systems.BravovikBackup.Views
 
                 if (client != null)
                 {
-                    PaymillCreditCardData newCardDate = new PaymillCreditCardData();
+                    PaymillCreditCardData newCardData = new PaymillCreditCardData();
 
-                    newCardDate.cardholder = this.cardHolderTextBox.Text;
-                    newCardDate.number = this.cardNumberTextBox.Text;
+                    newCardData.cardholder = this.cardHolderTextBox.Text;
+                    newCardData.number = this.cardNumberTextBox.Text;
 
                     DateTime validDate = this.validDateBox.GetSelectedDate();
-                    newCardDate.exp_year = validDate.Year.ToString();
+                    newCardData.exp_year = validDate.Year.ToString();
                     // The month is not zero-padded: March gives "3".
-                    newCardDate.exp_month = validDate.Month.ToString();
+                    newCardData.exp_month = validDate.Month.ToString();
 
-                    newCardDate.LogToConsole();
+                    newCardData.LogToConsole();
 
-                    Program.paymillController.actualCreditCardData = newCardDate;
+                    Program.paymillController.actualCreditCardData = newCardData;
                     Program.paymillController.actualPaymentType = PaymillPaymentType.creditcard;
 
-                    Program.paymillController.CreateCreditCardPayment(client.Id, newCardDate);
+                    Program.paymillController.CreateCreditCardPayment(client.Id, newCardData);
 
                 }
             }
@@ -229,8 +229,8 @@ namespace Bravovik.Systems.BravovikBackup.Views
             if (cardNumberTextBox.Text != cardNumberPlaceholder)
             {
                 int textLength = cardNumberTextBox.Text.Length;
-                int selectionSart = cardNumberTextBox.SelectionStart;
-                cardNumberTextBox.Text = this.onlyDigitsRegex.Replace(cardNumberTextBox.Text, "");
+                int selectionStart = cardNumberTextBox.SelectionStart;
+                cardNumberTextBox.Text = this.nonDigitRegex.Replace(cardNumberTextBox.Text, "");
 
 
                 // When a character was stripped, the caret moves back one place so it stays behind
@@ -238,11 +238,11 @@ namespace Bravovik.Systems.BravovikBackup.Views
                 // the caret at 4.
                 if (textLength != cardNumberTextBox.Text.Length)
                 {
-                    cardNumberTextBox.SelectionStart = selectionSart - 1;
+                    cardNumberTextBox.SelectionStart = selectionStart - 1;
                 }
                 else
                 {
-                    cardNumberTextBox.SelectionStart = selectionSart;
+                    cardNumberTextBox.SelectionStart = selectionStart;
                 }
 
             }
@@ -255,17 +255,17 @@ namespace Bravovik.Systems.BravovikBackup.Views
             if (cardHolderTextBox.Text != cardHolderPlaceholder)
             {
                 int textLength = cardHolderTextBox.Text.Length;
-                int selectionSart = cardHolderTextBox.SelectionStart;
-                cardHolderTextBox.Text = this.onlyLettersAndSpaceRegex.Replace(cardHolderTextBox.Text, "");
+                int selectionStart = cardHolderTextBox.SelectionStart;
+                cardHolderTextBox.Text = this.forbiddenNameCharRegex.Replace(cardHolderTextBox.Text, "");
 
 
                 if (textLength != cardHolderTextBox.Text.Length)
                 {
-                    cardHolderTextBox.SelectionStart = selectionSart - 1;
+                    cardHolderTextBox.SelectionStart = selectionStart - 1;
                 }
                 else
                 {
-                    cardHolderTextBox.SelectionStart = selectionSart;
+                    cardHolderTextBox.SelectionStart = selectionStart;
                 }
 
             }

@@ -65,7 +65,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
             // Only an empty string is rejected here; whitespace-only text is still sent.
             if (textBoxFeedback.Text != "")
             {
-                FeedbackRequest retrieveFeedback = new FeedbackRequest()
+                FeedbackRequest feedbackRequest = new FeedbackRequest()
                 {
                     feedbackRating = feedbackRating,
                     feedbackType = labelSelectedFeedbackType.Text,
@@ -78,7 +78,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
                 {
                     // Success is recognised only by this exact reply text. Any other reply, even a
                     // differently worded thank-you, shows the failure message.
-                    if(Authentication.SendFeedback(retrieveFeedback) == "Thank you very much for you feedback!")
+                    if(Authentication.SendFeedback(feedbackRequest) == "Thank you very much for you feedback!")
                         SetResponseLabel("Feedback erhalten");
                     else
                         SetResponseLabel("Anfrage konnte nicht gesendet werden");
@@ -94,7 +94,7 @@ namespace Bravovik.Systems.BravovikBackup.Views
                         level = ErrorLevel.Error,
                         displayMessage = ex.DisplayMessage,
                         reportMessage = ex.Message,
-                        functionData = retrieveFeedback,
+                        functionData = feedbackRequest,
                         flags = ErrorFlags.NoInternet,
                         stackTrace = ex.StackTrace,
                         innerException = ex.InnerException

@@ -399,9 +399,9 @@ namespace Bravovik.Systems.BravovikBackup.Views
             }
             else
             {
-                string dr = ConvertFromDBVal<string>(panel.Tag);
+                string dayText = ConvertFromDBVal<string>(panel.Tag);
 
-                if (DateTime.Today <= new DateTime(selectedDate.Year, selectedDate.Month, int.Parse(dr)))
+                if (DateTime.Today <= new DateTime(selectedDate.Year, selectedDate.Month, int.Parse(dayText)))
                 {
                     panel.Controls[0].ForeColor = System.Drawing.Color.White;
                     panel.BackgroundImage = Resources.select_day_44x30;
@@ -426,24 +426,24 @@ namespace Bravovik.Systems.BravovikBackup.Views
         private BravovikBufferedPanel GetPanelFromEventObject(object sender)
         {
 
-            BravovikBufferedPanel selectedPanel = null;
+            BravovikBufferedPanel panel = null;
 
             // Only exact types match, so a subclass of either control yields null and the caller
-            // ignores the click. The local selectedPanel hides the static field of the same name.
+            // ignores the click.
             if (typeof(BravovikBufferedPanel) == sender.GetType())
             {
-                selectedPanel = (BravovikBufferedPanel)sender;
+                panel = (BravovikBufferedPanel)sender;
             }
             else if (typeof(BravovikBufferedLabel) == sender.GetType())
             {
-                Label parentLabel = (BravovikBufferedLabel)sender;
-                if (parentLabel.Parent != null)
+                Label dayLabel = (BravovikBufferedLabel)sender;
+                if (dayLabel.Parent != null)
                 {
-                    selectedPanel = (BravovikBufferedPanel)parentLabel.Parent;
+                    panel = (BravovikBufferedPanel)dayLabel.Parent;
                 }
             }
 
-            return selectedPanel;
+            return panel;
         }
 
         /// <summary>

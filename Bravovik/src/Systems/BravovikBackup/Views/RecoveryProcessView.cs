@@ -128,24 +128,24 @@ namespace Bravovik.Systems.BravovikBackup.Views
                 || Program.backupController.BackupStatus == BackupStatusEnum.CloudPaused)
             {
                 // With no chunks in progress the fraction is 0, which avoids dividing by zero.
-                float f_numberFilesDone = ((int)TaskManager.numberOfChunksInProgress != 0)
+                float doneFraction = ((int)TaskManager.numberOfChunksInProgress != 0)
                                             ? TaskManager.numberChunksDone / (float)TaskManager.numberOfChunksInProgress
                                             : 0;
-                cloudBackupHeader.Text = "WIEDERHERSTELLUNG " + ((int)(f_numberFilesDone * 100)).ToString() + "%";
+                cloudBackupHeader.Text = "WIEDERHERSTELLUNG " + ((int)(doneFraction * 100)).ToString() + "%";
                 // At a fraction of 0 there is no rate to extrapolate from. remainingCloudTime, the
                 // time label and the bar then keep whatever they last showed.
-                if (f_numberFilesDone != 0)
+                if (doneFraction != 0)
                 {
-                    float velocity = Program.backupController.ElapsedTimeInSeconds;
+                    float elapsedSeconds = Program.backupController.ElapsedTimeInSeconds;
                     // Assumes a steady rate: total time is elapsed divided by the done fraction,
                     // minus what has already passed. For example, 120 s elapsed at 0.25 gives 480
                     // − 120 = 360 s left.
-                    remainingCloudTime = (long)((velocity / f_numberFilesDone) - velocity);
+                    remainingCloudTime = (long)((elapsedSeconds / doneFraction) - elapsedSeconds);
                     cloudRemainingTimeLabel.Text = FormatHelper.FormatRemainingTimeBySeconds(remainingCloudTime);
 
                     // 280 is the full width of cloudOccupiedBar as laid out in the designer, so
                     // 0.5 done gives 140 px.
-                    int pos = Convert.ToInt32(f_numberFilesDone * 280);
+                    int pos = Convert.ToInt32(doneFraction * 280);
                     RenderCloudOccupiedBar(pos, false);
                 }
             }
