@@ -63,6 +63,9 @@ namespace Bravovik.Tests
             await cloud.UploadFile(new FolderElement(root, "sub"), new FileElement("b"), new MemoryStream(new byte[] { 2 }));
             await cloud.UploadFile(new FolderElement(root + "-kept", ""), new FileElement("c"), new MemoryStream(new byte[] { 3 }));
             var provider = (IGeneralApi)typeof(AlphaCloudApi).GetField("api", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(cloud);
+            // A folder named below a root path, as the files in it are.
+            await provider.DeleteFolder(new FolderElement(root, "sub"));
+            Assert.Equal(new[] { root + "/a" }, (await cloud.GetFolder(new FolderElement("", root + "/"))).Select(f => f.name));
             await provider.DeleteFolder(new FolderElement("", root));
 
             Assert.Empty(await cloud.GetFolder(new FolderElement("", root + "/")));

@@ -34,22 +34,17 @@ namespace Bravovik.Tests
             try
             {
                 Assert.StartsWith("ready", node.StandardOutput.ReadLine());
-                var cloud = (IGeneralApi)Activator.CreateInstance(type);
-                // What the appSetting BoxBaseUrl, GoogleDriveBaseUrl, HiDriveBaseUrl or OneDriveBaseUrl sets.
-                type.GetField("baseUrl", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(cloud, "http://127.0.0.1:" + port);
-
-                // The browser: the sign-in address answers with the redirect that BrowserNavigating takes.
-                var browser = (HttpWebRequest)WebRequest.Create(cloud.Start());
-                browser.AllowAutoRedirect = false;
-                using (WebResponse signIn = browser.GetResponse())
-                {
-                    Assert.True(await cloud.BrowserNavigating(new Uri(signIn.Headers["Location"])));
-                }
+                IGeneralApi cloud = Create(type, port), refused = Create(type, port);
+                // A code that the service does not know gets an error reply and no token.
+                Assert.True(await refused.BrowserNavigating(new Uri(SignIn(refused).Replace("code=", "code=unknown"))));
+                Assert.False(refused.HasAccessToken);
+                Assert.True(await cloud.BrowserNavigating(new Uri(SignIn(cloud))));
                 Assert.True(cloud.HasAccessToken);
 
                 // Google Drive finds a folder by its name, the others by its path; Box creates it by name under its parent's id.
                 var folder = new FolderElement("", type == typeof(GoogleDriveApi) ? "backup" : "/backup");
-                await cloud.CreateFolder(type == typeof(BoxApi) ? new FolderElement("", "backup", "", "0") : folder);
+                // OneDrive's is given with a trailing slash.
+                await cloud.CreateFolder(type == typeof(BoxApi) ? new FolderElement("", "backup", "", "0") : new FolderElement("", folder.name + (type == typeof(OneDriveApi) ? "/" : "")));
                 byte[] first = new byte[70000], second = Encoding.UTF8.GetBytes("second file");
                 new Random(5).NextBytes(first);
                 await cloud.UploadFile(folder, new FileElement("first.bin"), new MemoryStream(first));
@@ -59,6 +54,8 @@ namespace Bravovik.Tests
                 Assert.Contains("second.txt", listed);
 
                 Assert.Equal(first, await cloud.DownloadFile(folder, new FileElement("first.bin")));
+                // Without a token the upload is refused, and the caller learns of it.
+                await Assert.ThrowsAnyAsync<Exception>(() => refused.UploadFile(folder, new FileElement("third.bin"), new MemoryStream(first)));
                 Assert.Equal(second, await cloud.DownloadFile(folder, new FileElement("second.txt")));
                 await cloud.DeleteFile(folder, new FileElement("first.bin"));
                 listed = (await cloud.GetFolder(folder)).Select(f => f.name).ToList();
@@ -80,6 +77,22 @@ namespace Bravovik.Tests
                 node.WaitForExit();
                 if (Directory.Exists(data)) Directory.Delete(data, true);
             }
+        }
+
+        // The browser: the sign-in address answers with the redirect that BrowserNavigating takes.
+        private static string SignIn(IGeneralApi cloud)
+        {
+            var browser = (HttpWebRequest)WebRequest.Create(cloud.Start());
+            browser.AllowAutoRedirect = false;
+            using (WebResponse signIn = browser.GetResponse()) return signIn.Headers["Location"];
+        }
+
+        private static IGeneralApi Create(Type type, string port)
+        {
+            var cloud = (IGeneralApi)Activator.CreateInstance(type);
+            // What the appSetting BoxBaseUrl, GoogleDriveBaseUrl, HiDriveBaseUrl or OneDriveBaseUrl sets.
+            type.GetField("baseUrl", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(cloud, "http://127.0.0.1:" + port);
+            return cloud;
         }
     }
 }

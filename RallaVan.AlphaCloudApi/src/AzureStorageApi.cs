@@ -133,7 +133,8 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
         {
             List<IListBlobItem> results = new List<IListBlobItem>();
             BlobContinuationToken continuationToken = null;
-            CloudBlobDirectory directory = Container.GetDirectoryReference(folder.name);
+            // Listed below rootPath/name, where UploadFile puts the folder's files.
+            CloudBlobDirectory directory = Container.GetDirectoryReference(Path.Combine(folder.rootPath, folder.name).Replace("\\", "/"));
             do
             {
                 var response = await directory.ListBlobsSegmentedAsync(continuationToken);
@@ -151,8 +152,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
                     // file name that DeleteFile joins back onto the folder. For prefix "a/b/" and
                     // blob "a/b/x.txt" this gives "x.txt".
                     FileElement fle = new FileElement(blob.Name.Remove(0, directory.Prefix.Length));
-                    // The blob name is rebuilt as rootPath/name/file, so it only matches the
-                    // listed blob when rootPath adds nothing to the directory prefix.
+                    // The blob name is rebuilt as rootPath/name/file, the listed prefix.
                     await DeleteFile(folder, fle);
                 }
                 else if (blobItem.GetType() == typeof(CloudBlobDirectory))

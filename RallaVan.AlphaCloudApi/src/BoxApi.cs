@@ -25,7 +25,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
         /// <summary>
         /// The token starts as an empty string and is set only by a successful code exchange.
         /// </summary>
-        public bool HasAccessToken => AccessToken != "";
+        public bool HasAccessToken => !string.IsNullOrEmpty(AccessToken);
         private string AccessToken { get; set; }
         private string Uid { get; set; }
         public int CloudId { get; }
@@ -272,6 +272,8 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
             }
             catch (Exception e)
             {
+                // The caller must learn that the file was not stored.
+                throw;
             }
         }
 

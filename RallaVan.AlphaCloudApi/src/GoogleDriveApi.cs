@@ -22,10 +22,10 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
         private string Oauth2State { get; set; }
 
         /// <summary>
-        /// A token is present whenever AccessToken is anything other than the empty string the
-        /// constructor sets, so a null also counts as present.
+        /// A token is present once a token exchange has set one; the constructor's empty string
+        /// and the null of a refused exchange count as none.
         /// </summary>
-        public bool HasAccessToken => AccessToken != "";
+        public bool HasAccessToken => !string.IsNullOrEmpty(AccessToken);
 
         private string AccessToken { get; set; }
 
@@ -53,7 +53,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
 
         public Uri Start()
         {
-            return new Uri($@"{RootUrlBuilder("accounts").AbsoluteUri}/o/oauth2/device/code?response_type={responseType}&client_id={clientID}&redirect_uri={RedirectUri}&state={state}&scope=https://www.googleapis.com/auth/drive.file");
+            return new Uri($@"{RootUrlBuilder("accounts").AbsoluteUri}o/oauth2/auth?response_type={responseType}&client_id={clientID}&redirect_uri={RedirectUri}&state={state}&scope=https://www.googleapis.com/auth/drive.file");
         }
 
         //to build the URL
@@ -84,10 +84,10 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
                     if (!parameter.StartsWith("code=")) continue;
                     // Only the part between the first and second '=' is kept, so a code that holds
                     // '=' is cut short. The first "code=" parameter wins and the rest are not
-                    // checked.
-                    var code = parameter.Split('=')[1];
+                    // checked. The redirect carries the code percent-encoded.
+                    var code = Uri.UnescapeDataString(parameter.Split('=')[1]);
                     // The method returns true once the code has been exchanged, even when the
-                    // exchange failed and AccessToken is still empty.
+                    // exchange failed; HasAccessToken then reads false.
                     await CallAccessToken(code);
                     return true;
                 }
@@ -116,8 +116,8 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
                 req.AddParameter("client_secret", clientSecret);
 
                 // With status codes ignored, an error reply still reaches the deserializer. If
-                // Data or access_token comes back null, AccessToken becomes null rather than "",
-                // and HasAccessToken then reports true.
+                // access_token comes back null, AccessToken becomes null, which HasAccessToken
+                // reads as no token.
                 rest.IgnoreResponseStatusCode = true;
                 var res = await rest.Execute<GoogleDriveGetTokenResponse>(req);
                 // Any exception in the exchange is swallowed, which leaves the earlier AccessToken
@@ -185,10 +185,11 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
         public async Task CreateFolder(FolderElement folder)
         {
 
-            //URI to create a File
-            //POST https://www.googleapis.com/upload/drive/v3/files
+            //URI to create a Folder
+            //POST https://www.googleapis.com/drive/v3/files
             var rest = new RestClient(ApiRootUrlBuilder("www"));
-            var req = new RestRequest("/upload/drive/v3/files", Method.POST);
+            // A folder is metadata alone, so it goes to the files endpoint, not to the upload one.
+            var req = new RestRequest("/drive/v3/files", Method.POST);
             req.AddHeader("Content-Type", "application/vnd.google-apps.folder");
             req.AddHeader("Authorization", "Bearer " + AccessToken);
             req.AddParameter("uploadType", "media");
@@ -237,6 +238,8 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
                 var req = new RestRequest("/drive/v3/files/" + (await GetFolderWithId(new FolderElement("", file.name)))?.id, Method.GET);
                 req.AddHeader("Content-Type", "application/x-www-form-urlencoded");
                 req.AddHeader("Authorization", "Bearer " + AccessToken);
+                // The reply holds the download link only when the fields ask for it.
+                req.AddParameter("fields", "webContentLink");
                 try
                 {
                     var res = await rest.Execute<GoogleDriveFolderFile>(req);
@@ -278,7 +281,8 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
             }
             catch (Exception)
             {
-                //ignored
+                // The caller must learn that the file was not stored.
+                throw;
             }
         }
 

@@ -13,10 +13,10 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
     {
         private string Oauth2State { get; set; }
         /// <summary>
-        /// This is true for any value other than the empty string, so it depends on the constructor
-        /// setting AccessToken to "".
+        /// This is false for the empty string the constructor sets and for the null that an error
+        /// reply without a token leaves.
         /// </summary>
-        public bool HasAccessToken { get { return AccessToken != ""; } }
+        public bool HasAccessToken { get { return !string.IsNullOrEmpty(AccessToken); } }
         private string AccessToken { get; set; }
         private string Uid { get; set; }
         /// <summary>
@@ -224,7 +224,8 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
 
                 await client.Execute<HiDriveResponseFolderFile>(request);
             }
-            catch (Exception ex) { }
+            // The caller must learn that the file was not stored.
+            catch (Exception ex) { throw; }
         }
 
         public async Task DeleteFile(FolderElement folder, FileElement file)

@@ -18,8 +18,8 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
     public bool HasAccessToken
     {
       // The constructor sets the token to the empty string, so only a successful token exchange
-      // makes this true.
-      get { return AccessToken != ""; }
+      // makes this true; an error reply without a token leaves it null.
+      get { return !string.IsNullOrEmpty(AccessToken); }
     }
 
     private string AccessToken { get; set; }
@@ -95,7 +95,8 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
         client.IgnoreResponseStatusCode = true;
         var response = await client.Execute<OneDriveGetTokenResponse>(tokenRequest);
         // On any failure, such as a null Data, the exception is caught and AccessToken keeps its
-        // previous value, so HasAccessToken stays false after a first failed sign-in.
+        // previous value, so HasAccessToken stays false after a first failed sign-in; an error
+        // reply without a token sets it to null, which reads as false too.
         AccessToken = response.Data.access_token;
       }
       catch (Exception) { /*ignored*/}
@@ -111,9 +112,9 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
       {
         var response = await client.Execute<OneDriveGetMetadataResponse>(request);
         var responseContent = response.Data;
-        // Both ids come from the metadata response. A root item without a parentReference throws
-        // here, and the method then returns null.
-        folder.parentId = responseContent.parentReference.id;
+        // Both ids come from the metadata response. The root item has no parentReference, so its
+        // parentId stays null.
+        folder.parentId = responseContent.parentReference?.id;
         folder.id = responseContent.id;
         return folder;
       }
@@ -165,9 +166,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
       var req = new RestRequest("/drive/items/" + parentFolder.id + "/children", Method.POST);
       req.AddHeader("Content-Type", "application/json");
       req.AddHeader("Authorization", "Bearer " + AccessToken);
-      // The raw last segment is sent here, so for a trailing slash the body name is "" rather than
-      // the foldername computed above.
-      var body = new OneDriveCreateFolderRequest(s[s.Length - 1]);
+      var body = new OneDriveCreateFolderRequest(foldername);
       req.AddBody(body);
       try
       {
@@ -203,7 +202,7 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
       req.AddHeader("Authorization", "Bearer " + AccessToken);
       try
       {
-        var response = await client.Execute<OneDriveFolderFile>(req);
+        var response = await client.Execute(req);
         // The raw bytes are returned unparsed, since the body is the file content rather than
         // JSON.
         return response.RawBytes;
@@ -219,14 +218,15 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
         new RestRequest("/drive/root/" + folder.name + "/" + file.name + "/content", Method.PUT);
       req.AddHeader("Content-Type", "text/plain");
       req.AddHeader("Authorization", "Bearer " + AccessToken);
-      // The stream is attached before the try, so an error while building the request is not
-      // swallowed.
-      req.AddFile("file", content, file.name);
+      // The content endpoint stores the body as it is, so the bytes are the whole body. This runs
+      // before the try, so an error while building the request is not swallowed.
+      req.AddParameter("text/plain", content.ToArray(), ParameterType.RequestBody);
       try
       {
         await client.Execute(req);
       }
-      catch (Exception) { /*ignored*/ }
+      // The caller must learn that the file was not stored.
+      catch (Exception) { throw; }
     }
 
     public async Task DeleteFile(FolderElement folder, FileElement file)

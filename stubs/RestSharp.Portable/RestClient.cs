@@ -55,6 +55,10 @@ namespace RestSharp.Portable.HttpClient
                 foreach (var f in request.Files) parts.Add(new StreamContent(f.content), f.name, f.fileName);
                 message.Content = parts;
             }
+            else if (request.RawBody != null)
+            {
+                message.Content = new ByteArrayContent(request.RawBody);
+            }
             else if (request.JsonBody != null)
             {
                 message.Content = new StringContent(request.JsonBody, Encoding.UTF8, "application/json");

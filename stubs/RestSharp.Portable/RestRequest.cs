@@ -11,6 +11,8 @@ namespace RestSharp.Portable
     /// <summary>Basic sends a form (multipart only when files are added); MultiPart always sends multipart.</summary>
     public enum ContentCollectionMode { Basic, MultiPart }
 
+    public enum ParameterType { RequestBody }
+
     public class RestRequest
     {
         public string Resource { get; }
@@ -20,6 +22,7 @@ namespace RestSharp.Portable
         internal readonly List<KeyValuePair<string, string>> Parameters = new List<KeyValuePair<string, string>>();
         internal readonly List<(string name, Stream content, string fileName)> Files = new List<(string, Stream, string)>();
         internal string JsonBody;
+        internal byte[] RawBody;
 
         public RestRequest(Method method) : this("", method) { }
 
@@ -39,6 +42,13 @@ namespace RestSharp.Portable
         public RestRequest AddParameter(string name, object value)
         {
             Parameters.Add(new KeyValuePair<string, string>(name, value as string ?? JsonConvert.SerializeObject(value)));
+            return this;
+        }
+
+        /// <summary>A RequestBody of bytes is sent as the whole body, as it is.</summary>
+        public RestRequest AddParameter(string name, object value, ParameterType type)
+        {
+            RawBody = (byte[])value;
             return this;
         }
 

@@ -54,10 +54,11 @@ function handle(req, body, send) {
   const remove = (f) => ([box, google, hidrive, onedrive].includes(f) ? send(403) : (fs.rmSync(f, { recursive: true }), send(204)));
 
   // Sign-in (Box, Google, HiDrive, OneDrive) and the code exchange.
-  if (m === 'GET' && ['/api/oauth2/authorize', '/o/oauth2/device/code', '/oauth2/authorize', '/oauth20_authorize.srf'].includes(p)) {
-    const code = newId(), to = q.redirect_uri || 'http://localhost:5000';
+  if (m === 'GET' && ['/api/oauth2/authorize', '/o/oauth2/auth', '/oauth2/authorize', '/oauth20_authorize.srf'].includes(p)) {
+    // Google's codes start with "4/", which the redirect carries percent-encoded.
+    const code = (p === '/o/oauth2/auth' ? '4/' : '') + newId(), to = q.redirect_uri || 'http://localhost:5000';
     codes.add(code);
-    return send(302, null, { Location: to + (to.includes('?') ? '&' : '?') + 'code=' + code + (q.state ? '&state=' + encodeURIComponent(q.state) : '') });
+    return send(302, null, { Location: to + (to.includes('?') ? '&' : '?') + 'code=' + encodeURIComponent(code) + (q.state ? '&state=' + encodeURIComponent(q.state) : '') });
   }
   if (m === 'POST' && ['/oauth2/token', '/o/oauth2/token', '/oauth20_token.srf'].includes(p)) {
     if (!codes.delete(arg('code'))) return send(400, { error: 'invalid_grant' });
@@ -93,20 +94,22 @@ function handle(req, body, send) {
     if (m === 'DELETE' && !r[3]) return remove(f);
   }
 
-  // Google Drive: everything is created in the drive's root.
+  // Google Drive: everything is created in the drive's root; folders by metadata alone, files by upload.
+  if (m === 'POST' && p === '/drive/v3/files') {
+    const b = json(), f = path.join(google, b.name || 'Untitled');
+    if (b.mimeType !== 'application/vnd.google-apps.folder') return send(400);
+    fs.mkdirSync(f, { recursive: true });
+    return send(200, { ...item(f), mimeType: b.mimeType });
+  }
   if (m === 'GET' && p === '/drive/v3/files') {
     return send(200, { files: fs.readdirSync(google).map((n) => ({ ...item(path.join(google, n)),
       mimeType: exists(path.join(google, n), true) ? 'application/vnd.google-apps.folder' : 'application/octet-stream' })) });
   }
-  if (m === 'POST' && p === '/upload/drive/v3/files') {
-    const b = json(), f = path.join(google, b.name || 'Untitled');
-    if (b.mimeType !== 'application/vnd.google-apps.folder') return store(f);
-    fs.mkdirSync(f, { recursive: true });
-    return send(200, { ...item(f), mimeType: b.mimeType });
-  }
+  if (m === 'POST' && p === '/upload/drive/v3/files') return store(path.join(google, json().name || 'Untitled'));
   if ((r = /^\/drive\/v3\/files\/(\d+)$/.exec(p)) && fs.existsSync(byId(google, r[1]) || '')) {
     if (m === 'DELETE') return remove(byId(google, r[1]));
-    if (m === 'GET') return send(200, { ...item(byId(google, r[1])), webContentLink: `http://${req.headers.host}/uc?id=${r[1]}&export=download` });
+    // The download link only when the fields ask for it.
+    if (m === 'GET') return send(200, { ...item(byId(google, r[1])), ...((q.fields || '').includes('webContentLink') ? { webContentLink: `http://${req.headers.host}/uc?id=${r[1]}&export=download` } : {}) });
   }
 
   // HiDrive: paths in the query (or the form).
@@ -131,15 +134,16 @@ function handle(req, body, send) {
     if (m === 'DELETE') return remove(f);
   }
 
-  // OneDrive: items by path under /drive/root, new folders by the parent's id.
+  // OneDrive: items by path under /drive/root, new folders by the parent's id; content is the raw body.
   if ((r = /^\/drive\/root(\/.*?)?(\/children|\/content)?$/.exec(p))) {
     const f = under(onedrive, r[1]);
-    if (m === 'PUT' && r[2] === '/content') return exists(path.dirname(f), true) ? store(f) : send(404);
+    if (m === 'PUT' && r[2] === '/content') return exists(path.dirname(f), true) ? (fs.writeFileSync(f, body), send(201, item(f))) : send(404);
     if (!fs.existsSync(f)) return send(404);
     if (m === 'DELETE' && !r[2]) return remove(f);
     if (m === 'GET' && r[2] === '/children') return exists(f, true) ? send(200, { value: fs.readdirSync(f).map((n) => item(path.join(f, n))) }) : send(404);
     if (m === 'GET' && r[2] === '/content') return exists(f, false) ? send(200, fs.readFileSync(f)) : send(404);
-    if (m === 'GET') return send(200, { ...item(f), parentReference: f === onedrive ? {} : { id: idOf(path.dirname(f)) } });
+    // The root has no parent, so no parentReference.
+    if (m === 'GET') return send(200, { ...item(f), ...(f === onedrive ? {} : { parentReference: { id: idOf(path.dirname(f)) } }) });
   }
   if ((r = /^\/drive\/items\/(\d+)(\/children)?$/.exec(p)) && byId(onedrive, r[1])) {
     const f = byId(onedrive, r[1]);
