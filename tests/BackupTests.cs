@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Threading;
@@ -27,6 +29,7 @@ using Bravovik.Systems.BravovikBackup.Enums;
 using Bravovik.Systems.BravovikBackup.Pages;
 using Bravovik.Systems.Core.General;
 using Bravovik.Systems.SystemFunctions;
+using RallaVan.AlphaCloudApi;
 using Xunit;
 
 namespace Bravovik.Tests
@@ -112,6 +115,7 @@ namespace Bravovik.Tests
             Wait(() => Program.backupController.BackupStatus == BackupStatusEnum.CloudInactive && BravovikDataStatics.bravovikTreeCache.BravovikTreeList.Count > 0);
             CloudFileTree first = BravovikDataStatics.bravovikTreeCache.BravovikTreeList[0];
             byte[] keyA = Key(first, "a.txt"), keyB = Key(first, "b.bin");
+            Assert.Equal("c.txt", first.FindNode("sub/c.txt").name);
 
             string restore = Path.Combine(home, "restore");
             Directory.CreateDirectory(restore);
@@ -138,6 +142,64 @@ namespace Bravovik.Tests
             first.DeletePermittedFiles(second, null);
             Wait(() => deleted);
             Assert.DoesNotContain(first.root.children, c => c.name == "sub");
+        }
+
+        [Fact]
+        public void BackupGoesOnWhenTheConnectionComesBackAndRootVerificationMendsTheOtherRootFile()
+        {
+            StartClient();
+            // The Azure blob service behind a port where nothing listens, as with the network gone.
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            GeneralToken token = SessionData.tokenList.Single(t => t.GetCloudType() == CloudType.Azure);
+            List<AlphaCloudApi> clouds = BravovikClassStatics.cloudmanager.cloudList;
+            int azure = clouds.FindIndex(c => c.CloudId == token.cloudId);
+            AlphaCloudApi reachable = clouds[azure];
+            clouds[azure] = new AlphaCloudApi(CloudType.Azure, new[] { token.sessionToken, token.AccessKey, token.SecretKey, new UriBuilder(token.uri) { Port = port }.Uri.AbsoluteUri }, token.bucketName, token.region, token.cloudId);
+
+            // A lost connection sends the logs.
+            Directory.CreateDirectory(Path.Combine(home, "data", "Bravovik", "logs"));
+            string src = Path.Combine(home, "src");
+            Directory.CreateDirectory(src);
+            File.WriteAllBytes(Path.Combine(src, "b.bin"), Enumerable.Range(0, 300000).Select(i => (byte)(i * 3)).ToArray());
+            Config.AddBackupFolder(src);
+            Program.backupController.StartFullBackup().Wait();
+            Wait(() => !BravovikClassStatics.taskmanager.connected);
+            clouds[azure] = reachable;
+            Wait(() => Program.backupController.BackupStatus == BackupStatusEnum.CloudInactive && BravovikDataStatics.bravovikTreeCache.BravovikTreeList.Count > 0);
+            string restore = Path.Combine(home, "restore");
+            Directory.CreateDirectory(restore);
+            Program.backupController.RestoreFullBackup(BravovikDataStatics.bravovikTreeCache.BravovikTreeList[0], restore);
+            Wait(() => SameFiles(src, restore));
+
+            // The first root file matches the local root and the second does not: the older of the two roots is brought up to date.
+            BravovikDataStatics.cloudRoot.StartCloudRootVerification(BravovikDataStatics.rootKeys, Config.cloudroot, Config.temproot).Wait();
+            MethodInfo rootFileInfo = typeof(CloudRoot).GetMethod("GetRootFileInfo", BindingFlags.NonPublic | BindingFlags.Instance);
+            Func<bool, CloudRoot> rootFile = firstFile =>
+            {
+                var info = (DataKeyPackage)rootFileInfo.Invoke(BravovikDataStatics.cloudRoot, new object[] { BravovikDataStatics.rootKeys, firstFile });
+                BravovikClassStatics.taskmanager.DownloadCloudRootFile(info, "downloaded").Wait();
+                return CloudRoot.GetRootFromJson(FileSystem.ReadTextFromLocalAppData("downloaded"));
+            };
+            Action<int> uploadSecond = version =>
+            {
+                CloudRoot root = CloudRoot.GetRootFromJson(FileSystem.ReadTextFromLocalAppData(Config.cloudroot));
+                root.Version = version;
+                FileSystem.WriteTextToLocalAppData("changed", root.GetRootAsJSON());
+                BravovikClassStatics.taskmanager.UploadCloudRootFile((DataKeyPackage)rootFileInfo.Invoke(BravovikDataStatics.cloudRoot, new object[] { BravovikDataStatics.rootKeys, false }), "changed").Wait();
+            };
+            int saved = CloudRoot.GetRootFromJson(FileSystem.ReadTextFromLocalAppData(Config.cloudroot)).Version;
+            uploadSecond(saved - 1);
+            BravovikDataStatics.cloudRoot.StartCloudRootVerification(BravovikDataStatics.rootKeys, Config.cloudroot, Config.temproot).Wait();
+            Assert.Equal(saved, rootFile(false).Version);
+            // Newer than the root in memory (which counts on from the saved one).
+            int newer = BravovikDataStatics.cloudRoot.Version + 1;
+            uploadSecond(newer);
+            BravovikDataStatics.cloudRoot.StartCloudRootVerification(BravovikDataStatics.rootKeys, Config.cloudroot, Config.temproot).Wait();
+            Assert.Equal(newer, BravovikDataStatics.cloudRoot.Version);
+            Assert.Equal(newer, rootFile(true).Version);
         }
 
         [Fact]

@@ -239,8 +239,10 @@ namespace Bravovik.Systems.SystemFunctions
 				string oldPath = GetFullPath(Environment.SpecialFolder.LocalApplicationData, oldFolder, oldFilename);
 				if (!ExistsInLocalAppData(oldFolder, oldFilename))
 				{
-					// A missing source is created empty, so File.Move has a file to move and the
-					// target then exists as an empty file.
+					// A missing source leaves an existing target as it is. Otherwise it is created
+					// empty, so File.Move has a file to move and the target then exists as an
+					// empty file.
+					if (ExistsInLocalAppData(newFolder, newFilename)) return true;
 					using (File.Create(oldPath))
 					{
 					}
@@ -268,6 +270,7 @@ namespace Bravovik.Systems.SystemFunctions
 				string oldPath = GetFullPath(Environment.SpecialFolder.LocalApplicationData, oldFolder, oldFilename, temporary: true);
 				if (!ExistsInTemp(oldFolder, oldFilename))
 				{
+					if (ExistsInTemp(newFolder, newFilename)) return true;
 					using (File.Create(oldPath))
 					{
 					}

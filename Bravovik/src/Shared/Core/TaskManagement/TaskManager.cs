@@ -181,6 +181,7 @@ namespace Bravovik.Shared.Core.TaskManagement
         private async Task UploadPreparedFile(TaskData data)
         {
             int numberChunksDoneThisTask = 0;
+            bool requeued = false;
             try
             {
                 await WaitUntilFilePrepared(data);
@@ -209,7 +210,8 @@ namespace Bravovik.Shared.Core.TaskManagement
                 // HandleWebExceptionForUpload requeues the job and then rethrows. The rethrow runs
                 // the finally block and ends Execute's drain loop through its WebException catch,
                 // which switches to offline polling. The job is already back in the queue for the
-                // next tick.
+                // next tick, and keeps its prepared chunks for it.
+                requeued = true;
                 HandleWebExceptionForUpload(we, data, numberChunksDoneThisTask);
             }
             catch (Exception ex)
@@ -219,10 +221,10 @@ namespace Bravovik.Shared.Core.TaskManagement
             finally
             {
                 // This runs after success, cancellation and both handlers, including the rethrow
-                // from the web handler. The flag is cleared and temporary data released in every
-                // case.
+                // from the web handler. The flag is cleared in every case, and the temporary data
+                // released unless the job waits in the queue for its retry.
                 Program.backupController.taskIsRunning = false;
-                data.CleanTemporaryData();
+                if (!requeued) data.CleanTemporaryData();
             }
         }
 
@@ -258,7 +260,7 @@ namespace Bravovik.Shared.Core.TaskManagement
 
                 BravovikLogger.log.Debug($"Download Step 1... File: {data.unescapedPath}");
 
-                data.FinishDownload();
+                await data.FinishDownload();
             }
             catch (WebException we)
             {

@@ -237,12 +237,14 @@ namespace Bravovik.Shared.Core.UnifiedCloud
                 {
                     if (DetermineNewestRoot(unverifiedRoot, BravovikDataStatics.cloudRoot))
                     {
-                        int num = firstValidated ? 1 : 0;
+                        // The newer root goes onto the verified file, which still holds the old one.
+                        int num = firstValidated ? 0 : 1;
                         await UpdateLocalRoot(unverifiedRoot, rootFileInfo[num], localpath);      //die lokale Rootdatei wird aktualisiert
                     }
                     else
                     {
-                        int num = firstValidated ? 0 : 1;
+                        // The local root goes onto the file that did not match it.
+                        int num = firstValidated ? 1 : 0;
                         TaskData datafile = new TaskData(TaskType.Upload, rootFileInfo[num], System.IO.Path.Combine(FileSystem.GetAppDataPath(false, false), localpath), false);
                         await BravovikClassStatics.taskmanager.AwaitableUploadFile(datafile);    //Cloud-Rootdatei wird aktualisiert
                     }

@@ -32,9 +32,11 @@ namespace Bravovik.Systems.BravovikBackup.Pages
 
         /// <summary>
         /// The view that was shown before the current one. OpenNewView sets it before it builds the
-        /// new view, so view constructors read it as "the previous view".
+        /// new view, so view constructors read it as "the previous view". The error view is passed
+        /// over: the view it returns to gets back its own previous view.
         /// </summary>
         public static ViewEnum lastView = ViewEnum.none;
+        private static ViewEnum lastViewBeforeError = ViewEnum.none;
         private static ViewEnum currentViewEnum = ViewEnum.none;
         private static TemplateView currentView;
         /// <summary>
@@ -175,7 +177,21 @@ namespace Bravovik.Systems.BravovikBackup.Pages
             int opened = ++openedViews;
 
             currentView?.CleanupView();
-            lastView = currentViewEnum;
+            // Opening the current view again keeps the view before it (an error view opened over an
+            // error view would otherwise return to itself), and a view that the error view returns
+            // to would otherwise go back to the error view when it is done.
+            if (view != currentViewEnum)
+            {
+                if (currentViewEnum == ViewEnum.error && view == lastView)
+                {
+                    lastView = lastViewBeforeError;
+                }
+                else
+                {
+                    if (view == ViewEnum.error) lastViewBeforeError = lastView;
+                    lastView = currentViewEnum;
+                }
+            }
             currentViewEnum = view;
             if (view == ViewEnum.main)
                 checkoutReachedInUpgrageProcess = false;

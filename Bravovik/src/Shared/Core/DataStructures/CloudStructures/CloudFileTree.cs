@@ -213,8 +213,10 @@ namespace Bravovik.Shared.Core.DataStructures.CloudStructures
             {
                 BravovikClassStatics.errorController.AddErrorLog("RecursiveBuildTreeLevel > ", ex, true);
             }
-            catch (PathTooLongException)
+            catch (PathTooLongException ex)
             {
+                // Logged only: the folder is left out of the tree and the backup goes on.
+                BravovikClassStatics.errorController.AddErrorLog("RecursiveBuildTreeLevel > ", ex, false);
             }
             catch (Exception ex)
             {
@@ -226,15 +228,17 @@ namespace Bravovik.Shared.Core.DataStructures.CloudStructures
         #region AccessTreeReference
         public BravovikTreeNode FindNode (String relativePath)
         {
-            Uri relativeUri = new Uri(relativePath);
-            return RecursiveFindPath(this.root, relativeUri, 0);
+            // Made absolute below the root "/", whose segment 0 is the root itself.
+            Uri relativeUri = new Uri(new Uri("file:///"), relativePath);
+            return RecursiveFindPath(this.root, relativeUri, 1);
         }
 
         public BravovikTreeNode RecursiveFindPath (BravovikTreeNode node, Uri relativePath, int position)
         {
             foreach (BravovikTreeNode childNode in node.children)
             {
-                if (childNode.name == relativePath.Segments[position])
+                // A folder's segment ends with "/", its name does not.
+                if (childNode.name == relativePath.Segments[position].TrimEnd('/'))
                 {
                     position++;
                     if (position == relativePath.Segments.Length)
