@@ -7,6 +7,7 @@ using System.Text;
 using System.Threading;
 using Bravovik.Shared.Core.Cloud;
 using Bravovik.Shared.Core.DataStructures.SubStructures;
+using Bravovik.Shared.Core.ErrorManagement;
 using Bravovik.Shared.Core.Statics;
 using Bravovik.Shared.ServerApi.Structures;
 using Bravovik.Systems.BravovikBackup;
@@ -41,6 +42,7 @@ namespace Bravovik.Tests
             // The state a login leaves: a backup controller, the clouds and the company data.
             Program.backupController = (BackupController)FormatterServices.GetUninitializedObject(typeof(BackupController));
             BravovikLogger.log = log4net.LogManager.GetLogger(typeof(RemoteControlTests));
+            BravovikClassStatics.errorController = new ErrorController();
             BravovikClassStatics.cloudmanager = new CloudManager(clouds => { }, new System.Collections.Generic.List<GeneralToken>());
             BravovikDataStatics.bravovikTreeCache = new BravovikTreeCache();
             CompanyData.compData = new GeneralCompany { StorageSize = 50 };
@@ -80,13 +82,29 @@ namespace Bravovik.Tests
             Assert.Equal(5, JsonConvert.DeserializeObject<BackupData[]>(list.body).Length);
         }
 
+        [Fact]
+        public void MalformedRequestIsDroppedAndARequestInTwoPiecesIsAnswered()
+        {
+            RemoteControlListener.StartListener();
+            Assert.Equal(ActionType.greetingresponse, Call(ActionType.greetingrequest).type);
+            using (var client = new TcpClient("127.0.0.1", SessionData.port) { ReceiveTimeout = 10000 })
+            {
+                NetworkStream stream = client.GetStream();
+                stream.Write(new byte[] { 1, 0, (byte)'{' }, 0, 3);
+                // Closed without a reply.
+                Assert.Equal(-1, stream.ReadByte());
+            }
+            int length;
+            Assert.Equal(ActionType.getbackuplistresponse, Call(ActionType.getbackuplistrequest, out length, true).type);
+        }
+
         private static GeneralAction Call(ActionType type)
         {
             int length;
             return Call(type, out length);
         }
 
-        private static GeneralAction Call(ActionType type, out int length)
+        private static GeneralAction Call(ActionType type, out int length, bool inTwoPieces = false)
         {
             byte[] json = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new GeneralAction { type = type }));
             for (int tries = 0; ; tries++)
@@ -97,11 +115,16 @@ namespace Bravovik.Tests
                     {
                         NetworkStream stream = client.GetStream();
                         stream.Write(new[] { (byte)json.Length, (byte)(json.Length >> 8) }, 0, 2);
-                        stream.Write(json, 0, json.Length);
+                        int first = inTwoPieces ? json.Length / 2 : json.Length;
+                        stream.Write(json, 0, first);
+                        if (inTwoPieces) Thread.Sleep(300);
+                        stream.Write(json, first, json.Length - first);
                         length = stream.ReadByte() + (stream.ReadByte() << 8);
                         byte[] reply = new byte[length];
                         for (int read = 0; read < length;)
                             read += stream.Read(reply, read, length - read);
+                        // One request a connection: the listener closes it after the reply.
+                        Assert.Equal(-1, stream.ReadByte());
                         return JsonConvert.DeserializeObject<GeneralAction>(Encoding.UTF8.GetString(reply));
                     }
                 }

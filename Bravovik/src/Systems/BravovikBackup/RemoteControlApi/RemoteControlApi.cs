@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Text;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
@@ -57,28 +58,40 @@ namespace Bravovik.Systems.BravovikBackup.RemoteControlApi
 
             while (!stopListener)
             {
-                NetworkStream nwStream = listener.AcceptTcpClient().GetStream();
+                // One request a connection; it is closed after the reply. A request that fails is
+                // logged and its connection closed, and the listener takes the next.
+                using (TcpClient client = listener.AcceptTcpClient())
+                {
+                    try
+                    {
+                        NetworkStream nwStream = client.GetStream();
 
-                int numberOfBytesToRead = nwStream.ReadByte() + (nwStream.ReadByte() << 8);
-                byte[] data = new byte[numberOfBytesToRead];
-                nwStream.Read(data, 0, numberOfBytesToRead);
+                        int numberOfBytesToRead = nwStream.ReadByte() + (nwStream.ReadByte() << 8);
+                        // Reads until all of them are there, however the request is split in transit.
+                        byte[] data = new BinaryReader(nwStream).ReadBytes(numberOfBytesToRead);
 
-                var responseData = Newtonsoft.Json.JsonConvert.SerializeObject(
-                    BravovikRemoteRequest.ReceivedRequest(
-                        JsonConvert.DeserializeObject<GeneralAction>(
-                            Encoding.UTF8.GetString(data, 0, data.Length))));
+                        var responseData = Newtonsoft.Json.JsonConvert.SerializeObject(
+                            BravovikRemoteRequest.ReceivedRequest(
+                                JsonConvert.DeserializeObject<GeneralAction>(
+                                    Encoding.UTF8.GetString(data, 0, data.Length))));
 
-                byte[] encdata = Encoding.UTF8.GetBytes(responseData);
-                if (encdata.Length > 0xFFFF)
-                    throw new Exception("Länge passt nicht in 2 Byte");
+                        byte[] encdata = Encoding.UTF8.GetBytes(responseData);
+                        if (encdata.Length > 0xFFFF)
+                            throw new Exception("Länge passt nicht in 2 Byte");
 
-                byte lowByte = (byte)(encdata.Length & 0xFF);
-                byte highByte = (byte)(encdata.Length >> 8);
-                byte[] lenbytes = new byte[] { lowByte, highByte };
-                byte[] msg = new byte[encdata.Length + 2];
-                System.Array.Copy(lenbytes, msg, 2);
-                System.Array.Copy(encdata, 0, msg, 2, encdata.Length);
-                nwStream.Write(msg, 0, msg.Length);
+                        byte lowByte = (byte)(encdata.Length & 0xFF);
+                        byte highByte = (byte)(encdata.Length >> 8);
+                        byte[] lenbytes = new byte[] { lowByte, highByte };
+                        byte[] msg = new byte[encdata.Length + 2];
+                        System.Array.Copy(lenbytes, msg, 2);
+                        System.Array.Copy(encdata, 0, msg, 2, encdata.Length);
+                        nwStream.Write(msg, 0, msg.Length);
+                    }
+                    catch (Exception ex)
+                    {
+                        BravovikClassStatics.errorController.AddErrorLog("RemoteControlListener > ", ex, false);
+                    }
+                }
             }
         }
 
