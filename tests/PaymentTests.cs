@@ -75,6 +75,8 @@ namespace Bravovik.Tests
                     PaymentData.billingAddress = null;
                     CompanyData.Clear();
                     SessionData.Clear();
+                    // No login to follow up here (a login in another test may leave the flag set).
+                    GeneralPage.isJustLoggedIn = false;
                     if (loggedIn)
                     {
                         string email = Guid.NewGuid().ToString("N") + "@example.com";
