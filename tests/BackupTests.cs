@@ -176,11 +176,11 @@ namespace Bravovik.Tests
 
             // The first root file matches the local root and the second does not: the older of the two roots is brought up to date.
             BravovikDataStatics.cloudRoot.StartCloudRootVerification(BravovikDataStatics.rootKeys, Config.cloudroot, Config.temproot).Wait();
-            MethodInfo rootFileInfo = typeof(CloudRoot).GetMethod("GetRootFileInfo", BindingFlags.NonPublic | BindingFlags.Instance);
+            MethodInfo getRootFileInfo = typeof(CloudRoot).GetMethod("GetRootFileInfo", BindingFlags.NonPublic | BindingFlags.Instance);
+            Func<bool, DataKeyPackage> rootFileInfo = firstFile => (DataKeyPackage)getRootFileInfo.Invoke(BravovikDataStatics.cloudRoot, new object[] { BravovikDataStatics.rootKeys, firstFile });
             Func<bool, CloudRoot> rootFile = firstFile =>
             {
-                var info = (DataKeyPackage)rootFileInfo.Invoke(BravovikDataStatics.cloudRoot, new object[] { BravovikDataStatics.rootKeys, firstFile });
-                BravovikClassStatics.taskmanager.DownloadCloudRootFile(info, "downloaded").Wait();
+                BravovikClassStatics.taskmanager.DownloadCloudRootFile(rootFileInfo(firstFile), "downloaded").Wait();
                 return CloudRoot.GetRootFromJson(FileSystem.ReadTextFromLocalAppData("downloaded"));
             };
             Action<int> uploadSecond = version =>
@@ -188,7 +188,7 @@ namespace Bravovik.Tests
                 CloudRoot root = CloudRoot.GetRootFromJson(FileSystem.ReadTextFromLocalAppData(Config.cloudroot));
                 root.Version = version;
                 FileSystem.WriteTextToLocalAppData("changed", root.GetRootAsJSON());
-                BravovikClassStatics.taskmanager.UploadCloudRootFile((DataKeyPackage)rootFileInfo.Invoke(BravovikDataStatics.cloudRoot, new object[] { BravovikDataStatics.rootKeys, false }), "changed").Wait();
+                BravovikClassStatics.taskmanager.UploadCloudRootFile(rootFileInfo(false), "changed").Wait();
             };
             int saved = CloudRoot.GetRootFromJson(FileSystem.ReadTextFromLocalAppData(Config.cloudroot)).Version;
             uploadSecond(saved - 1);
