@@ -34,6 +34,9 @@ namespace Bravovik.Tests
             try
             {
                 Assert.StartsWith("ready", node.StandardOutput.ReadLine());
+                // The drive already holds a page of other files (Google Drive and Box list a page at a time).
+                string service = Path.Combine(data, type.Name.Replace("Api", "").ToLowerInvariant()), stored = Path.Combine(service, "backup");
+                for (int i = 0; i < 100; i++) File.WriteAllText(Path.Combine(service, i.ToString("000")), "");
                 IGeneralApi cloud = Create(type, port), refused = Create(type, port);
                 // A code that the service does not know gets an error reply and no token.
                 Assert.True(await refused.BrowserNavigating(new Uri(SignIn(refused).Replace("code=", "code=unknown"))));
@@ -49,6 +52,7 @@ namespace Bravovik.Tests
                 new Random(5).NextBytes(first);
                 await cloud.UploadFile(folder, new FileElement("first.bin"), new MemoryStream(first));
                 await cloud.UploadFile(folder, new FileElement("second.txt"), new MemoryStream(second));
+                Assert.True(File.Exists(Path.Combine(stored, "first.bin")));
                 var listed = (await cloud.GetFolder(folder)).Select(f => f.name).ToList();
                 Assert.Contains("first.bin", listed);
                 Assert.Contains("second.txt", listed);
@@ -63,11 +67,10 @@ namespace Bravovik.Tests
                 Assert.Contains("second.txt", listed);
 
                 // A folder that is not there takes no other with it (Box names the missing one).
-                string stored = Path.Combine(data, type.Name.Replace("Api", "").ToLowerInvariant(), "backup");
                 try { await cloud.DeleteFolder(new FolderElement("", folder.name + "/missing")); } catch (DirectoryNotFoundException) { }
                 Assert.True(Directory.Exists(stored));
 
-                // The folder goes with what is left in it (Google Drive's files lie in the drive's root).
+                // The folder goes with what is left in it.
                 await cloud.DeleteFolder(folder);
                 Assert.False(Directory.Exists(stored));
             }

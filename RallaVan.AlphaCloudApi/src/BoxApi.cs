@@ -155,18 +155,28 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
         public async Task<FolderElement[]> GetFolder(FolderElement folder)
         {
             var client = new RestClient(RootUrlBuilder("api"));
-            var request = new RestRequest($"/2.0/folders/{folder.id}", Method.GET);
-            request.AddHeader("Content-Type", "application/x-www-form-urlencoded");
-            request.AddHeader("Authorization", "Bearer " + AccessToken);
             try
             {
-                var response = await client.Execute<BoxDatastructures.BoxGetFolderResponse>(request);
-                var folderResponse = response.Data;
                 var listOfFolders = new List<FolderElement>();
-                foreach (var file in folderResponse.item_collection.entries)
+                // The entries come a page at a time; the next page starts one limit further on,
+                // until the offset passes the total count.
+                int offset = 0;
+                BoxDatastructures.BoxItemCollection page;
+                do
                 {
-                    listOfFolders.Add(new FolderElement("", file.name, file.id, file.sequence_id));
+                    var request = new RestRequest($"/2.0/folders/{folder.id}", Method.GET);
+                    request.AddHeader("Content-Type", "application/x-www-form-urlencoded");
+                    request.AddHeader("Authorization", "Bearer " + AccessToken);
+                    request.AddParameter("offset", offset + "");
+                    var response = await client.Execute<BoxDatastructures.BoxGetFolderResponse>(request);
+                    page = response.Data.item_collection;
+                    foreach (var file in page.entries)
+                    {
+                        listOfFolders.Add(new FolderElement("", file.name, file.id, file.sequence_id));
+                    }
+                    offset += page.limit;
                 }
+                while (offset < page.total_count);
                 return listOfFolders.ToArray();
             }
             catch (Exception e)

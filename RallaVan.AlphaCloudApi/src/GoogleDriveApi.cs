@@ -154,24 +154,31 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
         public async Task<FolderElement[]> GetFolder(FolderElement folder)
         {
             var rest = new RestClient(ApiRootUrlBuilder("www"));
-            //URI to receive FileList
-            var req = new RestRequest("/drive/v3/files", Method.GET);
-            req.AddHeader("Content-Type", "application/vnd.google-apps.folder");
-            req.AddHeader("Authorization", "Bearer " + AccessToken);
-
             try
             {
-                var res = await rest.Execute<GoogleDriveGetFolderResponse>(req);
-                var data = res.Data;
                 var items = new List<FolderElement>();
-                // If Data or files is null, this throws and the catch returns null, so callers
-                // cannot tell an empty listing apart from a failure.
-                foreach (var element in data.files)
+                // The files come a page at a time; every reply but the last names the next page.
+                string pageToken = null;
+                do
                 {
-                    // Only name and id are taken from the reply. The other two fields are always
-                    // empty strings.
-                    items.Add(new FolderElement("", element.name, element.id, ""));
+                    //URI to receive FileList
+                    var req = new RestRequest("/drive/v3/files", Method.GET);
+                    req.AddHeader("Content-Type", "application/vnd.google-apps.folder");
+                    req.AddHeader("Authorization", "Bearer " + AccessToken);
+                    if (pageToken != null) req.AddParameter("pageToken", pageToken);
+                    var res = await rest.Execute<GoogleDriveGetFolderResponse>(req);
+                    var data = res.Data;
+                    // If Data or files is null, this throws and the catch returns null, so callers
+                    // cannot tell an empty listing apart from a failure.
+                    foreach (var element in data.files)
+                    {
+                        // Only name and id are taken from the reply. The other two fields are always
+                        // empty strings.
+                        items.Add(new FolderElement("", element.name, element.id, ""));
+                    }
+                    pageToken = data.nextPageToken;
                 }
+                while (pageToken != null);
                 return items.ToArray();
             }
             catch (Exception)
@@ -267,10 +274,12 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
             //POST https://www.googleapis.com/upload/drive/v3/files
             var rest = new RestClient(ApiRootUrlBuilder("www"));
             var req = new RestRequest("/upload/drive/v3/files", Method.POST);
-            req.AddHeader("Content-Type", "application/x-www-form-urlencoded");
+            // The body holds the metadata and then the content.
+            req.AddHeader("Content-Type", "multipart/related");
             req.AddHeader("Authorization", "Bearer " + AccessToken);
-            req.AddParameter("uploadType", "media");
-            var body = new GoogleDriveUploadFileRequest { name = file.name };
+            req.AddParameter("uploadType", "multipart", ParameterType.QueryString);
+            // The file goes into the folder, which the metadata names by its id.
+            var body = new GoogleDriveUploadFileRequest { name = file.name, parents = new[] { (await GetFolderWithId(folder))?.id } };
             req.AddBody(body);
             // The file name serves as both the form field name and the uploaded file name.
             req.AddFile(file.name, content, file.name);
@@ -288,8 +297,8 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api
 
         public async Task DeleteFile(FolderElement folder, FileElement file)
         {
-            // Uploads carry no parent, so the file is looked up by its own name through the same
-            // listing, by exact name.
+            // The listing holds the files of every folder, so the file is looked up by its own name
+            // through it, by exact name.
             folder = await GetFolderWithId(new FolderElement("", file.name));
             if (folder != null)
             {

@@ -40,9 +40,10 @@ namespace RestSharp.Portable.HttpClient
             bool multipart = request.ContentCollectionMode == ContentCollectionMode.MultiPart || request.Files.Count > 0;
             bool inQuery = request.Method != Method.POST || (request.JsonBody != null && !multipart);
             string url = request.Resource == "" ? baseUrl.AbsoluteUri : baseUrl.AbsoluteUri.TrimEnd('/') + "/" + request.Resource.TrimStart('/');
-            if (inQuery && request.Parameters.Count > 0)
+            var query = inQuery ? request.Parameters.Concat(request.QueryParameters) : request.QueryParameters;
+            if (query.Any())
             {
-                url += (url.Contains("?") ? "&" : "?") + string.Join("&", request.Parameters.Select(p => Uri.EscapeDataString(p.Key) + "=" + Uri.EscapeDataString(p.Value)));
+                url += (url.Contains("?") ? "&" : "?") + string.Join("&", query.Select(p => Uri.EscapeDataString(p.Key) + "=" + Uri.EscapeDataString(p.Value)));
             }
 
             var message = new HttpRequestMessage(new HttpMethod(request.Method.ToString()), url);

@@ -11,7 +11,7 @@ namespace RestSharp.Portable
     /// <summary>Basic sends a form (multipart only when files are added); MultiPart always sends multipart.</summary>
     public enum ContentCollectionMode { Basic, MultiPart }
 
-    public enum ParameterType { RequestBody }
+    public enum ParameterType { RequestBody, QueryString }
 
     public class RestRequest
     {
@@ -20,6 +20,7 @@ namespace RestSharp.Portable
         public ContentCollectionMode ContentCollectionMode { get; set; }
         internal readonly List<KeyValuePair<string, string>> Headers = new List<KeyValuePair<string, string>>();
         internal readonly List<KeyValuePair<string, string>> Parameters = new List<KeyValuePair<string, string>>();
+        internal readonly List<KeyValuePair<string, string>> QueryParameters = new List<KeyValuePair<string, string>>();
         internal readonly List<(string name, Stream content, string fileName)> Files = new List<(string, Stream, string)>();
         internal string JsonBody;
         internal byte[] RawBody;
@@ -45,10 +46,11 @@ namespace RestSharp.Portable
             return this;
         }
 
-        /// <summary>A RequestBody of bytes is sent as the whole body, as it is.</summary>
+        /// <summary>A RequestBody of bytes is sent as the whole body, as it is; a QueryString parameter always goes in the query.</summary>
         public RestRequest AddParameter(string name, object value, ParameterType type)
         {
-            RawBody = (byte[])value;
+            if (type == ParameterType.QueryString) QueryParameters.Add(new KeyValuePair<string, string>(name, value.ToString()));
+            else RawBody = (byte[])value;
             return this;
         }
 

@@ -75,7 +75,10 @@ function handle(req, body, send) {
   if (m === 'GET' && (r = /^\/2\.0\/folders\/(\d+)$/.exec(p))) {
     const f = byId(box, r[1]);
     if (!exists(f, true)) return send(404);
-    return send(200, { item_collection: { entries: fs.readdirSync(f).map((n) => ({ ...item(path.join(f, n)), sequence_id: '0' })) } });
+    // The entries a page at a time: limit (100 unless asked) from offset.
+    const entries = fs.readdirSync(f).sort(), offset = Number(q.offset || 0), limit = Number(q.limit || 100);
+    return send(200, { item_collection: { total_count: entries.length, offset, limit,
+      entries: entries.slice(offset, offset + limit).map((n) => ({ ...item(path.join(f, n)), sequence_id: '0' })) } });
   }
   if (m === 'POST' && p === '/2.0/folders') {
     const b = json(), parent = byId(box, b.parent && b.parent.id);
@@ -94,7 +97,7 @@ function handle(req, body, send) {
     if (m === 'DELETE' && !r[3]) return remove(f);
   }
 
-  // Google Drive: everything is created in the drive's root; folders by metadata alone, files by upload.
+  // Google Drive: folders are created in the drive's root by metadata alone, files by upload into their parent.
   if (m === 'POST' && p === '/drive/v3/files') {
     const b = json(), f = path.join(google, b.name || 'Untitled');
     if (b.mimeType !== 'application/vnd.google-apps.folder') return send(400);
@@ -102,10 +105,19 @@ function handle(req, body, send) {
     return send(200, { ...item(f), mimeType: b.mimeType });
   }
   if (m === 'GET' && p === '/drive/v3/files') {
-    return send(200, { files: fs.readdirSync(google).map((n) => ({ ...item(path.join(google, n)),
-      mimeType: exists(path.join(google, n), true) ? 'application/vnd.google-apps.folder' : 'application/octet-stream' })) });
+    // Every file and folder of the drive, a page (pageSize, 100 unless asked) at a time.
+    const walk = (d) => fs.readdirSync(d).sort().map((n) => path.join(d, n)).flatMap((f) => (exists(f, true) ? [f, ...walk(f)] : [f]));
+    const all = walk(google), start = Number(q.pageToken || 0), end = start + Number(q.pageSize || 100);
+    return send(200, { files: all.slice(start, end).map((f) => ({ ...item(f),
+      mimeType: exists(f, true) ? 'application/vnd.google-apps.folder' : 'application/octet-stream' })),
+      ...(end < all.length ? { nextPageToken: String(end) } : {}) });
   }
-  if (m === 'POST' && p === '/upload/drive/v3/files') return store(path.join(google, json().name || 'Untitled'));
+  if (m === 'POST' && p === '/upload/drive/v3/files') {
+    // uploadType=multipart: the metadata (name, parents), then the content; else the body is the content, nameless.
+    if (q.uploadType !== 'multipart') { fs.writeFileSync(path.join(google, 'Untitled'), body); return send(200, item(path.join(google, 'Untitled'))); }
+    const b = json(), parent = b.parents ? byId(google, b.parents[0]) : google;
+    return exists(parent, true) ? store(path.join(parent, b.name || 'Untitled')) : send(404);
+  }
   if ((r = /^\/drive\/v3\/files\/(\d+)$/.exec(p)) && fs.existsSync(byId(google, r[1]) || '')) {
     if (m === 'DELETE') return remove(byId(google, r[1]));
     // The download link only when the fields ask for it.

@@ -15,6 +15,8 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api.BoxDatastructures
     public class BoxItemCollection
     {
         public BoxItem[] entries;
+        public int total_count;
+        public int limit;
     }
 
     public class BoxItem

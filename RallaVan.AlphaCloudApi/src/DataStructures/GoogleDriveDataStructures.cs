@@ -18,12 +18,14 @@ namespace RallaVan.AlphaCloudApi.Cloud.Api.GoogleDriveDataStructures
     public class GoogleDriveGetFolderResponse
     {
         public GoogleDriveFolderFile[] files;
+        public string nextPageToken;
     }
 
     public class GoogleDriveUploadFileRequest
     {
         public string name;
         public string mimeType;
+        public string[] parents;
     }
 
     public class GoogleDriveCreateFolderRequest : GoogleDriveUploadFileRequest
